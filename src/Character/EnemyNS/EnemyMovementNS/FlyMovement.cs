@@ -1,0 +1,103 @@
+using UnityEngine;
+using InPlay.Manager;
+using Character.EnemyNS.Enum;
+using Resolution;
+using Utility;
+
+namespace Character.EnemyNS.EnemyMovementNS
+{
+    [RequireComponent(typeof(EnemyAnimatonState))]
+    public class FlyMovement : EnemyMovementBase
+    {
+
+
+        /// <summary>
+        /// The horizontal speed is scaled by this per-call factor, so Move advances a fixed step
+        /// per physics tick with no deltaTime.
+        /// </summary>
+        const float frameSpeed = .02f;
+        float motionValue;
+        float verticalTranslation = 2f;
+
+        float horizontalSpeed;
+        float verticalSpeed;
+        float amplitude;
+        private Vector3 tempPosition;
+        private bool moveLeft;
+        private float maxX;
+        private float minX;
+        private Vector2 minXProbability;
+
+        private float movement;
+        private bool useSin;
+
+        protected override void InitVariables()
+        {
+            base.InitVariables();
+            SetSupportData();
+            horizontalSpeed = ValueConverter.GetHorizontalValue(speed) * frameSpeed;
+            // The draw is half sine and half cosine, giving fliers different vertical phases.
+            movement = Random.Range(0f, 2f);
+            useSin = movement <= 1 ? true : false;
+            tempPosition = transform.position;
+            moveLeft = true;
+            currentRange = GetPositionToStop(iCharacter.RangesAttack[0]);
+            maxX = currentRange.x;
+            // Patrols between the attack stop (maxX) and the right screen edge (minX); the names
+            // are reversed relative to the axis.
+            minX = PixelPerfectCamera.Right;
+            // Holds half the patrol width and the screen edge. These bound the random new turn
+            // point: edge 10 and stop 4 give a random value between 3 and 10.
+            minXProbability = new Vector2(Mathf.Abs(maxX - minX) / 2, minX);
+        }
+
+        protected override void StartMovement()
+        {
+            MoveReport(DirectionEnum.Forward);
+        }
+
+        protected override void Move()
+        {
+            tempPosition.x += HorizontalFrame;
+            transform.position = new Vector3(tempPosition.x, GetY(), tempPosition.z);
+            CheckNextMove();
+        }
+
+        float GetY()
+        {
+            // Uses real time, so the vertical bob continues regardless of timeScale.
+            motionValue = useSin ? Mathf.Sin(Time.realtimeSinceStartup * verticalSpeed) : Mathf.Cos(Time.realtimeSinceStartup * verticalSpeed);
+            return verticalTranslation + motionValue * amplitude;
+        }
+
+        /// <summary>
+        /// At or past the turn point the flier heads left; at or past the stop it heads right and
+        /// picks a fresh turn point.
+        /// </summary>
+        private void CheckNextMove()
+        {
+            if (transform.position.x >= minX)
+            {
+                moveLeft = true;
+                return;
+            }
+            if(transform.position.x <= maxX)
+            {
+                moveLeft = false;
+                minX = Random.Range(minXProbability.x, minXProbability.y);
+            }
+            
+        }
+
+        private void SetSupportData()
+        {
+            verticalSpeed = ValueConverter.GetVerticalValue(Random.Range(1, 3f));
+            amplitude = ValueConverter.GetVerticalValue(Random.Range(.5f, 1.5f));
+            verticalTranslation = ValueConverter.GetVerticalValue(verticalTranslation);
+        }
+
+        float HorizontalFrame => moveLeft ? -horizontalSpeed : horizontalSpeed;
+
+
+    }
+}

@@ -1,0 +1,13 @@
+using Character.EnemyNS.Interface;
+
+namespace InPlay {
+
+    /// <summary>
+    /// Enemy arrival and zero HP notifications.
+    /// </summary>
+    public interface IEnemyListener {
+        void OnEnemyCome(ICharacter go);
+
+        void OnEnemyZeroHP(ICharacter go);
+    }
+}

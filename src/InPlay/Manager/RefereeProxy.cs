@@ -1,0 +1,49 @@
+using InPlay.Listeners;
+using UnityEngine;
+
+namespace InPlay.Manager
+{
+    /// <summary>
+    /// Passes calls to whichever IReferee sits on the same GameObject, so real and test referees
+    /// are interchangeable.
+    /// </summary>
+    public class RefereeProxy : MonoBehaviour
+    {
+        #region Singleton
+        private static RefereeProxy mRefereeProxy;
+
+        public static RefereeProxy Instance
+        {
+            get { return mRefereeProxy; }
+        }
+
+
+        void Awake()
+        {
+            if (mRefereeProxy == null)
+            {
+                mRefereeProxy = this;
+                // A missing IReferee leaves this null and every call here throws.
+                this.iReferee = GetComponent<IReferee>();
+            }
+        }
+        #endregion
+
+        private IReferee iReferee;
+
+
+        public bool IsGameRunning
+        {
+            get
+            {
+                return iReferee.IsGameRunning;
+            }
+        }
+
+        public void RegisterChangeListener(IChangeStateListener<StateGame> iChangeListener)
+        {
+            iReferee.RegisterChangeListener(iChangeListener);
+        }
+
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace StageNS.Models
+{
+    [System.Serializable]
+    public class RootDataStage
+    {
+        public StageDataModel[] Stages;
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace StageNS.Models
+{
+    [System.Serializable]
+    internal class RootProfileStage
+    {
+        public StageProfileModel[] stages;
+    }
+}

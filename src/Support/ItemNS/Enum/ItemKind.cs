@@ -1,0 +1,9 @@
+namespace Support.ItemNS.Enum {
+    /// <summary>
+    /// Two-way weapon and non-weapon split.
+    /// </summary>
+    public enum ItemKind {
+        Weapon,
+        NonWeapon
+    }
+}

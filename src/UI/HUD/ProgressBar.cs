@@ -1,0 +1,83 @@
+using System;
+using System.Collections;
+using InPlay.Events.Game;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace UI.HUD
+{
+	/// <summary>
+	/// Fill bar that animates toward a target fraction in ten equal steps, one per frame.
+	/// </summary>
+	public class ProgressBar : MonoBehaviour, IProgressBar, IContinuePlaying
+	{
+		private Image progressImg;
+
+		private float totalValue;
+
+		private float newValue;
+
+		private float currentValue;
+
+		private const float speed = 10f;
+
+		private void Awake()
+		{
+			progressImg = GetComponent<Image>();
+		}
+
+		public void ResetImage(float total, float current)
+		{
+			totalValue = total;
+			newValue = current / totalValue;
+			currentValue = current / totalValue;
+			progressImg.fillAmount = currentValue;
+			// Registers for continue-playing so that resuming stops any running fill animation.
+			GameRelay.Instance.Register(this);
+		}
+
+		public void UpdateImage(float current)
+		{
+			float num = current / totalValue;
+			// Step is one tenth of the gap; example: from 0.8 to 0.3 moves 0.05 per frame.
+			float num2 = Math.Abs(newValue - num) / 10f;
+			if (newValue > num)
+			{
+				newValue = num;
+				// Each update starts a fresh coroutine, and earlier ones are not stopped here.
+				StartCoroutine(DecreaseFillAmout(newValue, num2));
+			}
+			else
+			{
+				newValue = num;
+				StartCoroutine(IncreaseFillAmount(newValue, num2));
+			}
+		}
+
+		private IEnumerator IncreaseFillAmount(float limit, float average)
+		{
+			// Stops once the value reaches zero, so a bar at exactly zero never animates up.
+			while (currentValue < limit && currentValue > 0f)
+			{
+				currentValue += average;
+				progressImg.fillAmount = currentValue;
+				yield return null;
+			}
+		}
+
+		private IEnumerator DecreaseFillAmout(float limit, float average)
+		{
+			while (currentValue > limit && currentValue > 0f)
+			{
+				currentValue -= average;
+				progressImg.fillAmount = currentValue;
+				yield return null;
+			}
+		}
+
+		public void OnContinuePlaying()
+		{
+			StopAllCoroutines();
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using Support.PotionNS;
+
+namespace UI.ShopNS
+{
+/// <summary>
+/// Shows the potion total and follows later changes.
+/// </summary>
+public class PotionTextView : TextView
+{
+    protected override void Start()
+    {
+        base.Start();
+        ViewText(PotionManager.Instance.TotalPotion);
+        // Subscribed after the base Start so MyText exists before the first change arrives.
+        PotionManager.OnPotionChage += ViewText;
+    }
+
+    private void OnDisable()
+    {
+        PotionManager.OnPotionChage -= ViewText;
+    }
+}
+}

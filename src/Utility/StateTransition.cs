@@ -1,0 +1,10 @@
+namespace Utility {
+
+    /// <summary>
+    /// Two transition modes.
+    /// </summary>
+    public enum StateTransition {
+        Safe,
+        Overwrite
+    }
+}

@@ -1,4 +1,3 @@
-using MiniGunCombine.CodeMonkey;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Utility;
-using Gameplay;
 using UI;
 using UI.ButtonNS;
 
@@ -13,10 +12,16 @@ namespace Ads {
 /// Singleton that owns one handler per ad placement and survives scene loads; other code reaches it
 /// through Instance.
 /// </summary>
+[DefaultExecutionOrder(-100)]
 public class UnityAdsManager : MonoBehaviour, IAdsManager {
 	
 #region Static Variables
 	public static UnityAdsManager Instance;
+
+	public delegate void GiveRewardDelegate();
+	public static event GiveRewardDelegate OnGiveReward;
+	public delegate void MessegeDelegate(string message);
+	public static event MessegeDelegate OnMessegeText;
 #endregion
 
 #region Variables
@@ -138,6 +143,20 @@ public class UnityAdsManager : MonoBehaviour, IAdsManager {
 		placements[placement].RequestAds();
 	}
 
+	private void OnWatchRequest() {
+		OnReceiveRequest(Placement.DoubleCoin);
+	}
+
+	private void GiveReward() {
+		if(!ReferenceEquals(OnGiveReward, null))
+			OnGiveReward();
+	}
+
+	private void ErrorMessege() {
+		if(!ReferenceEquals(OnMessegeText, null))
+			OnMessegeText("Ads is not ready");
+	}
+
 #endregion
 
 #region UnityEnvironmentFunction
@@ -145,6 +164,9 @@ public class UnityAdsManager : MonoBehaviour, IAdsManager {
 		InApp.Purchaser.OnSuccess += OnRemoveAds;
 			UI.ButtonNS.ButtonHandler.OnClick += OnClickButton;
 		AdsRequesterButton.OnRequest += OnReceiveRequest;
+		WatchAdsButton.OnRequest += OnWatchRequest;
+		DoubleCoinVideo.OnFinished += GiveReward;
+		PlacementManager.OnError += ErrorMessege;
 	}
 	
 	/// <summary>
@@ -155,6 +177,9 @@ public class UnityAdsManager : MonoBehaviour, IAdsManager {
         InApp.Purchaser.OnSuccess -= OnRemoveAds;
 			UI.ButtonNS.ButtonHandler.OnClick -= OnClickButton;
 		AdsRequesterButton.OnRequest -= OnReceiveRequest;
+		WatchAdsButton.OnRequest -= OnWatchRequest;
+		DoubleCoinVideo.OnFinished -= GiveReward;
+		PlacementManager.OnError -= ErrorMessege;
 	}
 #endregion
 }

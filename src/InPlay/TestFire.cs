@@ -1,6 +1,4 @@
 using UnityEngine;
-using InPlay.Character;
-using InPlay.Character.EnemyNS;
 
 namespace InPlay
 {

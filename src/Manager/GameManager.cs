@@ -1,7 +1,6 @@
 using UnityEngine;
 using UI;
 using Sound;
-using DataMap;
 using Profile;
 
 namespace Manager

@@ -55,7 +55,7 @@ namespace Manager
 
         private void OnChangeMode(VolumeType type, VolumeMode mode)
         {
-            if (type == VolumeType.SoundEffectVolume)
+            if (type == VolumeType.SoundVolume)
                 realSfxServer.ChangeMode(mode);
             else if (type == VolumeType.MusicVolume)
                 realBgMusicServer.ChangeMode(mode);
@@ -63,7 +63,7 @@ namespace Manager
 
         private void OnChangeVolume(VolumeType type, float volume)
         {
-            if (type == VolumeType.SoundEffectVolume)
+            if (type == VolumeType.SoundVolume)
                 realSfxServer.ChangeVolume(volume);
             else if (type == VolumeType.MusicVolume)
                 realBgMusicServer.ChangeVolume(volume);

@@ -7,8 +7,6 @@ using Support.ItemNS.Manager;
 using StageNS.Manager;
 using StageNS.Manager.Interface;
 using Storage;
-using Storage.Prefs;
-using Support.Awards;
 using Support.CollectableNS;
 using Support.ItemNS.Manager.Interface;
 using Support.Energy;
@@ -18,7 +16,6 @@ using UI.HUD;
 using UI.ShopNS;
 using UI.RackItemNS.Explosive;
 using InApp;
-using FSA;
 
 namespace Profile
 {

@@ -3,6 +3,7 @@ using UnityEngine;
 
 namespace Resolution
 {
+    [DefaultExecutionOrder(-200)]
     public class ResolutionManager : MonoBehaviour
     {
         ResolutionFactory resoultionFactory;

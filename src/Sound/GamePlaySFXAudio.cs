@@ -55,7 +55,7 @@ namespace Sound
             // nor stops the sound.
             if(!runnig ) return;
             
-            if (mode == VolumeMode.active)
+            if (mode == VolumeMode.voice)
                 source.Play();
             else if (mode == VolumeMode.silent)
                 source.Stop();

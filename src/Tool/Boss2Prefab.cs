@@ -1,5 +1,4 @@
 using UnityEngine;
-using Character.EnemyNS.EnemyAnimResolverNS;
 using Utility;
 
 namespace Tool {

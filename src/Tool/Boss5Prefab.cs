@@ -1,7 +1,6 @@
 using UnityEngine;
 using Character.EnemyNS.EnemyMovementNS;
 using Character.EnemyNS.EnemyEffectNS;
-using Character.EnemyNS.EnemyAnimResolverNS;
 using Utility;
 using Character.EnemyNS.EnemyAttackNS;
 using Support;

@@ -4,7 +4,6 @@ using General.Model;
 using General.Pool;
 using StageNS.Models;
 using UnityEngine;
-using General.Static;
 using Utility;
 using Character.EnemyNS.EnemyExtendableNS;
 using System.Collections;
@@ -16,6 +15,7 @@ namespace Character.EnemyNS
     /// Pooled enemy that holds stats from its data model, reports readiness and extension to
     /// sibling listeners, and dies once.
     /// </summary>
+    [DefaultExecutionOrder(10)]
     public class Enemy : MonoBehaviour, Character.EnemyNS.Interface.ICharacter, IZeroHpListener, IDeathListener, IRecycle, IExtendListener
     {
         public delegate void EnemyKilledDelegate();

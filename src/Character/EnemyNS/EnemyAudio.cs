@@ -117,7 +117,7 @@ namespace Character.EnemyNS
 
             if (deadClip == null) return;
 
-            SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(deadClip);
+            Sound.SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(deadClip);
         }
 
         void StopStartClip()
@@ -133,7 +133,7 @@ namespace Character.EnemyNS
         }
         public void OnAttack_AnimEvent()
         {
-            if (IsAudioAllowed(attackClip)) SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(attackClip);
+            if (IsAudioAllowed(attackClip)) Sound.SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(attackClip);
         }
 
         bool IsAudioAllowed(AudioClip clip)
@@ -148,9 +148,9 @@ namespace Character.EnemyNS
             if (IsAudioAllowed(hitClipNoHelm))
             {
                 if (IsWithHelm)
-                    SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(hitClipWithHelm);
+                    Sound.SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(hitClipWithHelm);
                 else
-                    SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(hitClipNoHelm);
+                    Sound.SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(hitClipNoHelm);
             }
         }
 

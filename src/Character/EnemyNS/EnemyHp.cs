@@ -130,7 +130,7 @@ namespace Character.EnemyNS
 
         private void PlayReceivedHealthSound()
         {
-            SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(receivedHealthClip, null);
+            Sound.SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(receivedHealthClip, null);
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace Character.EnemyNS
 
             switch (support.SupportType)
             {
-                case EnemySupportType.HealthPoint:
+                case EnemySupportType.HP:
                     enemyHP.ReceiveHealth(support.SupportValue);
                     break;
                 case EnemySupportType.Speed:

@@ -13,6 +13,7 @@ namespace Character.EnemyNS
     /// Works out where this enemy meets the slanted gate line running from the top to the bottom
     /// gate point.
     /// </summary>
+    [DefaultExecutionOrder(-10)]
     public class EnemyTarget : MonoBehaviour, IRecycle
     {
         Vector2 topGatePoint;
@@ -50,7 +51,7 @@ namespace Character.EnemyNS
             GatePos = new Vector3(Tempt.x, Tempt.y, transform.position.z);
             // The start point sits on the right edge of the camera at the enemy's own height, so
             // DistanceWithGate is the horizontal path to the gate.
-            StartPos = new Vector3(Resolution.PixelPerfectCamera.Right, transform.position.y, transform.position.z);
+            StartPos = new Vector3(global::Resolution.PixelPerfectCamera.Right, transform.position.y, transform.position.z);
 
             DistanceWithGate = MathHelper.Distance(GatePos, StartPos);
 

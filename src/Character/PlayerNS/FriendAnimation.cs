@@ -8,6 +8,7 @@ namespace Character.PlayerNS
     /// Ally version of the weapon animator: besides ammo and shot events it listens to every
     /// ShotBehaviourFriend in the animator and to the weapon's auto-shot cycle.
     /// </summary>
+    [DefaultExecutionOrder(10)]
     public class FriendAnimation : PlayerAnimationBase
     {
         IWeaponManager WeaponManager;

@@ -1,5 +1,4 @@
 using Character.EnemyNS;
-using UniversalUtility.Utility;
 using UnityEngine;
 using Utility;
 

@@ -1,6 +1,6 @@
 using InPlay.Events.Game;
 using InPlay.Manager;
-using InPlay.StageNS.Manager;
+using StageNS.Manager;
 using Manager;
 using UnityEngine;
 using Support.CollectableNS;
@@ -9,9 +9,6 @@ using Support.ItemNS.Enum;
 using Support.ItemNS.Interface;
 using Support.ItemNS.Model;
 using Support.ItemNS.Model.RowData;
-using Support.Manager;
-using Support.Shooting.Interface;
-using UI.Map.HealthBar.Model;
 
 namespace InPlay.GateNS
 {

@@ -1,4 +1,4 @@
-using InPlay.Support.CollectableNS;
+using Support.CollectableNS;
 using UnityEngine;
 
 namespace InPlay.Manager

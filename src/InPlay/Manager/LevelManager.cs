@@ -1,4 +1,3 @@
-using Contributor;
 using General.Model;
 using StageNS.Models;
 using System.Collections;
@@ -9,6 +8,8 @@ namespace InPlay.Manager
     /// <summary>
     /// Publishes the current stage, level and total enemy count once the level builder exists.
     /// </summary>
+    // Starts last, so that every level-start listener has registered before OnLevelReady.
+    [DefaultExecutionOrder(100)]
     public class LevelManager : MonoBehaviour, ILevelService
     {
         public delegate void LevelDelegate(int currentStage, int currentLevel);

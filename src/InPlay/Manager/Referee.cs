@@ -5,20 +5,6 @@ using InPlay.GateNS;
 using InPlay.Listeners;
 using Manager;
 
-/// <summary>
-/// Play and Goal both count as running; Break and NoEnergy report a break.
-/// </summary>
-public enum StateGame
-{
-    Play,
-    Goal,
-    End,
-    Pause,
-    Break,
-    NoEnergy,
-    Setting
-}
-
 namespace InPlay.Manager
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using Character.EnemyNS.Interface;
 using InPlay.Manager.ContinueLevel;
-using InPlay.Model;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -35,7 +35,7 @@ namespace LocalAds.Manager
 
         public bool IsImageUrlChanged(string newImgUrl)
         {
-            return newImgUrl == GetSavedUrl;
+            return newImgUrl != GetSavedUrl;
         }
         private string GetSavedUrl
         {

@@ -3,7 +3,6 @@ using System.Collections;
 using Manager;
 using Sound.SourceComposer;
 using Sound.SoundFactory;
-using UI.Loading;
 using InPlay.Manager;
 
 namespace Sound.Player

@@ -2,7 +2,6 @@ using System.Collections;
 using General.Pool;
 using Support.CollectableNS.Interface;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 namespace Support.CollectableNS{
 /// <summary>

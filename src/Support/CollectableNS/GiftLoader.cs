@@ -13,7 +13,7 @@ namespace Support.CollectableNS
     /// Spawns gifts, coins, health and potions near the last defeated enemy. Only one GiftItem is
     /// on screen at a time.
     /// </summary>
-    public class GiftLoader : MonoBehaviour, IEnemyListener
+    public class GiftLoader : MonoBehaviour, InPlay.IEnemyListener
     {
         public delegate void GiftDelegate();
         public static event GiftDelegate OnLoadGift;

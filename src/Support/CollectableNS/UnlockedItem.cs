@@ -3,6 +3,7 @@ using UnityEngine;
 using Sound.SoundFactory;
 using Sound;
 using General.Pool;
+using Utility;
 
 namespace Support.CollectableNS
 {

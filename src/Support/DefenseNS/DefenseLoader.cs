@@ -1,5 +1,6 @@
 using UnityEngine;
 using Support.ItemNS;
+using Support.CollectableNS;
 using Support.ItemNS.Enum;
 using Support.ItemNS.Model;
 using Utility;

@@ -9,18 +9,11 @@ using Utility;
 
 namespace Support.ExplosiveNS
 {
-    public interface IAccu
-    {
-        float Damage { get; }
-        float Rate { get; }
-
-        void OnZeroHP(int ID);
-    }
     /// <summary>
     /// Area electric trap: while active, every enemy entering the circle gets its own AccuElectric
     /// that shocks it until it leaves, dies, or the trap ends.
     /// </summary>
-    public class Accu : MonoBehaviour, IAccu, IExplosiveStats, IReachTargetListener, IGameReportListener, IContinueLevelListener
+    public class Accu : MonoBehaviour, IAccu, IExplosiveStats, ExplosiveAttackNS.Interface.IReachTargetListener, IGameReportListener, IContinueLevelListener
     {
         private FuList<IAccuElectric> Electrics;
         private float DestroyTime;

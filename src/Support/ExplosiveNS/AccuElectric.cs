@@ -7,13 +7,6 @@ using UnityEngine;
 
 namespace Support.ExplosiveNS
 {
-    public interface IAccuElectric
-    {
-        int ID { get; }
-        void Deactivated();
-        void Activated(Transform Target, IAccu iAccu);
-    }
-
     /// <summary>
     /// One shock beam tied to a single enemy; ID is that enemy's GameObject instance ID and is used
     /// to match it in Accu.

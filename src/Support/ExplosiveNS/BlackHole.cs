@@ -1,6 +1,5 @@
 using UnityEngine;
 using Character.EnemyNS.Interface;
-using TemporaryItem;
 using Support.ItemNS.Model.RowData;
 using Support.ExplosiveNS;
 using General.Pool;

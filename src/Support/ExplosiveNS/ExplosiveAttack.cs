@@ -10,7 +10,7 @@ namespace Support.ExplosiveNS
     /// <summary>
     /// Blast damage that falls off linearly from the landing point to zero at stats.Range.
     /// </summary>
-    public class ExplosiveAttack : MonoBehaviour, IReachTargetListener, IExplosiveStats
+    public class ExplosiveAttack : MonoBehaviour, ExplosiveAttackNS.Interface.IReachTargetListener, IExplosiveStats
     {
         private Collider2D[] enemies;
         protected StatsNonWeaponModel stats;

@@ -1,5 +1,4 @@
 using Character.EnemyNS.Interface;
-using Support.WeaponNS.WeaponList;
 using UnityEngine;
 
 namespace Support.WeaponNS {

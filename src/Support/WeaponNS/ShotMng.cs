@@ -1,5 +1,3 @@
-using ActionUI;
-using ActionUI.Listener;
 using Support.ItemNS.Model;
 using Support.WeaponNS.Listener;
 using UnityEngine;

@@ -4,7 +4,6 @@ using Support.WeaponNS.WeaponSupport;
 using Support.WeaponNS.Listener;
 using UnityEngine;
 using Character.EnemyNS.Interface;
-using Manager.AudioManager;
 
 namespace Support.WeaponNS
 {

@@ -2,7 +2,6 @@ using Support.WeaponNS.Inventory;
 using Support.WeaponNS.Listener;
 using Support.WeaponNS.WeaponSupport;
 using UnityEngine;
-using Manager.AudioManager;
 using Support.ItemNS.Enum;
 
 

@@ -1,4 +1,3 @@
-using InPlay.NavigatorNS;
 using Support.WeaponNS.AmmoNS;
 using Support.WeaponNS.Listener;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using Facebook.Unity;
 using FacebookNS;
 using InPlay;
-using NS.Extensions;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using InPlay.GateNS;
-using NS.Extensions;
 using UnityEngine;
 using UnityEngine.UI;
 namespace UI.HUD

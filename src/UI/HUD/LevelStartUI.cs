@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using InPlay.Manager;
 using InPlay.Events.Game;
-using InPlay.Events.Arguments;
 
 namespace UI.HUD
 {

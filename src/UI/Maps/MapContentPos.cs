@@ -18,7 +18,7 @@ namespace UI.Maps
         protected readonly IDictionary<StageEnum, IDictionary<LevelEnum, decimal>> LevelPos
             = new Dictionary<StageEnum, IDictionary<LevelEnum, decimal>>
             {
-                {StageEnum.Chapter1,
+                {StageEnum.First,
                     new Dictionary<LevelEnum, decimal>
                     {
                         {LevelEnum.One, new decimal(0.000)},
@@ -41,7 +41,7 @@ namespace UI.Maps
                         {LevelEnum.Eighteen, new decimal(0.169)}
                     }
                 },
-                {StageEnum.Chapter2,
+                {StageEnum.Second,
                     new Dictionary<LevelEnum, decimal>
                     {
                         {LevelEnum.One, new decimal(0.209)},
@@ -64,7 +64,7 @@ namespace UI.Maps
                         {LevelEnum.Eighteen, new decimal(0.378)}
                     }
                 },
-                {StageEnum.Chapter3,
+                {StageEnum.Third,
                     new Dictionary<LevelEnum, decimal>
                     {
                         {LevelEnum.One, new decimal(0.418)},
@@ -87,7 +87,7 @@ namespace UI.Maps
                         {LevelEnum.Eighteen, new decimal(0.590)}
                     }
                 },
-                { StageEnum.Chapter4,
+                { StageEnum.Fourth,
                     new Dictionary<LevelEnum, decimal>
                     {
                         {LevelEnum.One, new decimal(0.630)},
@@ -110,7 +110,7 @@ namespace UI.Maps
                         {LevelEnum.Eighteen, new decimal(0.809)}
                     }
                 },
-                { StageEnum.Chapter5,
+                { StageEnum.Fifth,
                     new Dictionary<LevelEnum, decimal>
                     {
                         {LevelEnum.One, new decimal(0.843)},

@@ -162,7 +162,7 @@ public class ItemView : MonoBehaviour, IPointerDownHandler {
         itemSprite = GetComponent<Image>();
 
         BuyItem.onPressed += OnItemUpgraded;
-        InApp.InAppManager.OnPurchaseEquipment += PurchaseEquipement;
+        global::InApp.InAppManager.OnPurchaseEquipment += PurchaseEquipement;
         ShopUIManager.OnShowItem += ShowItemView;
         OnItemSelected += SetItemSprite;
     }
@@ -175,7 +175,7 @@ public class ItemView : MonoBehaviour, IPointerDownHandler {
     private void OnDisable()
     {
         BuyItem.onPressed -= OnItemUpgraded;
-        InApp.InAppManager.OnPurchaseEquipment -= PurchaseEquipement;
+        global::InApp.InAppManager.OnPurchaseEquipment -= PurchaseEquipement;
         OnItemSelected -= SetItemSprite;
         ShopUIManager.OnShowItem -= ShowItemView;
     }

@@ -30,9 +30,9 @@ public class SpecialItem : MonoBehaviour
 
     private bool IsPurchased()
     {
-        // Only DoubleCoins and MoreGift are tracked. Any other product always counts as not
+        // Only DoubleCoin and MoreGift are tracked. Any other product always counts as not
         // purchased.
-        if (product == ProductEnum.DoubleCoins)
+        if (product == ProductEnum.DoubleCoin)
             return SpecialManager.Instance.DoubleCoin;
         if (product == ProductEnum.MoreGift)
             return SpecialManager.Instance.MoreGift;

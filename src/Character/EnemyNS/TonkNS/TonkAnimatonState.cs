@@ -8,6 +8,7 @@ namespace Character.EnemyNS.TonkNS
     using Enum;
 
     using Interface;
+    using EnemyExtendableNS;
 
     /// <summary>
     /// Drives the tank Animator from a state machine through the integer "status" parameter.
@@ -44,7 +45,7 @@ namespace Character.EnemyNS.TonkNS
 
         public void MoveForward_Enter()
         {
-            anim.SetInteger(parameter, (int)AnimState.Move);
+            anim.SetInteger(parameter, (int)AnimState.MoveForward);
             // Playing from a random point in the current clip keeps tanks that spawn together from
             // moving in step.
             AnimatorStateInfo animState = anim.GetCurrentAnimatorStateInfo(0);

@@ -3,6 +3,8 @@ using InPlay.Manager;
 
 namespace InPlay.Events.Game
 {
+    // Runs first: its registrants call Register in Awake/Start and it must hear LevelManager.OnLevelReady.
+    [DefaultExecutionOrder(-100)]
     public class GameRelay : MonoBehaviour
     {
         private static GameRelay instance_ = null;

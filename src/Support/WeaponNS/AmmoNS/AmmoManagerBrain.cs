@@ -54,7 +54,7 @@ namespace Support.WeaponNS.AmmoNS
         {
             switch (mAmmoState)
             {
-                case AmmoState.Reload:
+                case AmmoState.Reloading:
                     SetAll(mReloadState, iWeapon);
                     break;
                 case AmmoState.Idle:

@@ -1,7 +1,7 @@
 using Character.EnemyNS.Interface;
 using Support.WeaponNS.Listener;
 using UnityEngine;
-using Utility.HelperPath.Support;
+using static Utility.HelperPath.Support;
 
 namespace Support.WeaponNS.AmmoNS
 {

@@ -1,4 +1,3 @@
-using HelperNS;
 using Support.ItemNS.Enum;
 using UnityEngine;
 namespace Support.WeaponNS.Inventory

@@ -1,4 +1,3 @@
-using HelperNS;
 using Support.ItemNS.Enum;
 namespace Support.WeaponNS.Inventory
 {

@@ -1,4 +1,3 @@
-using HelperNS;
 using Support.ItemNS.Enum;
 using Support.ItemNS.Model;
 using UnityEngine;

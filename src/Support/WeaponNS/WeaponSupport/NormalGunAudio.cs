@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Manager.AudioManager;
 
 
 namespace Support.WeaponNS.WeaponSupport

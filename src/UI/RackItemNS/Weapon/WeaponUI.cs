@@ -4,7 +4,6 @@ using UI.RackItemNS.Interface;
 using Support.ItemNS.Model;
 using Support.ItemNS.Enum;
 using Character.PlayerNS;
-using Support.ItemManagerNS;
 using General;
 using Manager;
 

@@ -1,10 +1,7 @@
 using Support.BulletNS;
-using Support.SpawnerNS;
 using UI.ButtonNS;
 using UnityEngine;
 using Utility;
-using Support.ObstacleNS.LandMineNS;
-using Support.ObstacleNS.TrapNS;
 using System.IO;
 using General.Pool;
 

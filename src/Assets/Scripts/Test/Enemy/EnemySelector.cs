@@ -1,4 +1,4 @@
-using Assets.Scripts.UI.ButtonNS;
+using UI.ButtonNS;
 using UnityEngine.UI;
 
 namespace Assets.Scripts.Test.Enemy

@@ -1,4 +1,4 @@
-using Assets.Scripts.UI.ButtonNS;
+using UI.ButtonNS;
 using Manager;
 using Support.ItemNS.Enum;
 using Support.ItemNS.Model.RowData;

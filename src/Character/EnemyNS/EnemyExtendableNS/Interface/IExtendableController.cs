@@ -1,0 +1,5 @@
+namespace Character.EnemyNS.EnemyExtendableNS.Interface {
+    public interface IExtendableController {
+        void SetEnemyHelm(EnemyHelmBase enemyHelm);
+    }
+}

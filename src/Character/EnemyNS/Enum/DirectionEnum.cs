@@ -1,0 +1,6 @@
+namespace Character.EnemyNS.Enum {
+    public enum DirectionEnum {
+        Forward,
+        Backward
+    }
+}

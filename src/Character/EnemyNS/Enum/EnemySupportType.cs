@@ -1,0 +1,8 @@
+namespace Character.EnemyNS.Enum {
+    public enum EnemySupportType {
+        None,
+        HP,
+        Speed,
+        Money
+    }
+}

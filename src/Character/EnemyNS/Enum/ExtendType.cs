@@ -1,0 +1,7 @@
+namespace Character.EnemyNS.Enum {
+    public enum ExtendType {
+        None,
+        Half,
+        Full
+    }
+}

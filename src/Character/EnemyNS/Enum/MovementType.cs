@@ -1,0 +1,8 @@
+namespace Character.EnemyNS.Enum {
+    public enum MovementType {
+        Walking,
+        Running,
+        Flying,
+        BackAndForth
+    }
+}

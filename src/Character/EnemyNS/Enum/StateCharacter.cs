@@ -1,0 +1,14 @@
+namespace Character.EnemyNS.Enum {
+    public enum StateCharacter {
+        Idle,
+        MoveForward,
+        MoveBackward,
+        Attack,
+        Shock,
+        Die,
+        Burnt,
+        Freezed,
+        JumpUp,
+        JumpDown
+    }
+}

@@ -1,0 +1,5 @@
+namespace Character.EnemyNS {
+    public interface IZeroHPListener_Internal {
+        void OnGetZeroHP();
+    }
+}

@@ -1,0 +1,5 @@
+namespace Character.EnemyNS.Interface {
+    public interface IBackwardListener {
+        void GoBack(float range);
+    }
+}

@@ -1,0 +1,5 @@
+namespace Character.EnemyNS.Interface {
+    public interface IBackwardListener_Internal {
+        void OnBackWard();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Character.EnemyNS.Interface {
+    public interface IBurningListener_Internal {
+        void OnStartBurning();
+        void OnStopBurning();
+    }
+}

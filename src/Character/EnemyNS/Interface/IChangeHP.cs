@@ -1,0 +1,5 @@
+namespace Character.EnemyNS.Interface {
+    public interface IChangeHP {
+        void OnChangeHP(float defaultHP, float currentHP);
+    }
+}

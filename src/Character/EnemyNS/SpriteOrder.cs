@@ -1,0 +1,9 @@
+namespace Character.EnemyNS
+{
+    public enum SpriteOrder
+    {
+        Behind,
+        InFront,
+        Same
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using Facebook.Unity;
+using UnityEngine;
+
+namespace FacebookNS
+{
+    /// <summary>
+    /// Shares the game's store link when a FacebookSharingButton is clicked and raises OnSuccess
+    /// when the share is posted (not cancelled, no error).
+    /// </summary>
+    public class FacebookManager : MonoBehaviour
+    {
+        public delegate void Reporter();
+        public static event Reporter OnSuccess;
+
+        const string gameUrl = "https://play.google.com/store/apps/details?id=com.TelverioStudio.ZombieLegend";
+
+        private void Awake()
+        {
+            if (!FB.IsInitialized)
+                FB.Init(OnInitComplete);
+            else
+                FB.ActivateApp();
+        }
+
+        private void OnInitComplete()
+        {
+            if (FB.IsInitialized)
+                FB.ActivateApp();
+        }
+
+        private void OnEnable()
+        {
+            FacebookSharingButton.OnShare += Share;
+        }
+
+        private void OnDisable()
+        {
+            FacebookSharingButton.OnShare -= Share;
+        }
+
+        private void Share()
+        {
+            // Initialization may not have finished yet; share once it has.
+            if (!FB.IsInitialized)
+            {
+                FB.Init(() => { if (FB.IsInitialized) ShareLink(); });
+                return;
+            }
+            ShareLink();
+        }
+
+        private void ShareLink()
+        {
+            FB.ShareLink(new Uri(gameUrl), callback: OnShareResult);
+        }
+
+        private void OnShareResult(IShareResult result)
+        {
+            if (result.Cancelled || !string.IsNullOrEmpty(result.Error))
+                return;
+            if (!ReferenceEquals(OnSuccess, null))
+                OnSuccess();
+        }
+    }
+}

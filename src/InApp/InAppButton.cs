@@ -1,0 +1,23 @@
+using UI.ButtonNS;
+using UnityEngine;
+
+namespace InApp
+{
+    /// <summary>
+    /// Store button that asks Purchaser to buy its serialized product when clicked.
+    /// </summary>
+    public class InAppButton : MyEventTrigger
+    {
+        [SerializeField]
+        private ProductEnum product;
+
+        public delegate void PurchaseProductDelegate(ProductEnum product);
+        public static event PurchaseProductDelegate OnPurchaseProduct;
+
+        public override void OnClikButton()
+        {
+            if (!ReferenceEquals(OnPurchaseProduct, null))
+                OnPurchaseProduct(product);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Tabs of the leaderboard screen.
+/// </summary>
+public enum KindsBtnEnum
+{
+	BestScore,
+	Statistic
+}

@@ -1,0 +1,12 @@
+namespace Utility
+{
+    /// <summary>
+    /// Tag names. They must match the tags set on the objects.
+    /// </summary>
+    public static class Tag
+    {
+        public const string Bullet = "Bullet";
+        public const string Enemy = "Enemy";
+        public const string Collectable = "Collectable";
+    }
+}

@@ -1,0 +1,86 @@
+// Stand-in for Unity's RuntimeAnimatorController (plain state data that builders fill), StateMachineBehaviour, AnimatorStateInfo, AnimationEvent.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	// States in priority order; the first is the default. The Animator makes current the first state whose condition holds.
+	public class RuntimeAnimatorController : Object
+	{
+		public readonly List<AnimatorState> states = new List<AnimatorState>();
+
+		public RuntimeAnimatorController() { name = ""; }
+		public RuntimeAnimatorController(string name) { this.name = name; }
+
+		// Adds a state and gives it back for the builder to finish, e.g. ctrl.AddState("Walk", 1f, a => a.GetInteger("status") == 1).
+		public AnimatorState AddState(string name, float length = 1f, Func<Animator, bool> condition = null)
+		{
+			var s = new AnimatorState { name = name, length = length, condition = condition };
+			states.Add(s);
+			return s;
+		}
+		public AnimatorState Find(string name) => states.Find(s => s.name == name);
+	}
+
+	public class AnimatorState
+	{
+		public string name;
+		public float length = 1f;
+		public bool loop;
+		// Entered when this holds and no earlier state's condition does; null: only as the default, by next or by Play.
+		public Func<Animator, bool> condition;
+		// Name of the state entered when this non-looping state has played its length; null: it holds its last frame.
+		public string next;
+		public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+		public readonly List<AnimationEvent> events = new List<AnimationEvent>();
+
+		public AnimatorState Loop() { loop = true; return this; }
+		public AnimatorState Then(string state) { next = state; return this; }
+		public AnimatorState With(StateMachineBehaviour behaviour) { behaviours.Add(behaviour); return this; }
+		public AnimatorState Event(string functionName, float time) { events.Add(new AnimationEvent { functionName = functionName, time = time }); return this; }
+	}
+
+	public class StateMachineBehaviour : ScriptableObject
+	{
+		public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		internal StateMachineBehaviour Copy()
+		{
+			var c = Instantiate(this);
+			c.name = name;
+			for (Type t = GetType(); t != typeof(StateMachineBehaviour); t = t.BaseType)
+				foreach (var f in t.GetFields(System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(c, null);
+			return c;
+		}
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal AnimatorStateInfo(AnimatorState s, float time, float speed)
+		{
+			name = s.name; fullPathHash = Animator.StringToHash("Base Layer." + s.name); shortNameHash = Animator.StringToHash(s.name);
+			length = s.length; loop = s.loop; this.speed = speed; normalizedTime = s.length > 0 ? time / s.length : 1f;
+		}
+		readonly string name;
+		public int fullPathHash { get; }
+		public int shortNameHash { get; }
+		public int nameHash => fullPathHash;
+		public float normalizedTime { get; }
+		public float length { get; }
+		public float speed { get; }
+		public bool loop { get; }
+		public bool IsName(string name) => name == this.name || name == "Base Layer." + this.name;
+	}
+
+	public class AnimationEvent
+	{
+		public string functionName = "";
+		public float time;
+		public string stringParameter = "";
+		public float floatParameter;
+		public int intParameter;
+		public Object objectReferenceParameter;
+	}
+}

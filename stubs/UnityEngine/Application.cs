@@ -1,0 +1,27 @@
+// Stand-in for Unity's Application (UnityEngine)
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+	public static class Application
+	{
+		static string dataPath = Path.Combine(Path.GetTempPath(), "unity-persistent");
+		public static string persistentDataPath
+		{
+			get { Directory.CreateDirectory(dataPath); return dataPath; }
+			set { dataPath = value; }
+		}
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
+		public static bool isEditor { get { return false; } }
+		public static bool quitRequested { get; private set; }
+
+		public static void Quit() { Debug.Log("Application.Quit"); quitRequested = true; }
+		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
+
+		internal static void ResetStatics() { quitRequested = false; }
+	}
+}

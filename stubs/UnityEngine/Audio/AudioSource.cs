@@ -1,0 +1,51 @@
+// Stand-in for Unity's AudioSource, AudioClip and AudioListener: nothing is heard; a source plays for its clip's length in real time.
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		internal AudioClip() : this("") { }
+		public AudioClip(string name) : this(name, 0f) { }
+		public AudioClip(string name, float length) { this.name = name; this.length = length; }
+		public float length { get; }
+		public int frequency => 44100;
+		public int channels => 2;
+		public int samples => (int)(length * frequency);
+	}
+
+	public class AudioSource : Behaviour
+	{
+		[SerializeField] AudioClip m_Clip;
+		[SerializeField] float m_Volume = 1f;
+		[SerializeField] bool m_Loop, m_PlayOnAwake = true;
+		bool playing, paused;
+		float position, since;
+
+		public AudioClip clip { get => m_Clip; set => m_Clip = value; }
+		public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
+		public bool loop { get => m_Loop; set => m_Loop = value; }
+		public bool playOnAwake { get => m_PlayOnAwake; set => m_PlayOnAwake = value; }
+
+		float Elapsed => position + (playing && !paused ? Time.unscaledTime - since : 0f);
+		public bool isPlaying => playing && !paused && m_Clip != null && (m_Loop || Elapsed < m_Clip.length);
+		public float time
+		{
+			get { if (m_Clip == null || !playing) return 0f; float e = Elapsed; return m_Loop && m_Clip.length > 0 ? e % m_Clip.length : Mathf.Min(e, m_Clip.length); }
+			set { position = value; since = Time.unscaledTime; }
+		}
+
+		public void Play() { if (!isActiveAndEnabled) return; playing = true; paused = false; position = 0f; since = Time.unscaledTime; }
+		public void Stop() { playing = false; paused = false; position = 0f; }
+		public void Pause() { if (playing && !paused) { position = Elapsed; paused = true; } }
+		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { }
+
+		void OnEnable() { if (m_PlayOnAwake) Play(); }
+		void OnDisable() { Stop(); }
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume { get; set; } = 1f;
+		public static bool pause { get; set; }
+	}
+}

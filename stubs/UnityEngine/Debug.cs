@@ -1,0 +1,40 @@
+// Stand-in for Unity's Debug: prints to the console and keeps the errors it printed (UnityEngine)
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static readonly List<string> errors = new List<string>();
+		public static bool echo = true;
+		public static bool isDebugBuild { get { return false; } }
+
+		static void Print(string kind, object message, bool error)
+		{
+			string line = kind + (message == null ? "Null" : message.ToString());
+			if (error) lock (errors) errors.Add(line);
+			if (echo) (error ? Console.Error : Console.Out).WriteLine(line);
+		}
+
+		public static void Log(object message) { Print("", message, false); }
+		public static void Log(object message, Object context) { Log(message); }
+		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
+		public static void LogWarning(object message) { Print("Warning: ", message, false); }
+		public static void LogWarning(object message, Object context) { LogWarning(message); }
+		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
+		public static void LogError(object message) { Print("Error: ", message, true); }
+		public static void LogError(object message, Object context) { LogError(message); }
+		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
+		public static void LogException(Exception exception) { Print("Exception: ", exception, true); }
+		public static void LogException(Exception exception, Object context) { LogException(exception); }
+		public static void LogAssertion(object message) { Print("Assertion failed: ", message, true); }
+		public static void Assert(bool condition) { if (!condition) LogAssertion("Assertion failed"); }
+		public static void Assert(bool condition, object message) { if (!condition) LogAssertion(message); }
+		public static void Break() { }
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f, bool depthTest = true) { }
+		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f, bool depthTest = true) { }
+	}
+}

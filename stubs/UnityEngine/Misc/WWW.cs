@@ -1,0 +1,49 @@
+// Stand-in for Unity's WWW: hands the download on to HttpClient; isDone turns true when the answer (or a failure) has come.
+using System;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		static readonly HttpClient client = new HttpClient();
+		readonly CancellationTokenSource cancel = new CancellationTokenSource();
+		readonly Task<byte[]> download;
+
+		public WWW(string url)
+		{
+			this.url = url;
+			download = Task.Run(async () =>
+			{
+				using (var answer = await client.GetAsync(url, cancel.Token))
+				{
+					answer.EnsureSuccessStatusCode();
+					return await answer.Content.ReadAsByteArrayAsync(cancel.Token);
+				}
+			});
+		}
+
+		public string url { get; }
+		public bool isDone => download.IsCompleted;
+		public float progress => isDone ? 1f : 0f;
+		public override bool keepWaiting => !isDone;
+		public string error => !isDone ? null : download.IsFaulted ? download.Exception.GetBaseException().Message : download.IsCanceled ? "Aborted" : null;
+		public byte[] bytes => isDone && download.Status == TaskStatus.RanToCompletion ? download.Result : new byte[0];
+		public string text => System.Text.Encoding.UTF8.GetString(bytes);
+		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
+		public void Dispose() { if (!isDone) cancel.Cancel(); }
+	}
+
+	public static class Handheld
+	{
+		public static void Vibrate() { }
+	}
+
+	public static class Gizmos
+	{
+		public static Color color { get; set; } = Color.white;
+		public static void DrawLine(Vector3 from, Vector3 to) { }
+	}
+}

@@ -1,0 +1,32 @@
+// Stand-in for Unity's LayerMask: layer bit masks, with Unity's built-in layer names and those the code names.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	[Serializable]
+	public struct LayerMask
+	{
+		static readonly string[] names = new string[32];
+		static LayerMask()
+		{
+			names[0] = "Default"; names[1] = "TransparentFX"; names[2] = "Ignore Raycast"; names[4] = "Water"; names[5] = "UI";
+			names[8] = "Gate"; names[9] = "Player"; names[10] = "Enemy"; names[11] = "WeaponArea"; names[12] = "Collectable";
+		}
+
+		[SerializeField] int m_Mask;
+		public int value { get => m_Mask; set => m_Mask = value; }
+
+		public static implicit operator int(LayerMask mask) => mask.m_Mask;
+		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
+
+		public static int NameToLayer(string layerName) => layerName == null ? -1 : Array.IndexOf(names, layerName);
+		public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? names[layer] ?? "" : "";
+		public static int GetMask(params string[] layerNames)
+		{
+			int mask = 0;
+			foreach (string n in layerNames) { int l = NameToLayer(n); if (l != -1) mask |= 1 << l; }
+			return mask;
+		}
+	}
+}

@@ -1,0 +1,67 @@
+// Stand-in for Unity's Renderer, SpriteRenderer, LineRenderer and TrailRenderer: they keep their values; nothing is drawn.
+using System;
+
+namespace UnityEngine
+{
+	public class Renderer : Component
+	{
+		[SerializeField] bool m_Enabled = true;
+		[SerializeField] string m_SortingLayerName = "Default";
+		[SerializeField] int m_SortingOrder;
+		[SerializeField] Material m_Material;
+		readonly object key = new object();
+
+		public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+		public string sortingLayerName { get => m_SortingLayerName; set => m_SortingLayerName = value; }
+		public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
+		public Material material
+		{
+			get { if (m_Material == null || m_Material.owner != key) m_Material = m_Material == null ? new Material((Shader)null) : new Material(m_Material); m_Material.owner = key; return m_Material; }
+			set { m_Material = value; }
+		}
+		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+	}
+
+	public class SpriteRenderer : Renderer
+	{
+		[SerializeField] Sprite m_Sprite;
+		[SerializeField] Color m_Color = Color.white;
+		[SerializeField] bool m_FlipX;
+
+		public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
+		public Color color { get => m_Color; set => m_Color = value; }
+		public bool flipX { get => m_FlipX; set => m_FlipX = value; }
+		public override Bounds bounds
+		{
+			get
+			{
+				if (m_Sprite == null) return base.bounds;
+				Bounds local = m_Sprite.bounds, b = new Bounds(transform.TransformPoint(local.min), Vector3.zero);
+				b.Encapsulate(transform.TransformPoint(local.max));
+				b.Encapsulate(transform.TransformPoint(new Vector3(local.min.x, local.max.y, 0)));
+				b.Encapsulate(transform.TransformPoint(new Vector3(local.max.x, local.min.y, 0)));
+				return b;
+			}
+		}
+	}
+
+	public class LineRenderer : Renderer
+	{
+		[SerializeField] Vector3[] m_Positions = { Vector3.zero, new Vector3(0, 0, 1) };
+		public float startWidth = 1f, endWidth = 1f;
+		public Color startColor = Color.white, endColor = Color.white;
+		public bool useWorldSpace = true, loop;
+
+		public int positionCount { get => m_Positions.Length; set => Array.Resize(ref m_Positions, value); }
+		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
+		public Vector3 GetPosition(int index) => m_Positions[index];
+		public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
+	}
+
+	public class TrailRenderer : Renderer
+	{
+		public float startWidth = 1f, endWidth = 1f, time = 5f;
+		public Color startColor = Color.white, endColor = Color.white;
+		public void Clear() { }
+	}
+}

@@ -1,0 +1,25 @@
+// Stand-in for Unity's ScriptableObject (UnityEngine)
+using System;
+
+namespace UnityEngine
+{
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+		public static ScriptableObject CreateInstance(Type type)
+		{
+			var so = (ScriptableObject)Activator.CreateInstance(type, true);
+			so.name = "";
+			so.Message("Awake");
+			so.Message("OnEnable");
+			return so;
+		}
+
+		internal void Message(string name)
+		{
+			var m = GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			try { m?.Invoke(this, null); }
+			catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException); }
+		}
+	}
+}

@@ -66,6 +66,12 @@ namespace UnityEngine
 			constructing = g;
 			Component c;
 			try { c = (Component)Activator.CreateInstance(type, true); }
+			catch (MissingMethodException)
+			{
+				c = (Component)RuntimeHelpers.GetUninitializedObject(type);
+				c.instanceId = new Object().instanceId;
+				if (c is Behaviour b) b.isEnabled = true;
+			}
 			catch (TargetInvocationException e) { throw e.InnerException; }
 			finally { constructing = null; }
 			c.go = g;
@@ -91,8 +97,8 @@ namespace UnityEngine
 				foreach (Transform c in old.children) c.parentTr = rt;
 				rt.CopyLocal(old);
 				g.tr = rt;
-				old.destroyed = true;
 				comps.Remove(old);
+				old.destroyed = true;
 				return rt;
 			}
 			foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
@@ -268,7 +274,6 @@ namespace UnityEngine
 		internal static void Destroy(Object o, float t)
 		{
 			if (o == null) return;
-			o.destroyPending = true;
 			doomed.Add(new KeyValuePair<Object, float>(o, Time.time + t));
 		}
 
@@ -431,7 +436,7 @@ namespace UnityEngine
 		{
 			var copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
 			copy.instanceId = new Object().instanceId;
-			copy.destroyed = copy.destroyPending = false;
+			copy.destroyed = false;
 			copy.name = original.name + "(Clone)";
 			return copy;
 		}

@@ -45,6 +45,12 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++) Frame();
 		}
 
+		public static bool RunUntil(Func<bool> condition, float maxSeconds)
+		{
+			for (int i = 0; i < maxSeconds / Step && !condition(); i++) Frame();
+			return condition();
+		}
+
 		static bool quitSent;
 
 		public static void Quit()

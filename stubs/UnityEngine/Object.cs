@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		static int nextId;
 		internal int instanceId = ++nextId;
-		internal bool destroyed, destroyPending;
+		internal bool destroyed;
 		string objName = "";
 
 		public virtual string name { get { return objName; } set { objName = value; } }

@@ -38,7 +38,7 @@ namespace UnityEngine
 		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
-			if (p == this.parentTr) return;
+			if (ReferenceEquals(p, parentTr)) return;
 			bool was = go.activeInHierarchy;
 			Reparent(p, worldPositionStays);
 			Engine.ActivityChanged(go, was);

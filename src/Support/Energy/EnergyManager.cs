@@ -201,8 +201,8 @@ namespace Support.Energy
         /// </summary>
         private void RefillCheck()
         {
-            // Overdue time gives a count of whole periods. For example, 900 s past due gives 2
-            // points.
+            // The point due now plus one per whole period overdue. For example, 900 s past due
+            // gives 3 points.
             differenceTime = TimeNow - timeToRefill;
             differenceInSecond = (int)differenceTime.TotalSeconds;
             if (differenceInSecond >= 0)
@@ -240,8 +240,8 @@ namespace Support.Energy
             {
                 return 1;
             }
-            // Plain integer division: 900 with delay 420 gives (900 - 60) / 420 = 2.
-            return (difference - difference % delay) / delay;
+            // 900 with delay 420 gives (900 - 60) / 420 + 1 = 3.
+            return (difference - difference % delay) / delay + 1;
         }
     }
 }

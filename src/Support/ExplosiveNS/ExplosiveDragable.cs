@@ -27,7 +27,7 @@ namespace Support.ExplosiveNS
         private bool isOverSelector;
         private float readyTime;
 
-        private void Awake()
+        private void Start()
         {
             explosiveUI = GetComponentInParent<ExplosiveUI>();
             selector = explosiveUI.GetComponent<RectTransform>();

@@ -43,9 +43,5 @@ namespace UnityEngine
 		void OnDisable() { Stop(); }
 	}
 
-	public class AudioListener : Behaviour
-	{
-		public static float volume { get; set; } = 1f;
-		public static bool pause { get; set; }
-	}
+	public class AudioListener : Behaviour { }
 }

@@ -43,7 +43,6 @@ namespace UnityEngine
 
 	public static class Gizmos
 	{
-		public static Color color { get; set; } = Color.white;
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 	}
 }

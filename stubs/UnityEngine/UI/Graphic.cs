@@ -38,15 +38,11 @@ namespace UnityEngine.UI
 	{
 		[SerializeField] string m_Text = "";
 		[SerializeField] Font m_Font;
-		[SerializeField] int m_FontSize = 14;
 		[SerializeField] TextAnchor m_Alignment = TextAnchor.UpperLeft;
-		[SerializeField] bool m_RichText = true;
 
 		public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
 		public Font font { get => m_Font; set => m_Font = value; }
-		public int fontSize { get => m_FontSize; set => m_FontSize = value; }
 		public TextAnchor alignment { get => m_Alignment; set => m_Alignment = value; }
-		public bool supportRichText { get => m_RichText; set => m_RichText = value; }
 	}
 
 	public class Image : MaskableGraphic

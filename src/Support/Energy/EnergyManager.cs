@@ -85,12 +85,14 @@ namespace Support.Energy
         {
             LevelManager.OnLevelPlayed += OnUseEnergy;
             PotionManager.OnUsePotionToRefill += RefillWithPotion;
+            Profile.ProfileDatabase.OnResetProfile += Start;
         }
 
         private void OnDisable()
         {
             LevelManager.OnLevelPlayed -= OnUseEnergy;
             PotionManager.OnUsePotionToRefill -= RefillWithPotion;
+            Profile.ProfileDatabase.OnResetProfile -= Start;
         }
 
         /// <summary>

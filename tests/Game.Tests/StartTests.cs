@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using Manager;
+using StageNS.Manager;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class StartTests : IDisposable
+    {
+        readonly string folder = Player.NewFolder();
+
+        public StartTests() { Player.Start(folder); }
+
+        public void Dispose()
+        {
+            EngineLoop.Reset();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void StartShowsPreparingResourcesThenReachesHome()
+        {
+            Assert.Equal((int)SceneState.PreparingResources, Player.Scene);
+            Assert.NotNull(GameObject.Find("PreparingProgress"));
+            Assert.True(Player.WaitForScene((int)SceneState.Home));
+            Assert.Empty(Debug.errors);
+        }
+
+        [Fact]
+        public void NavigationGoesThroughTheLoadingScreen()
+        {
+            Player.WaitForScene((int)SceneState.Home);
+            var route = new[] { ("ToMaps", SceneState.Maps), ("ToShop", SceneState.Shop), ("ToHome", SceneState.Home),
+                ("ToZombieList", SceneState.ZombieList), ("ToHome", SceneState.Home) };
+            foreach (var (button, scene) in route)
+            {
+                Player.Click(button);
+                Assert.True(Player.RunUntil(() => Player.Label("LoadingProgress").StartsWith("Loading...")));
+                Assert.True(Player.WaitForScene((int)scene), button);
+            }
+            Assert.Empty(Debug.errors);
+        }
+
+        [Fact]
+        public void ProfileIsCreatedSavedLoadedAndReset()
+        {
+            Player.WaitForScene((int)SceneState.Home);
+            Assert.True(File.Exists(Path.Combine(folder, "_wakiah.mgs")));
+            Assert.Equal("300", Player.Label("Money"));
+            Assert.Equal("3", Player.Label("PotionText"));
+            Assert.Equal("8", Player.Label("EnergyText"));
+            Player.Click("ToMaps");
+            Assert.True(Player.WaitForScene((int)SceneState.Maps));
+            Player.Click("Stage1Level1");
+            Player.WaitForScene((int)SceneState.Level);
+            EngineLoop.Run(1);
+            EngineLoop.Quit();
+
+            Player.Start(folder);
+            Player.WaitForScene((int)SceneState.Home);
+            Assert.Equal("7", Player.Label("EnergyText"));
+            Player.Click("ToOption");
+            Player.Click("ResetButton");
+            Assert.Equal(8, GameManager.Instance.Profile.Model.Energy);
+            Assert.Equal(300, GameManager.Instance.Profile.Model.Gold);
+            Assert.Empty(Debug.errors);
+        }
+
+        [Fact]
+        public void OpenLevelLoadsLockedDoesNotAndNoEnergyOpensTheEnergyWindow()
+        {
+            Player.WaitForScene((int)SceneState.Home);
+            Player.Click("ToMaps");
+            Assert.True(Player.WaitForScene((int)SceneState.Maps));
+            Player.Click("Stage1Level2");
+            EngineLoop.Run(1);
+            Assert.Equal((int)SceneState.Maps, Player.Scene);
+            for (int energy = 7; energy >= 0; energy--)
+            {
+                Player.Click("Stage1Level1");
+                Assert.True(Player.WaitForScene((int)SceneState.Level));
+                EngineLoop.Run(0.5f);
+                Assert.Equal(1, LevelBuilder.Instance.CurrentStage);
+                Assert.Equal(1, LevelBuilder.Instance.CurrentLevel);
+                Assert.Equal(energy, GameManager.Instance.Profile.Model.Energy);
+                Player.Click("ToPause");
+                Player.Click("ToMaps");
+                Assert.True(Player.WaitForScene((int)SceneState.Maps));
+            }
+            Player.Click("Stage1Level1");
+            EngineLoop.Run(1);
+            Assert.Equal((int)SceneState.Maps, Player.Scene);
+            Assert.True(GameObject.Find("EnergyWindow").activeInHierarchy);
+            Assert.Empty(Debug.errors);
+        }
+    }
+}

@@ -3,8 +3,8 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { IPhonePlayer, Android }
+	public enum NetworkReachability { NotReachable }
 
 	public static class Application
 	{
@@ -16,7 +16,6 @@ namespace UnityEngine
 		}
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
-		public static bool isEditor { get { return false; } }
 		public static bool quitRequested { get; private set; }
 
 		public static void Quit() { Debug.Log("Application.Quit"); quitRequested = true; }

@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public static readonly List<string> errors = new List<string>();
 		public static bool echo = true;
-		public static bool isDebugBuild { get { return false; } }
 
 		static void Print(string kind, object message, bool error)
 		{
@@ -19,13 +18,10 @@ namespace UnityEngine
 
 		public static void Log(object message) { Print("", message, false); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 		public static void LogWarning(object message) { Print("Warning: ", message, false); }
 		public static void LogWarning(object message, Object context) { LogWarning(message); }
-		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
 		public static void LogError(object message) { Print("Error: ", message, true); }
 		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
 		public static void LogException(Exception exception) { Print("Exception: ", exception, true); }
 		public static void LogException(Exception exception, Object context) { LogException(exception); }
 		public static void LogAssertion(object message) { Print("Assertion failed: ", message, true); }

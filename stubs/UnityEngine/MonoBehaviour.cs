@@ -30,8 +30,6 @@ namespace UnityEngine
 		public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
 		public bool IsInvoking() { return Invokes.Has(this, null); }
 		public bool IsInvoking(string methodName) { return Invokes.Has(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class YieldInstruction { }
@@ -54,7 +52,6 @@ namespace UnityEngine
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
@@ -62,38 +59,6 @@ namespace UnityEngine
 		public object Current { get { return null; } }
 		public bool MoveNext() { return keepWaiting; }
 		public virtual void Reset() { }
-	}
-
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		float until = -1f;
-		public float waitTime { get; set; }
-		public WaitForSecondsRealtime(float time) { waitTime = time; }
-		public override bool keepWaiting
-		{
-			get
-			{
-				if (until < 0f) until = Time.realtimeSinceStartup + waitTime;
-				bool wait = Time.realtimeSinceStartup < until;
-				if (!wait) Reset();
-				return wait;
-			}
-		}
-		public override void Reset() { until = -1f; }
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return !predicate(); } }
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return predicate(); } }
 	}
 
 	internal enum Phase { Fixed, Update, EndOfFrame }
@@ -148,7 +113,6 @@ namespace UnityEngine
 		{
 			object w = co.wait;
 			if (w is WaitForEndOfFrame) return phase == Phase.EndOfFrame;
-			if (w is WaitForFixedUpdate) return phase == Phase.Fixed;
 			if (phase != Phase.Update || co.waitFrame >= Time.frameCount) return false;
 			if (w is float until) return Time.time >= until;
 			if (w is Coroutine c) return c.done;

@@ -36,7 +36,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue = 0) { return Get(key) is long v ? (int)v : defaultValue; }
 		public static float GetFloat(string key, float defaultValue = 0f) { return Get(key) is double v ? (float)v : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { return Get(key) is string v ? v : defaultValue; }
-		public static void DeleteKey(string key) { if (Prefs.Remove(key)) Save(); }
 		public static void DeleteAll() { Prefs.Clear(); Save(); }
 		public static void Save() { File.WriteAllText(FilePath, JsonConvert.SerializeObject(Prefs)); }
 

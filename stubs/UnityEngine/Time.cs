@@ -4,27 +4,21 @@ namespace UnityEngine
 	public static class Time
 	{
 		static double scaledTime, fixedT, unscaled;
-		static float dt, unscaledDt;
+		static float dt;
 		internal static bool inFixed;
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float maximumDeltaTime { get; set; } = 1f / 3f;
 		public static float time { get { return (float)(inFixed ? fixedT : scaledTime); } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : dt; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float fixedTime { get { return (float)fixedT; } }
-		public static float fixedUnscaledDeltaTime { get { return fixedDeltaTime; } }
-		public static float unscaledDeltaTime { get { return unscaledDt; } }
 		public static float unscaledTime { get { return (float)unscaled; } }
 		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		public static int frameCount { get; private set; }
-		internal static float levelLoadTime;
 
 		internal static void BeginFrame(float step)
 		{
 			frameCount++;
-			unscaledDt = step;
 			unscaled += step;
 			dt = System.Math.Min(step, maximumDeltaTime) * timeScale;
 			scaledTime += dt;
@@ -40,7 +34,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			scaledTime = fixedT = unscaled = 0;
-			dt = unscaledDt = levelLoadTime = 0f;
+			dt = 0f;
 			frameCount = 0;
 			timeScale = 1f;
 			fixedDeltaTime = 0.02f;

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 	public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable }
+	public enum InitializationFailureReason { }
 
 	public interface IExtensionProvider { }
 

@@ -5,14 +5,11 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum AnimatorUpdateMode { Normal = 0, AnimatePhysics = 1, UnscaledTime = 2 }
-
 	[DefaultExecutionOrder(-30000)]
 	public class Animator : Behaviour
 	{
 		[SerializeField] RuntimeAnimatorController m_Controller;
 		public float speed = 1f;
-		public AnimatorUpdateMode updateMode;
 		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
@@ -84,7 +81,7 @@ namespace UnityEngine
 		void Awake() { Bind(); }
 		void OnDisable() { if (!gameObject.activeInHierarchy) rebind = true; }
 		void OnEnable() { if (rebind) { rebind = false; Rebind(); } }
-		void LateUpdate() { Advance((updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * speed); }
+		void LateUpdate() { Advance(Time.deltaTime * speed); }
 
 		bool Running => isActiveAndEnabled && !destroyed;
 

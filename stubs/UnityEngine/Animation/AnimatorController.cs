@@ -60,18 +60,15 @@ namespace UnityEngine
 	{
 		internal AnimatorStateInfo(AnimatorState s, float time, float speed)
 		{
-			name = s.name; fullPathHash = Animator.StringToHash("Base Layer." + s.name); shortNameHash = Animator.StringToHash(s.name);
+			fullPathHash = Animator.StringToHash("Base Layer." + s.name); shortNameHash = Animator.StringToHash(s.name);
 			length = s.length; loop = s.loop; this.speed = speed; normalizedTime = s.length > 0 ? time / s.length : 1f;
 		}
-		readonly string name;
 		public int fullPathHash { get; }
 		public int shortNameHash { get; }
-		public int nameHash => fullPathHash;
 		public float normalizedTime { get; }
 		public float length { get; }
 		public float speed { get; }
 		public bool loop { get; }
-		public bool IsName(string name) => name == this.name || name == "Base Layer." + this.name;
 	}
 
 	public class AnimationEvent

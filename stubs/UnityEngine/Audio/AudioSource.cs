@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource, AudioClip and AudioListener: nothing is heard; a source plays for its clip's length in real time.
+// Stand-in for Unity's AudioSource and AudioClip: nothing is heard; a source plays for its clip's length in real time.
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -7,9 +7,6 @@ namespace UnityEngine
 		public AudioClip(string name) : this(name, 0f) { }
 		public AudioClip(string name, float length) { this.name = name; this.length = length; }
 		public float length { get; }
-		public int frequency => 44100;
-		public int channels => 2;
-		public int samples => (int)(length * frequency);
 	}
 
 	public class AudioSource : Behaviour
@@ -42,6 +39,4 @@ namespace UnityEngine
 		void OnEnable() { if (m_PlayOnAwake) Play(); }
 		void OnDisable() { Stop(); }
 	}
-
-	public class AudioListener : Behaviour { }
 }

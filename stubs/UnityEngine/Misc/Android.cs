@@ -1,15 +1,5 @@
-// Stand-in for Unity's UnityEngine.Android.Permission: every permission counts as granted.
+// Stand-in for Unity's UnityEngine.Android, kept only so that a `using UnityEngine.Android;` of src finds the namespace.
 namespace UnityEngine.Android
 {
-	public struct Permission
-	{
-		public const string Camera = "android.permission.CAMERA";
-		public const string Microphone = "android.permission.RECORD_AUDIO";
-		public const string FineLocation = "android.permission.ACCESS_FINE_LOCATION";
-		public const string CoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
-		public const string ExternalStorageRead = "android.permission.READ_EXTERNAL_STORAGE";
-		public const string ExternalStorageWrite = "android.permission.WRITE_EXTERNAL_STORAGE";
-		public static bool HasUserAuthorizedPermission(string permission) => true;
-		public static void RequestUserPermission(string permission) { }
-	}
+	public struct Permission { }
 }

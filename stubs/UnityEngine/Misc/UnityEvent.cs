@@ -5,14 +5,11 @@ namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
-	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
 	[Serializable]
 	public abstract class UnityEventBase
 	{
 		protected Delegate calls;
-		public void RemoveAllListeners() { calls = null; }
-		public int GetPersistentEventCount() => 0;
 	}
 
 	[Serializable]
@@ -29,13 +26,5 @@ namespace UnityEngine.Events
 		public void AddListener(UnityAction<T0> call) { calls = Delegate.Combine(calls, call); }
 		public void RemoveListener(UnityAction<T0> call) { calls = Delegate.Remove(calls, call); }
 		public void Invoke(T0 arg0) { (calls as UnityAction<T0>)?.Invoke(arg0); }
-	}
-
-	[Serializable]
-	public class UnityEvent<T0, T1> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1> call) { calls = Delegate.Combine(calls, call); }
-		public void RemoveListener(UnityAction<T0, T1> call) { calls = Delegate.Remove(calls, call); }
-		public void Invoke(T0 arg0, T1 arg1) { (calls as UnityAction<T0, T1>)?.Invoke(arg0, arg1); }
 	}
 }

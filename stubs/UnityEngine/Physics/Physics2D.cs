@@ -28,12 +28,8 @@ namespace UnityEngine
 			return list;
 		}
 
-		public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers, float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
-			=> OverlapPointAll(point, layerMask, minDepth, maxDepth).FirstOrDefault();
 		public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers, float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
 			=> Live(layerMask, minDepth, maxDepth).Where(c => (queriesHitTriggers || !c.isTrigger) && Contains(c.Shape(), point)).ToArray();
-		public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask = DefaultRaycastLayers, float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
-			=> OverlapCircleAll(point, radius, layerMask, minDepth, maxDepth).FirstOrDefault();
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers, float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
 		{
 			var circle = new Collider2D.WorldShape { c = point, r = radius };
@@ -143,7 +139,7 @@ namespace UnityEngine
 			contacts.Clear();
 			foreach (var p in now) contacts[p.Key] = p.Value;
 		}
-		static bool IsDynamic(Rigidbody2D b) => b != null && b.bodyType == RigidbodyType2D.Dynamic && b.simulated;
+		static bool IsDynamic(Rigidbody2D b) => b != null && b.simulated;
 		static void Notify(Collider2D a, Collider2D b, bool trigger, string phase)
 		{
 			Send(a, b, trigger, phase); Send(b, a, trigger, phase);
@@ -186,33 +182,14 @@ namespace UnityEngine
 		public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
 	}
 
-	public struct ContactPoint2D
-	{
-		public Vector2 point { get; internal set; }
-		public Vector2 normal { get; internal set; }
-		public Collider2D collider { get; internal set; }
-		public Collider2D otherCollider { get; internal set; }
-	}
-
 	public class Collision2D
 	{
 		internal Collision2D(Collider2D self, Collider2D other)
 		{
-			otherCollider = self; collider = other;
-			Vector2 a = self.transform.position, b = other.transform.position;
-			contacts = new[] { new ContactPoint2D { point = (a + b) / 2f, normal = (a - b).normalized, collider = other, otherCollider = self } };
-			Vector2 va = self.attachedRigidbody != null ? self.attachedRigidbody.velocity : Vector2.zero, vb = other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector2.zero;
-			relativeVelocity = vb - va;
+			collider = other;
 		}
 		public Collider2D collider { get; }
-		public Collider2D otherCollider { get; }
-		public Rigidbody2D rigidbody => collider.attachedRigidbody;
-		public Rigidbody2D otherRigidbody => otherCollider.attachedRigidbody;
 		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
-		public ContactPoint2D[] contacts { get; }
-		public Vector2 relativeVelocity { get; }
-		public int contactCount => contacts.Length;
-		public ContactPoint2D GetContact(int index) => contacts[index];
 	}
 }

@@ -1,6 +1,4 @@
 // Stand-in for Unity's Renderer, SpriteRenderer, LineRenderer and TrailRenderer: they keep their values; nothing is drawn.
-using System;
-
 namespace UnityEngine
 {
 	public class Renderer : Component
@@ -16,7 +14,7 @@ namespace UnityEngine
 		public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
 		public Material material
 		{
-			get { if (m_Material == null || m_Material.owner != key) m_Material = m_Material == null ? new Material((Shader)null) : new Material(m_Material); m_Material.owner = key; return m_Material; }
+			get { if (m_Material == null || m_Material.owner != key) m_Material = m_Material == null ? new Material() : new Material(m_Material); m_Material.owner = key; return m_Material; }
 			set { m_Material = value; }
 		}
 		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
@@ -26,11 +24,9 @@ namespace UnityEngine
 	{
 		[SerializeField] Sprite m_Sprite;
 		[SerializeField] Color m_Color = Color.white;
-		[SerializeField] bool m_FlipX;
 
 		public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
 		public Color color { get => m_Color; set => m_Color = value; }
-		public bool flipX { get => m_FlipX; set => m_FlipX = value; }
 		public override Bounds bounds
 		{
 			get
@@ -50,11 +46,9 @@ namespace UnityEngine
 		[SerializeField] Vector3[] m_Positions = { Vector3.zero, new Vector3(0, 0, 1) };
 		public float startWidth = 1f, endWidth = 1f;
 		public Color startColor = Color.white, endColor = Color.white;
-		public bool useWorldSpace = true, loop;
+		public bool loop;
 
-		public int positionCount { get => m_Positions.Length; set => Array.Resize(ref m_Positions, value); }
 		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
-		public Vector3 GetPosition(int index) => m_Positions[index];
 		public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
 	}
 

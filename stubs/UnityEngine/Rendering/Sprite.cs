@@ -1,4 +1,4 @@
-// Stand-in for Unity's Sprite, Texture, Texture2D, Material and Shader; sprites and textures nothing builds are blank placeholders with a name.
+// Stand-in for Unity's Sprite, Texture, Texture2D and Material; sprites and textures nothing builds are blank placeholders with a name.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -51,7 +51,6 @@ namespace UnityEngine
 			else png = null;
 			return true;
 		}
-		public void Apply() { }
 
 		public byte[] EncodeToPNG()
 		{
@@ -78,21 +77,12 @@ namespace UnityEngine
 		static void Be(Stream o, uint v) { o.WriteByte((byte)(v >> 24)); o.WriteByte((byte)(v >> 16)); o.WriteByte((byte)(v >> 8)); o.WriteByte((byte)v); }
 	}
 
-	public class Shader : Object
-	{
-		Shader(string name) { this.name = name; }
-		public static Shader Find(string name) => new Shader(name);
-	}
-
 	public class Material : Object
 	{
 		internal object owner;
-		public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
-		public Material(Material source) { shader = source.shader; name = source.name; color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; }
+		internal Material() { name = ""; }
+		public Material(Material source) { name = source.name; mainTextureOffset = source.mainTextureOffset; }
 
-		public Shader shader { get; set; }
-		public Color color { get; set; } = Color.white;
-		public Texture mainTexture { get; set; }
 		public Vector2 mainTextureOffset { get; set; }
 	}
 }

@@ -19,14 +19,10 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
-
 	public struct Scene
 	{
 		public int buildIndex { get; internal set; }
 		public string name { get { return "Scene" + buildIndex; } }
-		public bool isLoaded { get { return buildIndex >= 0; } }
-		public bool IsValid() { return buildIndex >= 0; }
 	}
 
 	public static class SceneManager
@@ -42,14 +38,12 @@ namespace UnityEngine.SceneManagement
 			if (EngineLoop.InFrame || inLoad) pending = sceneBuildIndex;
 			else Load(sceneBuildIndex);
 		}
-		public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene(sceneBuildIndex); }
 
 		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
 		{
 			loading = new AsyncOperation { scene = sceneBuildIndex };
 			return loading;
 		}
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) { return LoadSceneAsync(sceneBuildIndex); }
 
 		internal static void EndOfFrame()
 		{
@@ -68,7 +62,6 @@ namespace UnityEngine.SceneManagement
 			{
 				Engine.UnloadScene();
 				current = index;
-				Time.levelLoadTime = Time.time;
 				Engine.suspend++;
 				try { EngineLoop.SceneBuilder?.Invoke(index); }
 				catch (Exception e) { Debug.LogException(e); }

@@ -65,6 +65,23 @@ namespace Game.Tests
             Player.Click("ResetButton");
             Assert.Equal(8, GameManager.Instance.Profile.Model.Energy);
             Assert.Equal(300, GameManager.Instance.Profile.Model.Gold);
+            Assert.Equal(8, Support.Energy.EnergyManagerProxy.Instance.GetTotalEnergy());
+            Assert.Empty(Debug.errors);
+        }
+
+        [Fact]
+        public void EnergyDueWhileAwayIsRefilledOnTheNextStart()
+        {
+            Player.WaitForScene((int)SceneState.Home);
+            GameManager.Instance.Profile.Model.Energy = 4;
+            // The next point fell due 500 s ago: that point and one more period of 420 s.
+            Utility.PlayerPrefsCenter.Instance.SaveString(Utility.PlayerPrefsKey.LastUseEnergy, DateTime.UtcNow.AddSeconds(-500).ToBinary().ToString());
+            EngineLoop.Quit();
+
+            Player.Start(folder);
+            Player.WaitForScene((int)SceneState.Home);
+            EngineLoop.Run(1.5f);
+            Assert.Equal("6", Player.Label("EnergyText"));
             Assert.Empty(Debug.errors);
         }
 

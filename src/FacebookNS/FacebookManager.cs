@@ -5,15 +5,13 @@ using UnityEngine;
 namespace FacebookNS
 {
     /// <summary>
-    /// Shares the game's store link when a FacebookSharingButton is clicked and raises OnSuccess
+    /// Shares the game's store page (the link that RateUsButton opens) when a FacebookSharingButton is clicked and raises OnSuccess
     /// when the share is posted (not cancelled, no error).
     /// </summary>
     public class FacebookManager : MonoBehaviour
     {
         public delegate void Reporter();
         public static event Reporter OnSuccess;
-
-        const string gameUrl = "https://play.google.com/store/apps/details?id=com.TelverioStudio.ZombieLegend";
 
         private void Awake()
         {
@@ -52,7 +50,7 @@ namespace FacebookNS
 
         private void ShareLink()
         {
-            FB.ShareLink(new Uri(gameUrl), callback: OnShareResult);
+            FB.ShareLink(new Uri(UI.ButtonNS.RateUsButton.link), callback: OnShareResult);
         }
 
         private void OnShareResult(IShareResult result)

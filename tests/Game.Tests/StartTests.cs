@@ -47,7 +47,7 @@ namespace Game.Tests
         public void ProfileIsCreatedSavedLoadedAndReset()
         {
             Player.WaitForScene((int)SceneState.Home);
-            Assert.True(File.Exists(Path.Combine(folder, "_wakiah.mgs")));
+            Assert.Single(Directory.GetFiles(folder, "*.mgs"));
             Assert.Equal("300", Player.Label("Money"));
             Assert.Equal("3", Player.Label("PotionText"));
             Assert.Equal("8", Player.Label("EnergyText"));

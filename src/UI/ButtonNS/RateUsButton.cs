@@ -12,7 +12,7 @@ namespace UI.ButtonNS
             Application.OpenURL(link);
         }
 
-        string link
+        internal static string link
         {
             get
             {

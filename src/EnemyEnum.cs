@@ -1,6 +1,4 @@
-/// <summary>
-/// Bestiary card ids; values equal the enemy ids of HelperEnemy (12 is ZombieWalker, the default card).
-/// </summary>
+// Bestiary card ids; values equal the enemy ids of HelperEnemy (12 is ZombieWalker, the default card).
 public enum EnemyEnum
 {
 	One = 1,

@@ -1,6 +1,4 @@
-/// <summary>
-/// Tabs of the leaderboard screen.
-/// </summary>
+// Tabs of the leaderboard screen.
 public enum KindsBtnEnum
 {
 	BestScore,

@@ -3,6 +3,7 @@ using StageNS.Enum;
 using Support.Language;
 using UnityEngine;
 using UnityEngine.UI;
+using LevelBoardEnum = StageNS.Enum.LevelEnum;
 
 /// <summary>
 /// Best time for one level in the currently chosen stage.

@@ -1,8 +1,6 @@
 namespace Ads
 {
-    /// <summary>
-    /// What a placement asks of the ads manager.
-    /// </summary>
+    // What a placement asks of the ads manager.
     public interface IAdsManager
     {
         bool IsRemoved { get; }

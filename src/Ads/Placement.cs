@@ -1,8 +1,6 @@
 namespace Ads
 {
-    /// <summary>
-    /// The ad placements that UnityAdsManager serves.
-    /// </summary>
+    // The ad placements that UnityAdsManager serves.
     public enum Placement
     {
         NonRewarded,

@@ -4,10 +4,8 @@ using UnityEngine;
 
 namespace FacebookNS
 {
-    /// <summary>
-    /// Shares the game's store page (the link that RateUsButton opens) when a FacebookSharingButton is clicked and raises OnSuccess
-    /// when the share is posted (not cancelled, no error).
-    /// </summary>
+    // Shares the game's store page (the link that RateUsButton opens) when a FacebookSharingButton is clicked and raises OnSuccess
+    // when the share is posted (not cancelled, no error).
     public class FacebookManager : MonoBehaviour
     {
         public delegate void Reporter();

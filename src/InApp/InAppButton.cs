@@ -3,9 +3,7 @@ using UnityEngine;
 
 namespace InApp
 {
-    /// <summary>
-    /// Store button that asks Purchaser to buy its serialized product when clicked.
-    /// </summary>
+    // Store button that asks Purchaser to buy its serialized product when clicked.
     public class InAppButton : MyEventTrigger
     {
         [SerializeField]

@@ -3,10 +3,8 @@ using UnityEngine;
 
 namespace Support
 {
-    /// <summary>
-    /// Remembers the special in-app offers the player owns (DoubleCoin, MoreGift), kept in PlayerPrefs
-    /// under the product's store id. Lives on a kept manager object beside InAppManager.
-    /// </summary>
+    // Remembers the special in-app offers the player owns (DoubleCoin, MoreGift), kept in PlayerPrefs
+    // under the product's store id. Lives on a kept manager object beside InAppManager.
     public class SpecialManager : MonoBehaviour
     {
         public static SpecialManager Instance { get; private set; }

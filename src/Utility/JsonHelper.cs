@@ -2,9 +2,7 @@ using UnityEngine;
 
 namespace Utility
 {
-    /// <summary>
-    /// JSON text of the offline data files under Resources (paths from HelperPath.Data).
-    /// </summary>
+    // JSON text of the offline data files under Resources (paths from HelperPath.Data).
     public static class JsonHelper
     {
         public static string DataStageJson { get { return Load(HelperPath.Data.DataStageJson); } }

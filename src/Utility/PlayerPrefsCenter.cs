@@ -2,9 +2,7 @@ using UnityEngine;
 
 namespace Utility
 {
-    /// <summary>
-    /// Single access point to PlayerPrefs; keys are passed through unchanged.
-    /// </summary>
+    // Single access point to PlayerPrefs; keys are passed through unchanged.
     public class PlayerPrefsCenter
     {
         private static PlayerPrefsCenter instance = null;

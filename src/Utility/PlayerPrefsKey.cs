@@ -1,8 +1,6 @@
 namespace Utility
 {
-    /// <summary>
-    /// PlayerPrefs keys shared by PlayerPrefsCenter and direct PlayerPrefs calls.
-    /// </summary>
+    // PlayerPrefs keys shared by PlayerPrefsCenter and direct PlayerPrefs calls.
     public static class PlayerPrefsKey
     {
         public const string RemoveAds = "RemoveAds";

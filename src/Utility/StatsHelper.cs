@@ -5,11 +5,9 @@ using UnityEngine;
 
 namespace Utility
 {
-    /// <summary>
-    /// Fill amounts (0 to 1) of the shop's stat bars: a stat against the best value of that stat
-    /// among all item levels. FireRate and ReloadRate are waiting times and Accurate is a spread,
-    /// so for them the smallest value fills the bar.
-    /// </summary>
+    // Fill amounts (0 to 1) of the shop's stat bars: a stat against the best value of that stat
+    // among all item levels. FireRate and ReloadRate are waiting times and Accurate is a spread,
+    // so for them the smallest value fills the bar.
     public class StatsHelper
     {
         private static StatsHelper instance = null;

@@ -1,8 +1,6 @@
 namespace Utility
 {
-    /// <summary>
-    /// Tag names. They must match the tags set on the objects.
-    /// </summary>
+    // Tag names. They must match the tags set on the objects.
     public static class Tag
     {
         public const string Bullet = "Bullet";

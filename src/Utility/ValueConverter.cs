@@ -3,10 +3,8 @@ using UnityEngine;
 
 namespace Utility
 {
-    /// <summary>
-    /// Scales values designed for 1920x1080 to the chosen resolution (ResolutionManager.Ratio):
-    /// horizontal values by the x ratio, vertical values by the y ratio.
-    /// </summary>
+    // Scales values designed for 1920x1080 to the chosen resolution (ResolutionManager.Ratio):
+    // horizontal values by the x ratio, vertical values by the y ratio.
     public static class ValueConverter
     {
         static Vector2 Ratio

@@ -22,7 +22,7 @@ namespace UnityEngine.Advertisements
 
 		public static bool IsReady(string placementId)
 		{
-			return isInitialized && !isShowing;
+			return isInitialized;
 		}
 
 		public static void Show(string placementId, ShowOptions showOptions)

@@ -15,7 +15,8 @@ namespace UnityEngine
 			set { dataPath = value; }
 		}
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
+		// The phone this stands for is offline: this machine reaches no network but package registries.
+		public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
 		public static bool quitRequested { get; private set; }
 
 		public static void Quit() { Debug.Log("Application.Quit"); quitRequested = true; }

@@ -17,20 +17,10 @@ namespace UnityEngine
 		}
 
 		public static void Log(object message) { Print("", message, false); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Print("Warning: ", message, false); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Print("Error: ", message, true); }
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { Print("Exception: ", exception, true); }
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
-		public static void LogAssertion(object message) { Print("Assertion failed: ", message, true); }
-		public static void Assert(bool condition) { if (!condition) LogAssertion("Assertion failed"); }
-		public static void Assert(bool condition, object message) { if (!condition) LogAssertion(message); }
-		public static void Break() { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f, bool depthTest = true) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f, bool depthTest = true) { }
 	}
 }

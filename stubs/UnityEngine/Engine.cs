@@ -41,16 +41,16 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void Walk(GameObject g, Func<GameObject, bool> f)
+		internal static void Walk(GameObject g, Action<GameObject> f)
 		{
-			if (!f(g)) return;
+			f(g);
 			foreach (Transform c in g.tr.children.ToArray()) Walk(c.go, f);
 		}
 
 		static List<Component> Subtree(GameObject g)
 		{
 			var list = new List<Component>();
-			Walk(g, x => { list.AddRange(x.components); return true; });
+			Walk(g, x => list.AddRange(x.components));
 			return list;
 		}
 
@@ -84,25 +84,8 @@ namespace UnityEngine
 		internal static Component AddComponent(GameObject g, Type type)
 		{
 			if (type == typeof(Transform)) return null;
-			if (type == typeof(RectTransform))
-			{
-				if (g.tr is RectTransform) return null;
-				var old = g.tr;
-				var rt = (RectTransform)Attach(g, type);
-				g.components.Remove(rt);
-				g.components[g.components.IndexOf(old)] = rt;
-				rt.parentTr = old.parentTr;
-				if (old.parentTr != null) old.parentTr.children[old.parentTr.children.IndexOf(old)] = rt;
-				rt.children.AddRange(old.children);
-				foreach (Transform c in old.children) c.parentTr = rt;
-				rt.CopyLocal(old);
-				g.tr = rt;
-				comps.Remove(old);
-				old.destroyed = true;
-				return rt;
-			}
 			foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
-				foreach (Type need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
+				foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
 					if (need != null && typeof(Component).IsAssignableFrom(need) && !need.IsAbstract && g.GetComponent(need) == null) AddComponent(g, need);
 			var comp = Attach(g, type);
 			if (suspend == 0 && InHierarchy(g)) Wake(new[] { comp });
@@ -184,9 +167,9 @@ namespace UnityEngine
 				if (c.live && c.started && !c.destroyed) Invoke(c, f);
 		}
 
-		internal static void Broadcast(string message, object arg)
+		internal static void Broadcast(string message)
 		{
-			foreach (Component c in comps.ToArray()) if (c.live && !c.destroyed) Call(c, message, arg, arg != null);
+			foreach (Component c in comps.ToArray()) if (c.live && !c.destroyed) Call(c, message);
 		}
 
 		// the message method: nearest class declaring one by that name; with an argument, a one-parameter overload is preferred
@@ -246,21 +229,12 @@ namespace UnityEngine
 
 		internal static GameObject Find(string name)
 		{
-			if (name.IndexOf('/') < 0) return SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-			string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-			foreach (GameObject g in SceneObjects())
-			{
-				if (g.tr.parentTr != null || g.name != parts[0]) continue;
-				var t = g.tr.Find(parts[1]);
-				if (t != null && t.go.activeInHierarchy) return t.go;
-			}
-			return null;
+			return SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 
-		internal static IEnumerable<Object> FindAll(Type type, bool includeInactive)
+		internal static IEnumerable<Object> FindAll(Type type)
 		{
-			if (type == typeof(GameObject)) return SceneObjects().Where(g => includeInactive || g.activeInHierarchy);
-			return comps.Where(c => !c.destroyed && type.IsInstanceOfType(c) && (includeInactive || InHierarchy(c.go))).ToArray();
+			return comps.Where(c => !c.destroyed && type.IsInstanceOfType(c) && InHierarchy(c.go)).ToArray();
 		}
 
 		internal static void KeepOnLoad(Object o)
@@ -294,7 +268,7 @@ namespace UnityEngine
 				Sleep(all);
 				foreach (Component c in all) if (c.awoken && !c.destroyed) Call(c, "OnDestroy");
 				if (g.tr.parentTr != null) g.tr.parentTr.children.Remove(g.tr);
-				Walk(g, x => { x.destroyed = true; scene.Remove(x); return true; });
+				Walk(g, x => { x.destroyed = true; scene.Remove(x); });
 				foreach (Component c in all) Forget(c);
 			}
 			else if (o is Component c)

@@ -10,7 +10,7 @@ namespace UnityEngine
 		public const float Step = 1f / 60f;
 		public static Action<int> SceneBuilder;
 		public static Func<string, Object> PrefabBuilder;
-		public static bool InFrame { get; private set; }
+		internal static bool InFrame;
 
 		public static void Frame()
 		{
@@ -45,24 +45,13 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++) Frame();
 		}
 
-		public static bool RunUntil(Func<bool> condition, float maxSeconds)
-		{
-			for (int i = 0; i < maxSeconds / Step && !condition(); i++) Frame();
-			return condition();
-		}
-
 		static bool quitSent;
 
 		public static void Quit()
 		{
 			if (quitSent) return;
 			quitSent = true;
-			Engine.Broadcast("OnApplicationQuit", null);
-		}
-
-		public static void Pause(bool paused)
-		{
-			Engine.Broadcast("OnApplicationPause", paused);
+			Engine.Broadcast("OnApplicationQuit");
 		}
 
 		public static void Reset()

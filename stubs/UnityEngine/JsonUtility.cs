@@ -34,30 +34,16 @@ namespace UnityEngine
 				&& (f.IsPublic || f.IsDefined(typeof(SerializeField), false));
 		}
 
-		static JsonSerializerSettings Settings(bool replace) { return new JsonSerializerSettings { ContractResolver = resolver, ObjectCreationHandling = replace ? ObjectCreationHandling.Replace : ObjectCreationHandling.Auto }; }
-		static readonly FieldsOnly resolver = new FieldsOnly();
+		static readonly JsonSerializerSettings settings = new JsonSerializerSettings { ContractResolver = new FieldsOnly(), ObjectCreationHandling = ObjectCreationHandling.Replace };
 
-		public static string ToJson(object obj) { return ToJson(obj, false); }
-		public static string ToJson(object obj, bool prettyPrint)
+		public static T FromJson<T>(string json)
 		{
-			if (obj == null) return "";
-			return JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, Settings(true));
-		}
-
-		public static T FromJson<T>(string json) { return (T)FromJson(json, typeof(T)); }
-		public static object FromJson(string json, Type type)
-		{
-			if (string.IsNullOrEmpty(json)) return null;
+			if (string.IsNullOrEmpty(json)) return default(T);
 			object o;
-			try { o = Activator.CreateInstance(type, true); } catch (MissingMethodException) { o = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type); }
-			FromJsonOverwrite(json, o);
-			return o;
-		}
-
-		public static void FromJsonOverwrite(string json, object objectToOverwrite)
-		{
-			JsonConvert.PopulateObject(json, objectToOverwrite, Settings(true));
-			Fill(objectToOverwrite, 0);
+			try { o = Activator.CreateInstance(typeof(T), true); } catch (MissingMethodException) { o = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(T)); }
+			JsonConvert.PopulateObject(json, o, settings);
+			Fill(o, 0);
+			return (T)o;
 		}
 
 		// Unity's serializer never leaves a serializable class, array or list field null.

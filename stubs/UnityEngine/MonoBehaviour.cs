@@ -9,18 +9,16 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Coroutines.Start(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
+		public Coroutine StartCoroutine(string methodName)
 		{
 			System.Reflection.MethodInfo m = null;
 			for (Type t = GetType(); m == null && t != null; t = t.BaseType)
 				m = t.GetMethod(methodName, System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
+			var e = (IEnumerator)m.Invoke(this, null);
 			return Coroutines.Start(this, e, methodName);
 		}
 		public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, c => c.root == routine); }
-		public void StopCoroutine(Coroutine routine) { Coroutines.Stop(this, c => c == routine); }
 		public void StopCoroutine(string methodName) { Coroutines.Stop(this, c => c.method == methodName); }
 		public void StopAllCoroutines() { Coroutines.StopAll(this); }
 
@@ -28,8 +26,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Invokes.Add(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Invokes.Cancel(this, null); }
 		public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
-		public bool IsInvoking() { return Invokes.Has(this, null); }
-		public bool IsInvoking(string methodName) { return Invokes.Has(this, methodName); }
 	}
 
 	public class YieldInstruction { }
@@ -114,10 +110,7 @@ namespace UnityEngine
 			object w = co.wait;
 			if (w is WaitForEndOfFrame) return phase == Phase.EndOfFrame;
 			if (phase != Phase.Update || co.waitFrame >= Time.frameCount) return false;
-			if (w is float until) return Time.time >= until;
-			if (w is Coroutine c) return c.done;
-			if (w is AsyncOperation op) return op.isDone;
-			return true;
+			return !(w is float until) || Time.time >= until;
 		}
 
 		internal static void Run(Phase phase)
@@ -147,7 +140,6 @@ namespace UnityEngine
 		}
 
 		internal static void Cancel(MonoBehaviour owner, string name) { list.RemoveAll(e => e.owner == (object)owner && (name == null || e.name == name)); }
-		internal static bool Has(MonoBehaviour owner, string name) { return list.Any(e => e.owner == (object)owner && (name == null || e.name == name)); }
 
 		internal static void Run()
 		{

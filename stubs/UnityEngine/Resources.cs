@@ -9,17 +9,15 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		readonly string content;
-		public TextAsset() : this("") { }
 		public TextAsset(string text) { content = text; }
 		public string text { get { return content; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(content); } }
 		public override string ToString() { return content; }
 	}
 
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> built = new Dictionary<string, Object>();
-		public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+		static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }

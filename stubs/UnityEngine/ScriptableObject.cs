@@ -5,11 +5,9 @@ namespace UnityEngine
 {
 	public class ScriptableObject : Object
 	{
-		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-		public static ScriptableObject CreateInstance(Type type)
+		public static T CreateInstance<T>() where T : ScriptableObject
 		{
-			var so = (ScriptableObject)Activator.CreateInstance(type, true);
-			so.name = "";
+			var so = (T)Activator.CreateInstance(typeof(T), true);
 			so.Message("Awake");
 			so.Message("OnEnable");
 			return so;

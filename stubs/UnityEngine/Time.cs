@@ -8,7 +8,6 @@ namespace UnityEngine
 		internal static bool inFixed;
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 1f / 3f;
 		public static float time { get { return (float)(inFixed ? fixedT : scaledTime); } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : dt; } }
 		public static float fixedTime { get { return (float)fixedT; } }
@@ -20,7 +19,7 @@ namespace UnityEngine
 		{
 			frameCount++;
 			unscaled += step;
-			dt = System.Math.Min(step, maximumDeltaTime) * timeScale;
+			dt = step * timeScale;
 			scaledTime += dt;
 		}
 

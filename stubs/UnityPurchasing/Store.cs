@@ -42,7 +42,7 @@ namespace UnityEngine.Purchasing
 
 		public void InitiatePurchase(Product product)
 		{
-			if (product == null || !product.availableToPurchase)
+			if (product == null)
 				listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);
 			else if (UnityPurchasing.TestPaysPurchases)
 				listener.ProcessPurchase(new PurchaseEventArgs(product));

@@ -10,10 +10,8 @@ using UnityEngine.EventSystems;
 
 namespace Character.PlayerNS
 {
-    /// <summary>
-    /// The player's gun: a touch that starts on the play field pulls the trigger at the touched
-    /// point for as long as it is held, paced by the fire rate.
-    /// </summary>
+    // The player's gun: a touch that starts on the play field pulls the trigger at the touched
+    // point for as long as it is held, paced by the fire rate.
     public class PlayerWeaponManager : WeaponManager, IWeaponGiftReceiver
     {
         public delegate void ClickChangeDelegate(bool IsClick, bool IsShot, float LastClick);
@@ -49,34 +47,16 @@ namespace Character.PlayerNS
 
         protected override void AddNewWeapon(ItemName itemName)
         {
-            UserItemModel[] userItem = new UserItemModel[] { GameManager.Instance.Profile.UserItem.GetByItemName(itemName) };
-            InitWeaponItemModel(userItem);
-            InitBulletStatus(userItem);
+            UserItemModel item = GameManager.Instance.Profile.UserItem.GetByItemName(itemName);
+            if (item == null || !weaponsDict.ContainsKey((ItemName)item.Id))
+                return;
+            Weapon weapon = weaponsDict[(ItemName)item.Id];
+            weapon.InitStats(GameManager.Instance.Profile.DataItem.GetCurrentItemLevel((ItemName)item.Id, item.ItemLevelId).Stats);
+            weapon.TotalBullet = item.Total;
+            weapon.SetBulletPrice(GameManager.Instance.Profile.DataItem.IsAmmunitionFree((ItemName)item.Id));
         }
 
-        void InitWeaponItemModel(UserItemModel[] userItems)
-        {
-            foreach (UserItemModel item in userItems)
-            {
-                if (item != null && weaponsDict.ContainsKey((ItemName)item.Id))
-                    weaponsDict[(ItemName)item.Id].InitStats(GameManager.Instance.Profile.DataItem.GetCurrentItemLevel((ItemName)item.Id, item.ItemLevelId).Stats);
-            }
-        }
-
-        void InitBulletStatus(UserItemModel[] userItems)
-        {
-            foreach (UserItemModel item in userItems)
-            {
-                if (item == null || !weaponsDict.ContainsKey((ItemName)item.Id))
-                    continue;
-                weaponsDict[(ItemName)item.Id].TotalBullet = item.Total;
-                weaponsDict[(ItemName)item.Id].SetBulletPrice(GameManager.Instance.Profile.DataItem.IsAmmunitionFree((ItemName)item.Id));
-            }
-        }
-
-        /// <summary>
-        /// The profile already holds the gift; a weapon not used yet takes its total from there.
-        /// </summary>
+        // The profile already holds the gift; a weapon not used yet takes its total from there.
         public void OnReceiveGift(ItemName name, int total)
         {
             if (!weaponsDict.ContainsKey(name))

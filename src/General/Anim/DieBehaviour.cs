@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace General.Anim
 {
     // On the die state: OnDone is raised once when the die clip has played to its end.

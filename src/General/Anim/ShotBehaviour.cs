@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace General.Anim
 {
     // On the player's shot state: tells every listener (static event) once the shot clip has played to its end.

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace General.Anim
 {
     // On an ally's shot state: tells that ally's animator listeners once the shot clip has played to its end.

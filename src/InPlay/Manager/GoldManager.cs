@@ -5,7 +5,7 @@ using UnityEngine;
 namespace InPlay.Manager
 {
     // Gold earned in the level: an enemy at zero HP pays its resource and bonus and drops a coin (OnLoadGold);
-    // a thief takes gold on each takeCoin. Sits on the InPlayRelay object after GiftLoader, which keeps the
+    // a thief takes a coin (one gold) on each takeCoin. Sits on the InPlayRelay object after GiftLoader, which keeps the
     // position where the coin drops.
     public class GoldManager : MonoBehaviour, IEnemyListener
     {
@@ -13,8 +13,6 @@ namespace InPlay.Manager
         public delegate void MoneyComeDelegate(int money);
         public static event LoadGoldDelegate OnLoadGold;
         public static event MoneyComeDelegate OnMoneyCome;
-
-        const int stolenGold = 10;
 
         public static GoldManager Instance { get; private set; }
 
@@ -55,7 +53,7 @@ namespace InPlay.Manager
 
         void OnTakeCoin()
         {
-            AddGold(-Mathf.Min(Gold, stolenGold));
+            AddGold(-1);
         }
 
         void AddGold(int gold)

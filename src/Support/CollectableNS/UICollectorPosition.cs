@@ -6,10 +6,8 @@ using UnityEngine;
 
 namespace Support.CollectableNS
 {
-    /// <summary>
-    /// Where collected things fly to on the HUD: fixed points set on the scene, plus the rack slot
-    /// of each item as the rack reports it.
-    /// </summary>
+    // Where collected things fly to on the HUD: fixed points set on the scene, plus the rack slot
+    // of each item as the rack reports it.
     public class UICollectorPosition : MonoBehaviour
     {
         [SerializeField] Transform coinCollector;
@@ -36,9 +34,7 @@ namespace Support.CollectableNS
         public Vector3 ExplosiveMidleLeftPosition { get { return explosiveMidleLeft.position; } }
         public Vector3 ExplosiveLeftPosition { get { return explosiveLeft.position; } }
 
-        /// <summary>
-        /// Throws KeyNotFoundException for an item that is not in the rack.
-        /// </summary>
+        // Throws KeyNotFoundException for an item that is not in the rack.
         public Vector3 GetCollectorPosByItemName(ItemName itemName)
         {
             return collectorPositions[itemName];

@@ -4,11 +4,9 @@ using UnityEngine.EventSystems;
 
 namespace Support.ExplosiveNS
 {
-    /// <summary>
-    /// The explosive image of a rack slot that the finger drags onto the field. Dropped back on
-    /// the slot it is put back; dropped elsewhere it asks to explode at that world point. A slot
-    /// with no ammo, or still cooling down (FireRate), gives nothing to drag.
-    /// </summary>
+    // The explosive image of a rack slot that the finger drags onto the field. Dropped back on
+    // the slot it is put back; dropped elsewhere it asks to explode at that world point. A slot
+    // with no ammo, or still cooling down (FireRate), gives nothing to drag.
     public class ExplosiveDragable : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         public delegate void DragDelegate();

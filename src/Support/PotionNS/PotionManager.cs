@@ -7,10 +7,8 @@ using UnityEngine;
 
 namespace Support.PotionNS
 {
-    /// <summary>
-    /// Counts the player's potions and spends one to continue a lost level or to refill energy.
-    /// With no potion left it offers the in-app potion pack instead. Lives for the whole app.
-    /// </summary>
+    // Counts the player's potions and spends one to continue a lost level or to refill energy.
+    // With no potion left it offers the in-app potion pack instead. Lives for the whole app.
     public class PotionManager : MonoBehaviour
     {
         public delegate void PotionDelegate();

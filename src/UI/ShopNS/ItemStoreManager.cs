@@ -10,11 +10,9 @@ using UnityEngine;
 
 namespace UI.ShopNS
 {
-/// <summary>
-/// The shop's gold logic for the selected item: unlock/upgrade, ammo and equip requests go out to
-/// ProfileManager, a lack of gold opens the coin store, and ReadyView tells ItemViewManager to
-/// redraw. Runs before the item tiles so a purchase is booked before they redraw.
-/// </summary>
+// The shop's gold logic for the selected item: unlock/upgrade, ammo and equip requests go out to
+// ProfileManager, a lack of gold opens the coin store, and ReadyView tells ItemViewManager to
+// redraw. Runs before the item tiles so a purchase is booked before they redraw.
 [DefaultExecutionOrder(-50)]
 public class ItemStoreManager : MonoBehaviour, IItemStore
 {
@@ -47,16 +45,12 @@ public class ItemStoreManager : MonoBehaviour, IItemStore
 
     public int LastUpgradeOrder { get { return DataItem.GetMaxOrderOfItemByName(Name); } }
 
-    /// <summary>
-    /// An unowned item can always be unlocked, so only an owned item at its last level is maxed.
-    /// </summary>
+    // An unowned item can always be unlocked, so only an owned item at its last level is maxed.
     public bool MaxUpgrade { get { return UserItem.Purchased && DataItem.IsLastOrder(Name, UserItem.ItemLevelId); } }
 
     public bool isAmmoMax { get { return UserItem.Total >= ItemModel.TotalMax; } }
 
-    /// <summary>
-    /// Unlocking costs the current level's price, an upgrade the next level's.
-    /// </summary>
+    // Unlocking costs the current level's price, an upgrade the next level's.
     public int GetUpgradeCost()
     {
         return UserItem.Purchased ? NextItemLevel.Price : CurrentItemLevel.Price;
@@ -77,17 +71,13 @@ public class ItemStoreManager : MonoBehaviour, IItemStore
         return !IsFreeAmmo() && !isAmmoMax && Gold >= GetAmmoPrice();
     }
 
-    /// <summary>
-    /// Ammo bought in one go: a full pack, or what is left below TotalMax.
-    /// </summary>
+    // Ammo bought in one go: a full pack, or what is left below TotalMax.
     private int GetAmmoTotal()
     {
         return Mathf.Min(ItemModel.TotalPerBuy, ItemModel.TotalMax - UserItem.Total);
     }
 
-    /// <summary>
-    /// The price ItemViewManager shows: the pack price, pro-rated when less than a pack fits.
-    /// </summary>
+    // The price ItemViewManager shows: the pack price, pro-rated when less than a pack fits.
     private int GetAmmoPrice()
     {
         int outOfMax = ItemModel.TotalMax - UserItem.Total;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator: keeps its parameters and plays its controller's states, behaviours and animation events (one layer).
+// Stand-in for Unity's Animator: keeps its parameters and plays its controller's states and behaviours (one layer).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		[SerializeField] RuntimeAnimatorController m_Controller;
 		public float speed = 1f;
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		readonly HashSet<string> triggers = new HashSet<string>(), read = new HashSet<string>();
@@ -31,11 +30,9 @@ namespace UnityEngine
 		}
 
 		// Parameters. A trigger stays set until a state entered on its condition uses it up.
-		public void SetFloat(string name, float value) { floats[name] = value; }
 		public void SetInteger(string name, int value) { ints[name] = value; }
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public void SetTrigger(string name) { triggers.Add(name); }
-		public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0f;
 		public int GetInteger(string name) => ints.TryGetValue(name, out int v) ? v : 0;
 		public bool GetBool(string name)
 		{
@@ -48,11 +45,10 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			var s = current ?? (m_Controller != null && m_Controller.states.Count > 0 ? m_Controller.states[0] : null);
-			return s == null ? default : new AnimatorStateInfo(s, current == null ? 0f : time, speed);
+			return s == null ? default : new AnimatorStateInfo(s, current == null ? 0f : time);
 		}
 
 		// Play takes effect at the next animator update; normalizedTime -Infinity keeps the time of a state already playing, else starts it at 0.
-		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(StringToHash(stateName), layer, normalizedTime); }
 		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
 			var s = m_Controller?.states.Find(x => StringToHash(x.name) == stateNameHash || StringToHash("Base Layer." + x.name) == stateNameHash);
@@ -74,7 +70,7 @@ namespace UnityEngine
 		}
 		public void Rebind()
 		{
-			floats.Clear(); ints.Clear(); bools.Clear(); triggers.Clear();
+			ints.Clear(); bools.Clear(); triggers.Clear();
 			current = null; playState = null; time = 0f;
 		}
 
@@ -85,7 +81,7 @@ namespace UnityEngine
 
 		bool Running => isActiveAndEnabled && !destroyed;
 
-		// After the scripts' Update: a pending Play, then the first matching state, else time passes (events, OnStateUpdate, next at the end).
+		// After the scripts' Update: a pending Play, then the first matching state, else time passes (OnStateUpdate, next at the end).
 		void Advance(float dt)
 		{
 			if (m_Controller == null || m_Controller.states.Count == 0) return;
@@ -93,11 +89,8 @@ namespace UnityEngine
 			if (playState != null) { var p = playState; playState = null; Switch(p, playTime); if (!Running) return; }
 			var target = Match();
 			if (target != null && target != current) { Switch(target, 0f); return; }
-			float before = time;
 			time += dt;
-			FireEvents(before, time);
-			if (!Running || current == null) return;
-			var info = new AnimatorStateInfo(current, time, speed);
+			var info = new AnimatorStateInfo(current, time);
 			foreach (var b in Behaviours(current)) { Callback(() => b.OnStateUpdate(this, info, 0)); if (!Running) return; }
 			if (!current.loop && current.next != null && time >= current.length)
 			{
@@ -126,7 +119,7 @@ namespace UnityEngine
 		{
 			if (current != null)
 			{
-				var info = new AnimatorStateInfo(current, time, speed);
+				var info = new AnimatorStateInfo(current, time);
 				foreach (var b in Behaviours(current)) { Callback(() => b.OnStateExit(this, info, 0)); if (!Running) return; }
 			}
 			Enter(to, startTime);
@@ -135,36 +128,12 @@ namespace UnityEngine
 		void Enter(AnimatorState to, float startTime)
 		{
 			current = to; time = startTime;
-			var info = new AnimatorStateInfo(current, time, speed);
+			var info = new AnimatorStateInfo(current, time);
 			foreach (var b in Behaviours(current)) { Callback(() => b.OnStateEnter(this, info, 0)); if (!Running) return; }
-			if (startTime == 0f) foreach (var e in current.events.Where(e => e.time <= 0f).ToArray()) { Fire(e); if (!Running) return; }
 		}
 
 		StateMachineBehaviour[] Behaviours(AnimatorState s) => behaviours.TryGetValue(s, out var b) ? b : new StateMachineBehaviour[0];
 
 		void Callback(Action a) { try { a(); } catch (Exception e) { Debug.LogException(e); } }
-
-		// Events whose time lies in (from, to], cycle by cycle for a looping state.
-		void FireEvents(float from, float to)
-		{
-			var state = current; float len = state.length;
-			var events = state.events.OrderBy(e => e.time).ToArray();
-			if (events.Length == 0 || to <= from) return;
-			int first = state.loop && len > 0 ? (int)Math.Floor(from / len) : 0, last = state.loop && len > 0 ? (int)Math.Floor(to / len) : 0;
-			for (int c = first; c <= last; c++)
-				foreach (var e in events)
-				{
-					float at = c * (state.loop ? len : 0f) + e.time;
-					if (at > from && at <= to) { Fire(e); if (!Running || current != state) return; }
-				}
-		}
-
-		void Fire(AnimationEvent e)
-		{
-			object arg = e.objectReferenceParameter != null ? e.objectReferenceParameter : !string.IsNullOrEmpty(e.stringParameter) ? e.stringParameter
-				: e.floatParameter != 0f ? e.floatParameter : e.intParameter != 0 ? (object)e.intParameter : null;
-			if (!Engine.Send(gameObject, e.functionName, arg))
-				Debug.LogError("'" + gameObject.name + "' AnimationEvent '" + e.functionName + "' on state '" + current.name + "' has no receiver! Are you missing a component?");
-		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's RuntimeAnimatorController (plain state data that builders fill), StateMachineBehaviour, AnimatorStateInfo, AnimationEvent.
+// Stand-in for Unity's RuntimeAnimatorController (plain state data that builders fill), StateMachineBehaviour, AnimatorStateInfo.
 using System;
 using System.Collections.Generic;
 
@@ -9,7 +9,6 @@ namespace UnityEngine
 	{
 		public readonly List<AnimatorState> states = new List<AnimatorState>();
 
-		public RuntimeAnimatorController() { name = ""; }
 		public RuntimeAnimatorController(string name) { this.name = name; }
 
 		// Adds a state and gives it back for the builder to finish, e.g. ctrl.AddState("Walk", 1f, a => a.GetInteger("status") == 1).
@@ -32,12 +31,10 @@ namespace UnityEngine
 		// Name of the state entered when this non-looping state has played its length; null: it holds its last frame.
 		public string next;
 		public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
-		public readonly List<AnimationEvent> events = new List<AnimationEvent>();
 
 		public AnimatorState Loop() { loop = true; return this; }
 		public AnimatorState Then(string state) { next = state; return this; }
 		public AnimatorState With(StateMachineBehaviour behaviour) { behaviours.Add(behaviour); return this; }
-		public AnimatorState Event(string functionName, float time) { events.Add(new AnimationEvent { functionName = functionName, time = time }); return this; }
 	}
 
 	public class StateMachineBehaviour : ScriptableObject
@@ -58,26 +55,12 @@ namespace UnityEngine
 
 	public struct AnimatorStateInfo
 	{
-		internal AnimatorStateInfo(AnimatorState s, float time, float speed)
+		internal AnimatorStateInfo(AnimatorState s, float time)
 		{
-			fullPathHash = Animator.StringToHash("Base Layer." + s.name); shortNameHash = Animator.StringToHash(s.name);
-			length = s.length; loop = s.loop; this.speed = speed; normalizedTime = s.length > 0 ? time / s.length : 1f;
+			fullPathHash = Animator.StringToHash("Base Layer." + s.name);
+			normalizedTime = s.length > 0 ? time / s.length : 1f;
 		}
 		public int fullPathHash { get; }
-		public int shortNameHash { get; }
 		public float normalizedTime { get; }
-		public float length { get; }
-		public float speed { get; }
-		public bool loop { get; }
-	}
-
-	public class AnimationEvent
-	{
-		public string functionName = "";
-		public float time;
-		public string stringParameter = "";
-		public float floatParameter;
-		public int intParameter;
-		public Object objectReferenceParameter;
 	}
 }

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		internal AudioClip() : this("") { }
 		public AudioClip(string name) : this(name, 0f) { }
 		public AudioClip(string name, float length) { this.name = name; this.length = length; }
 		public float length { get; }
@@ -24,17 +23,10 @@ namespace UnityEngine
 
 		float Elapsed => position + (playing && !paused ? Time.unscaledTime - since : 0f);
 		public bool isPlaying => playing && !paused && m_Clip != null && (m_Loop || Elapsed < m_Clip.length);
-		public float time
-		{
-			get { if (m_Clip == null || !playing) return 0f; float e = Elapsed; return m_Loop && m_Clip.length > 0 ? e % m_Clip.length : Mathf.Min(e, m_Clip.length); }
-			set { position = value; since = Time.unscaledTime; }
-		}
 
 		public void Play() { if (!isActiveAndEnabled) return; playing = true; paused = false; position = 0f; since = Time.unscaledTime; }
 		public void Stop() { playing = false; paused = false; position = 0f; }
 		public void Pause() { if (playing && !paused) { position = Elapsed; paused = true; } }
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 
 		void OnEnable() { if (m_PlayOnAwake) Play(); }
 		void OnDisable() { Stop(); }

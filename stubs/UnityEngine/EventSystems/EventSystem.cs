@@ -23,13 +23,8 @@ namespace UnityEngine.EventSystems
 		public enum InputButton { Left = 0 }
 
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-		public int pointerId { get; set; } = -1;
 		public Vector2 position { get; set; }
-		public Vector2 delta { get; set; }
 		public InputButton button { get; set; }
-		public bool dragging { get; set; }
-		public GameObject pointerPress { get; set; }
-		public GameObject pointerDrag { get; set; }
 	}
 
 	public class UIBehaviour : MonoBehaviour
@@ -41,7 +36,7 @@ namespace UnityEngine.EventSystems
 	{
 		static readonly List<EventSystem> systems = new List<EventSystem>();
 		static void ResetStatics() { systems.Clear(); }
-		public static EventSystem current { get => systems.Count > 0 ? systems[0] : null; set { if (value != null) { systems.Remove(value); systems.Insert(0, value); } } }
+		public static EventSystem current => systems.Count > 0 ? systems[0] : null;
 
 		// Stand-in hook: the host sets the UI object under the finger while its commands press on the UI (null otherwise).
 		public GameObject pointerOverGameObject { get; set; }

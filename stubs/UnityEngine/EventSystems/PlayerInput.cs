@@ -15,7 +15,6 @@ namespace UnityEngine
 			var data = new PointerEventData(system) { button = PointerEventData.InputButton.Left, position = ScreenPoint(go.transform.position) };
 			GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(go);
 			GameObject pressed = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler) ?? clickHandler;
-			data.pointerPress = pressed;
 			EngineLoop.Frame();
 			if (pressed != null) ExecuteEvents.Execute(pressed, data, ExecuteEvents.pointerUpHandler);
 			if (pressed != null && pressed == clickHandler) ExecuteEvents.Execute(pressed, data, ExecuteEvents.pointerClickHandler);
@@ -32,16 +31,11 @@ namespace UnityEngine
 			EventSystem system = EventSystem.current;
 			var data = new PointerEventData(system) { button = PointerEventData.InputButton.Left, position = ScreenPoint(go.transform.position) };
 			GameObject handler = ExecuteEvents.GetEventHandler<IDragHandler>(go) ?? go;
-			data.pointerDrag = handler;
 			ExecuteEvents.Execute(handler, data, ExecuteEvents.beginDragHandler);
-			data.dragging = true;
 			EngineLoop.Frame();
-			Vector2 end = ScreenPoint(new Vector3(x, y, 0));
-			data.delta = end - data.position;
-			data.position = end;
+			data.position = ScreenPoint(new Vector3(x, y, 0));
 			ExecuteEvents.Execute(handler, data, ExecuteEvents.dragHandler);
 			EngineLoop.Frame();
-			data.dragging = false;
 			ExecuteEvents.Execute(handler, data, ExecuteEvents.endDragHandler);
 			EngineLoop.Frame();
 			return true;

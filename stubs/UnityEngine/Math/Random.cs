@@ -1,4 +1,4 @@
-// Stand-in for Unity's Random: one seedable generator; Range(int,int) excludes max, Range(float,float) includes it.
+// Stand-in for Unity's Random: one generator; Range(int,int) excludes max, Range(float,float) includes it.
 using System;
 
 namespace UnityEngine
@@ -6,8 +6,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-
-		public static void InitState(int seed) { rng = new System.Random(seed); }
 
 		public static float value => (float)(rng.Next(0, 16777217) / 16777216.0);
 		public static float Range(float min, float max) => min + (max - min) * value;

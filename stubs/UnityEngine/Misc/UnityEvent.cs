@@ -16,7 +16,6 @@ namespace UnityEngine.Events
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { calls = Delegate.Combine(calls, call); }
-		public void RemoveListener(UnityAction call) { calls = Delegate.Remove(calls, call); }
 		public void Invoke() { (calls as UnityAction)?.Invoke(); }
 	}
 
@@ -24,7 +23,6 @@ namespace UnityEngine.Events
 	public class UnityEvent<T0> : UnityEventBase
 	{
 		public void AddListener(UnityAction<T0> call) { calls = Delegate.Combine(calls, call); }
-		public void RemoveListener(UnityAction<T0> call) { calls = Delegate.Remove(calls, call); }
 		public void Invoke(T0 arg0) { (calls as UnityAction<T0>)?.Invoke(arg0); }
 	}
 }

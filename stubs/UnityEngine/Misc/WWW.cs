@@ -14,7 +14,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			download = Task.Run(async () =>
 			{
 				using (var answer = await client.GetAsync(url, cancel.Token))
@@ -25,11 +24,9 @@ namespace UnityEngine
 			});
 		}
 
-		public string url { get; }
 		public bool isDone => download.IsCompleted;
 		public float progress => isDone ? 1f : 0f;
 		public override bool keepWaiting => !isDone;
-		public string error => !isDone ? null : download.IsFaulted ? download.Exception.GetBaseException().Message : download.IsCanceled ? "Aborted" : null;
 		public byte[] bytes => isDone && download.Status == TaskStatus.RanToCompletion ? download.Result : new byte[0];
 		public string text => System.Text.Encoding.UTF8.GetString(bytes);
 		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }

@@ -1,6 +1,5 @@
 // Stand-in for Unity's 2D colliders (Collider2D, BoxCollider2D, CircleCollider2D, PolygonCollider2D): shapes in world space for Physics2D.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -12,16 +11,6 @@ namespace UnityEngine
 		public bool isTrigger { get => m_IsTrigger; set => m_IsTrigger = value; }
 		public Vector2 offset { get => m_Offset; set => m_Offset = value; }
 		public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
-		public Bounds bounds
-		{
-			get
-			{
-				var s = Shape(); if (s.poly == null) return new Bounds(new Vector3(s.c.x, s.c.y, transform.position.z), new Vector3(s.r * 2, s.r * 2, 0));
-				var b = new Bounds(new Vector3(s.poly[0].x, s.poly[0].y, transform.position.z), Vector3.zero);
-				foreach (var p in s.poly) b.Encapsulate(new Vector3(p.x, p.y, b.center.z));
-				return b;
-			}
-		}
 
 		// The collider's outline in world space: a circle (c, r) or a polygon (poly).
 		internal struct WorldShape { public Vector2 c; public float r; public Vector2[] poly; }
@@ -57,7 +46,6 @@ namespace UnityEngine
 	public class PolygonCollider2D : Collider2D
 	{
 		[SerializeField] Vector2[] m_Points = { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) };
-		public Vector2[] points { get => (Vector2[])m_Points.Clone(); set => m_Points = (Vector2[])value.Clone(); }
 		internal override WorldShape Shape() => new WorldShape { poly = Array.ConvertAll(m_Points, World) };
 	}
 }

@@ -1,6 +1,5 @@
 // Stand-in for Unity's LayerMask: layer bit masks, with Unity's built-in layer names and those the code names.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -15,10 +14,8 @@ namespace UnityEngine
 		}
 
 		[SerializeField] int m_Mask;
-		public int value { get => m_Mask; set => m_Mask = value; }
 
 		public static implicit operator int(LayerMask mask) => mask.m_Mask;
-		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
 
 		public static int NameToLayer(string layerName) => layerName == null ? -1 : Array.IndexOf(names, layerName);
 	}

@@ -10,8 +10,7 @@ namespace UnityEngine
 		public const int IgnoreRaycastLayer = 1 << 2;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
 		public const int AllLayers = ~0;
-		public static Vector2 gravity = new Vector2(0, -9.81f);
-		public static bool queriesHitTriggers = true;
+		public static readonly Vector2 gravity = new Vector2(0, -9.81f);
 
 		// Colliders that a query can find: enabled, on active scene objects, in the layer mask and the depth range.
 		internal static List<Collider2D> Live(int layerMask, float minDepth, float maxDepth)
@@ -29,11 +28,11 @@ namespace UnityEngine
 		}
 
 		public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers, float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
-			=> Live(layerMask, minDepth, maxDepth).Where(c => (queriesHitTriggers || !c.isTrigger) && Contains(c.Shape(), point)).ToArray();
+			=> Live(layerMask, minDepth, maxDepth).Where(c => Contains(c.Shape(), point)).ToArray();
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers, float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
 		{
 			var circle = new Collider2D.WorldShape { c = point, r = radius };
-			return Live(layerMask, minDepth, maxDepth).Where(c => (queriesHitTriggers || !c.isTrigger) && Overlaps(circle, c.Shape())).ToArray();
+			return Live(layerMask, minDepth, maxDepth).Where(c => Overlaps(circle, c.Shape())).ToArray();
 		}
 
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
@@ -44,12 +43,11 @@ namespace UnityEngine
 			var hits = new List<RaycastHit2D>();
 			foreach (var c in Live(layerMask, minDepth, maxDepth))
 			{
-				if (!queriesHitTriggers && c.isTrigger) continue;
-				var s = c.Shape();
-				if (Contains(s, origin)) { hits.Add(new RaycastHit2D(c, origin, -dir, 0f, 0f)); continue; }
+					var s = c.Shape();
+				if (Contains(s, origin)) { hits.Add(new RaycastHit2D(c, 0f)); continue; }
 				if (dir == Vector2.zero) continue;
-				float t = RayDistance(s, origin, dir, out Vector2 normal);
-				if (t < float.PositiveInfinity && t <= distance) hits.Add(new RaycastHit2D(c, origin + dir * t, normal, t, float.IsInfinity(distance) ? 0f : t / distance));
+				float t = RayDistance(s, origin, dir);
+				if (t < float.PositiveInfinity && t <= distance) hits.Add(new RaycastHit2D(c, t));
 			}
 			return hits.OrderBy(h => h.distance).ToArray();
 		}
@@ -95,25 +93,25 @@ namespace UnityEngine
 			Vector2 d = a - origin; t = (d.x * e.y - d.y * e.x) / den; float u = (d.x * dir.y - d.y * dir.x) / den;
 			return t >= 0f && u >= 0f && u <= 1f;
 		}
-		static float RayDistance(Collider2D.WorldShape s, Vector2 o, Vector2 dir, out Vector2 normal)
+		static float RayDistance(Collider2D.WorldShape s, Vector2 o, Vector2 dir)
 		{
-			normal = Vector2.zero; float best = float.PositiveInfinity;
+			float best = float.PositiveInfinity;
 			if (s.poly == null)
 			{
 				Vector2 m = o - s.c; float b = Vector2.Dot(m, dir), c = m.sqrMagnitude - s.r * s.r, disc = b * b - c;
 				if (disc < 0 || -b - (float)Math.Sqrt(disc) < 0) return best;
-				best = -b - (float)Math.Sqrt(disc); normal = (o + dir * best - s.c).normalized; return best;
+				return -b - (float)Math.Sqrt(disc);
 			}
 			for (int i = 0; i < s.poly.Length; i++)
 			{
 				Vector2 a = s.poly[i], b = s.poly[(i + 1) % s.poly.Length];
-				if (SegmentHit(o, dir, a, b, out float t) && t < best) { best = t; Vector2 e = b - a; normal = new Vector2(e.y, -e.x).normalized; if (Vector2.Dot(normal, dir) > 0) normal = -normal; }
+				if (SegmentHit(o, dir, a, b, out float t) && t < best) best = t;
 			}
 			return best;
 		}
 
 		// The physics step, run once per fixed step by the first collider or rigidbody that gets FixedUpdate.
-		static void ResetStatics() { gravity = new Vector2(0, -9.81f); lastStep = -1f; lastMouseFrame = -1; contacts.Clear(); }
+		static void ResetStatics() { lastStep = -1f; lastMouseFrame = -1; contacts.Clear(); }
 		static float lastStep = -1f;
 		static readonly Dictionary<(Collider2D, Collider2D), bool> contacts = new Dictionary<(Collider2D, Collider2D), bool>();
 		internal static void Step()
@@ -169,16 +167,11 @@ namespace UnityEngine
 
 	public struct RaycastHit2D
 	{
-		public RaycastHit2D(Collider2D collider, Vector2 point, Vector2 normal, float distance, float fraction)
-		{ this.collider = collider; this.point = point; this.normal = normal; this.distance = distance; this.fraction = fraction; }
+		public RaycastHit2D(Collider2D collider, float distance) { this.collider = collider; this.distance = distance; }
 
 		public Collider2D collider { get; }
-		public Vector2 point { get; set; }
-		public Vector2 normal { get; set; }
 		public float distance { get; set; }
-		public float fraction { get; set; }
 		public Transform transform => collider != null ? collider.transform : null;
-		public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
 		public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
 	}
 
@@ -189,7 +182,5 @@ namespace UnityEngine
 			collider = other;
 		}
 		public Collider2D collider { get; }
-		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
 	}
 }

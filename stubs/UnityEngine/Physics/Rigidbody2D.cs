@@ -8,7 +8,6 @@ namespace UnityEngine
 		public Vector2 velocity;
 
 		public bool simulated { get => m_Simulated; set => m_Simulated = value; }
-		public Vector2 position { get => transform.position; set => transform.position = new Vector3(value.x, value.y, transform.position.z); }
 
 		internal void Integrate(float dt)
 		{

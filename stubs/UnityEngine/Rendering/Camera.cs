@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		[SerializeField] bool m_Orthographic;
 		[SerializeField] float m_OrthographicSize = 5f, m_FieldOfView = 60f;
-		float aspectOverride = -1f;
 
 		public static Camera main
 		{
@@ -20,7 +19,7 @@ namespace UnityEngine
 
 		public bool orthographic { get => m_Orthographic; set => m_Orthographic = value; }
 		public float orthographicSize { get => m_OrthographicSize; set => m_OrthographicSize = value; }
-		public float aspect { get => aspectOverride > 0 ? aspectOverride : (float)Screen.width / Screen.height; set => aspectOverride = value; }
+		public float aspect => (float)Screen.width / Screen.height;
 		public int pixelWidth => Screen.width;
 		public int pixelHeight => Screen.height;
 

@@ -9,10 +9,7 @@ namespace UnityEngine
 		[SerializeField] float m_Duration = 5f, m_SimulationSpeed = 1f;
 		[SerializeField] bool m_Looping = true, m_PlayOnAwake = true;
 		[SerializeField] MinMaxCurve m_StartSize = 1f, m_StartSpeed = 5f;
-		[SerializeField] MinMaxGradient m_StartColor = Color.white;
-		[SerializeField] bool m_EmissionEnabled = true;
 		[SerializeField] MinMaxCurve m_RateOverTime = 10f;
-		[SerializeField] bool m_ShapeEnabled = true;
 		[SerializeField] float m_ShapeRadius = 1f;
 		[SerializeField] Vector3 m_ShapeScale = Vector3.one;
 		[SerializeField] bool m_ColorEnabled;
@@ -21,7 +18,7 @@ namespace UnityEngine
 		float playTime;
 
 		public bool isPlaying => playing && !paused;
-		[Obsolete] public float startSpeed { get => m_StartSpeed.constant; set => m_StartSpeed = value; }
+		[Obsolete] public float startSpeed { set => m_StartSpeed = value; }
 
 		public MainModule main => new MainModule(this);
 		public EmissionModule emission => new EmissionModule(this);
@@ -32,7 +29,6 @@ namespace UnityEngine
 		public void Play(bool withChildren = true) { foreach (var p in Systems(withChildren)) { if (!p.playing) p.playTime = 0f; p.playing = true; p.paused = false; } }
 		public void Stop(bool withChildren = true) { foreach (var p in Systems(withChildren)) { p.playing = false; p.paused = false; } }
 		public void Pause(bool withChildren = true) { foreach (var p in Systems(withChildren)) if (p.playing) p.paused = true; }
-		public void Clear(bool withChildren = true) { }
 
 		void OnEnable() { if (m_PlayOnAwake) Play(false); }
 		void OnDisable() { playing = false; paused = false; }
@@ -49,23 +45,16 @@ namespace UnityEngine
 		public struct MainModule
 		{
 			readonly ParticleSystem ps; internal MainModule(ParticleSystem ps) { this.ps = ps; }
-			public float duration { get => ps.m_Duration; set => ps.m_Duration = value; }
-			public bool loop { get => ps.m_Looping; set => ps.m_Looping = value; }
-			public bool playOnAwake { get => ps.m_PlayOnAwake; set => ps.m_PlayOnAwake = value; }
 			public MinMaxCurve startSize { get => ps.m_StartSize; set => ps.m_StartSize = value; }
-			public MinMaxCurve startSpeed { get => ps.m_StartSpeed; set => ps.m_StartSpeed = value; }
-			public MinMaxGradient startColor { get => ps.m_StartColor; set => ps.m_StartColor = value; }
 		}
 		public struct EmissionModule
 		{
 			readonly ParticleSystem ps; internal EmissionModule(ParticleSystem ps) { this.ps = ps; }
-			public bool enabled { get => ps.m_EmissionEnabled; set => ps.m_EmissionEnabled = value; }
 			public MinMaxCurve rateOverTime { get => ps.m_RateOverTime; set => ps.m_RateOverTime = value; }
 		}
 		public struct ShapeModule
 		{
 			readonly ParticleSystem ps; internal ShapeModule(ParticleSystem ps) { this.ps = ps; }
-			public bool enabled { get => ps.m_ShapeEnabled; set => ps.m_ShapeEnabled = value; }
 			public float radius { get => ps.m_ShapeRadius; set => ps.m_ShapeRadius = value; }
 			public Vector3 scale { get => ps.m_ShapeScale; set => ps.m_ShapeScale = value; }
 		}
@@ -82,7 +71,6 @@ namespace UnityEngine
 			public MinMaxCurve(float constant) { constantMax = constant; }
 			public MinMaxCurve(float min, float max) { constantMax = max; }
 			[SerializeField] float constantMax;
-			public float constant { get => constantMax; set => constantMax = value; }
 			public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve(constant);
 		}
 

@@ -7,16 +7,11 @@ namespace UnityEngine
 		[SerializeField] string m_SortingLayerName = "Default";
 		[SerializeField] int m_SortingOrder;
 		[SerializeField] Material m_Material;
-		readonly object key = new object();
 
 		public bool enabled { get => m_Enabled; set => m_Enabled = value; }
 		public string sortingLayerName { get => m_SortingLayerName; set => m_SortingLayerName = value; }
 		public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
-		public Material material
-		{
-			get { if (m_Material == null || m_Material.owner != key) m_Material = m_Material == null ? new Material() : new Material(m_Material); m_Material.owner = key; return m_Material; }
-			set { m_Material = value; }
-		}
+		public Material material => m_Material ?? (m_Material = new Material());
 		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 	}
 
@@ -44,18 +39,12 @@ namespace UnityEngine
 	public class LineRenderer : Renderer
 	{
 		[SerializeField] Vector3[] m_Positions = { Vector3.zero, new Vector3(0, 0, 1) };
-		public float startWidth = 1f, endWidth = 1f;
-		public Color startColor = Color.white, endColor = Color.white;
-		public bool loop;
 
-		public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
 		public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
 	}
 
 	public class TrailRenderer : Renderer
 	{
 		public float startWidth = 1f, endWidth = 1f, time = 5f;
-		public Color startColor = Color.white, endColor = Color.white;
-		public void Clear() { }
 	}
 }

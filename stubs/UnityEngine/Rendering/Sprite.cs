@@ -3,18 +3,16 @@ namespace UnityEngine
 {
 	public class Sprite : Object
 	{
-		internal Sprite() : this("") { }
-		public Sprite(string name) : this(name, null, new Rect(0, 0, 100, 100), new Vector2(0.5f, 0.5f), 100f) { }
-		Sprite(string name, Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+		public Sprite(string name) : this(name, new Rect(0, 0, 100, 100), new Vector2(0.5f, 0.5f), 100f) { }
+		Sprite(string name, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
-			this.name = name; this.texture = texture; this.rect = rect; this.pixelsPerUnit = pixelsPerUnit;
+			this.name = name; this.rect = rect; this.pixelsPerUnit = pixelsPerUnit;
 			this.pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height);
 		}
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
-			=> new Sprite(texture != null ? texture.name : "", texture, rect, pivot, pixelsPerUnit);
+			=> new Sprite(texture != null ? texture.name : "", rect, pivot, pixelsPerUnit);
 
-		public Texture2D texture { get; }
 		public Rect rect { get; }
 		public Vector2 pivot { get; }
 		public float pixelsPerUnit { get; }
@@ -53,9 +51,7 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		internal object owner;
 		internal Material() { name = ""; }
-		public Material(Material source) { name = source.name; mainTextureOffset = source.mainTextureOffset; }
 
 		public Vector2 mainTextureOffset { get; set; }
 	}

@@ -7,13 +7,8 @@ namespace UnityEngine
 	{
 		internal int scene;
 		internal bool started;
-		bool allow = true;
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get { return allow; } set { allow = value; } }
-		public event Action<AsyncOperation> completed;
-		internal void Complete() { isDone = true; progress = 1f; completed?.Invoke(this); }
 	}
 }
 
@@ -22,7 +17,6 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public int buildIndex { get; internal set; }
-		public string name { get { return "Scene" + buildIndex; } }
 	}
 
 	public static class SceneManager
@@ -50,7 +44,7 @@ namespace UnityEngine.SceneManagement
 			if (loading != null)
 			{
 				if (!loading.started) { loading.started = true; loading.progress = 0.9f; }
-				else if (loading.allowSceneActivation) { var op = loading; loading = null; Load(op.scene); op.Complete(); }
+				else { var op = loading; loading = null; Load(op.scene); op.isDone = true; op.progress = 1f; }
 			}
 			if (pending >= 0) { int i = pending; pending = -1; Load(i); }
 		}

@@ -1,5 +1,4 @@
 // Stand-in for Unity's UI graphics (Graphic, Text, Image): they keep their values; nothing is drawn.
-using System;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine

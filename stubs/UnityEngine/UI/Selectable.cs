@@ -30,47 +30,25 @@ namespace UnityEngine.UI
 
 	public class Slider : Selectable
 	{
-		[SerializeField] float m_MinValue, m_MaxValue = 1f, m_Value;
-		[SerializeField] bool m_WholeNumbers;
+		[SerializeField] float m_Value;
 
-		public virtual float value { get => m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; set => Set(value); }
-
-		void Set(float input)
-		{
-			float v = Mathf.Clamp(input, Math.Min(m_MinValue, m_MaxValue), Math.Max(m_MinValue, m_MaxValue));
-			if (m_WholeNumbers) v = Mathf.Round(v);
-			if (m_Value == v) return;
-			m_Value = v;
-		}
+		public virtual float value { get => m_Value; set => m_Value = Mathf.Clamp01(value); }
 	}
 
 	public class InputField : Selectable
 	{
 		[SerializeField] string m_Text = "";
 
-		public string text
-		{
-			get => m_Text;
-			set
-			{
-				string v = value ?? "";
-				if (m_Text == v) return;
-				m_Text = v;
-			}
-		}
+		public string text { get => m_Text; set => m_Text = value ?? ""; }
 	}
 
 	public class ScrollRect : UIBehaviour
 	{
 		[SerializeField] RectTransform m_Content;
-		[SerializeField] bool m_Horizontal = true, m_Vertical = true;
 		[SerializeField] Vector2 m_Position = new Vector2(0f, 1f);
 
 		public RectTransform content { get => m_Content; set => m_Content = value; }
-		public bool horizontal { get => m_Horizontal; set => m_Horizontal = value; }
-		public bool vertical { get => m_Vertical; set => m_Vertical = value; }
-		public Vector2 velocity { get; set; }
-		public Vector2 normalizedPosition { get => m_Position; set { if (m_Position == value) return; m_Position = value; } }
+		public Vector2 normalizedPosition { get => m_Position; set => m_Position = value; }
 		public float horizontalNormalizedPosition { get => m_Position.x; set => normalizedPosition = new Vector2(value, m_Position.y); }
 		public float verticalNormalizedPosition { get => m_Position.y; set => normalizedPosition = new Vector2(m_Position.x, value); }
 	}

@@ -9,11 +9,9 @@ using Utility;
 
 namespace Support.ExplosiveNS.ExplosiveLoadeNS
 {
-    /// <summary>
-    /// Spawns the explosive that the player drags from the rack onto the field. Falling items drop
-    /// from the top of the screen onto the target, ballistic items are thrown from this object's
-    /// position, others (AcidRain, AntiNoisy) act where they are. HP heals the gate instead.
-    /// </summary>
+    // Spawns the explosive that the player drags from the rack onto the field. Falling items drop
+    // from the top of the screen onto the target, ballistic items are thrown from this object's
+    // position, others (AcidRain, AntiNoisy) act where they are. HP heals the gate instead.
     public class ExplosiveLoader : MonoBehaviour
     {
         public delegate void GiveHealthDelegate(float health);

@@ -8,10 +8,8 @@ using Utility;
 
 namespace Support.ItemNS.Manager
 {
-    /// <summary>
-    /// Joins the extra data and the levels of each item by name. Levels are ordered by
-    /// ItemLevelId, which is their upgrade order.
-    /// </summary>
+    // Joins the extra data and the levels of each item by name. Levels are ordered by
+    // ItemLevelId, which is their upgrade order.
     public class DataItemService : IDataItemService
     {
         public IDictionary<ItemName, DataItemModel> DataItem { get; private set; }
@@ -59,9 +57,7 @@ namespace Support.ItemNS.Manager
             return GetAllItemLevelByItemName(name).FirstOrDefault(l => l.ItemLevelId == currentItemLevelId);
         }
 
-        /// <summary>
-        /// Null when the current level is the last one.
-        /// </summary>
+        // Null when the current level is the last one.
         public ItemLevelModel GetNextItemLevel(ItemName itemName, int currentItemLevelId)
         {
             return GetAllItemLevelByItemName(itemName).FirstOrDefault(l => l.ItemLevelId > currentItemLevelId);

@@ -2,11 +2,9 @@ using Support.ItemNS.Model;
 
 namespace Support.ItemNS.Manager
 {
-    /// <summary>
-    /// A fixed number of equip slots, filled from the first; empty slots are null. When every slot
-    /// is taken, Add puts the new item in the slot that the subclass picks and unequips the item
-    /// that held it through OnUnEquipUserItem.
-    /// </summary>
+    // A fixed number of equip slots, filled from the first; empty slots are null. When every slot
+    // is taken, Add puts the new item in the slot that the subclass picks and unequips the item
+    // that held it through OnUnEquipUserItem.
     public abstract class EquippedItemsBase
     {
         public delegate void UnEquipUserItem(int userItemId);
@@ -39,9 +37,7 @@ namespace Support.ItemNS.Manager
                 OnUnEquipUserItem(replaced.Id);
         }
 
-        /// <summary>
-        /// The items after the removed one move up a slot, so the slots stay filled from the first.
-        /// </summary>
+        // The items after the removed one move up a slot, so the slots stay filled from the first.
         public void Remove(UserItemModel userItem)
         {
             int index = IndexOf(userItem.Id);
@@ -53,9 +49,7 @@ namespace Support.ItemNS.Manager
             items[items.Length - 1] = null;
         }
 
-        /// <summary>
-        /// Index of the slot to give to a new item when all slots are full; -1 refuses the item.
-        /// </summary>
+        // Index of the slot to give to a new item when all slots are full; -1 refuses the item.
         protected abstract int GetSlotToReplace();
 
         protected int IndexOf(int? userItemId)
@@ -69,10 +63,8 @@ namespace Support.ItemNS.Manager
         }
     }
 
-    /// <summary>
-    /// Weapons: the newest weapon replaces the last one that is not a default weapon, which can
-    /// never be unequipped.
-    /// </summary>
+    // Weapons: the newest weapon replaces the last one that is not a default weapon, which can
+    // never be unequipped.
     public class EquippedWeaponItem : EquippedItemsBase
     {
         public EquippedWeaponItem(int max) : base(max) { }
@@ -88,10 +80,8 @@ namespace Support.ItemNS.Manager
         }
     }
 
-    /// <summary>
-    /// Explosives, defences, specials: the oldest item leaves, the others move up and the new item
-    /// takes the last slot.
-    /// </summary>
+    // Explosives, defences, specials: the oldest item leaves, the others move up and the new item
+    // takes the last slot.
     public class EquippedNonWeaponItem : EquippedItemsBase
     {
         public EquippedNonWeaponItem(int max) : base(max) { }

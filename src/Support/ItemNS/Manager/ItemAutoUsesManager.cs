@@ -4,9 +4,7 @@ using Support.ItemNS.Model;
 
 namespace Support.ItemNS.Manager
 {
-    /// <summary>
-    /// Keeps the purchased items that are used by themselves in a level (Wall, Spike, ...).
-    /// </summary>
+    // Keeps the purchased items that are used by themselves in a level (Wall, Spike, ...).
     public class ItemAutoUsesManager : IItemAutoUseManager, IItemAutoUseService
     {
         private List<UserItemModel> usedItems = new List<UserItemModel>();

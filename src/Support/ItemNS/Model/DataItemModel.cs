@@ -3,9 +3,7 @@ using Support.ItemNS.Model.RowData;
 
 namespace Support.ItemNS.Model
 {
-    /// <summary>
-    /// One item's extra data joined with its levels. Price is the price of TotalPerBuy ammo.
-    /// </summary>
+    // One item's extra data joined with its levels. Price is the price of TotalPerBuy ammo.
     public class DataItemModel
     {
         public ItemName Name;

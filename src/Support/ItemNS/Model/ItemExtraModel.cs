@@ -3,9 +3,7 @@ using Support.ItemNS.Enum;
 
 namespace Support.ItemNS.Model
 {
-    /// <summary>
-    /// Shop data of one item, from Data/Offline/ItemExtraOffline; Type is set from ItemEnumHelper.
-    /// </summary>
+    // Shop data of one item, from Data/Offline/ItemExtraOffline; Type is set from ItemEnumHelper.
     [Serializable]
     public class ItemExtraModel
     {

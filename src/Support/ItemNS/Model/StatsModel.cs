@@ -2,9 +2,7 @@ using System;
 
 namespace Support.ItemNS.Model
 {
-    /// <summary>
-    /// Weapon stats of one item level; explosives use FireRate as their cooldown.
-    /// </summary>
+    // Weapon stats of one item level; explosives use FireRate as their cooldown.
     [Serializable]
     public class StatsModel
     {
@@ -19,9 +17,7 @@ namespace Support.ItemNS.Model
         public int Bullet;
     }
 
-    /// <summary>
-    /// Stats of explosives and defences.
-    /// </summary>
+    // Stats of explosives and defences.
     [Serializable]
     public class StatsNonWeaponModel
     {

@@ -2,9 +2,7 @@ using System;
 
 namespace Support.ItemNS.Model
 {
-    /// <summary>
-    /// The player's own state of one item; kept in the profile file and loaded from Data/UserItem.
-    /// </summary>
+    // The player's own state of one item; kept in the profile file and loaded from Data/UserItem.
     [Serializable]
     public class UserItemModel
     {

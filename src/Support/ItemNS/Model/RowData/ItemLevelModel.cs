@@ -2,10 +2,8 @@ using System;
 
 namespace Support.ItemNS.Model.RowData
 {
-    /// <summary>
-    /// One level of one item, from Data/Offline/ItemLevelOffline. ItemLevelId is the level number
-    /// within the item (its upgrade order); Price is what buying this level costs.
-    /// </summary>
+    // One level of one item, from Data/Offline/ItemLevelOffline. ItemLevelId is the level number
+    // within the item (its upgrade order); Price is what buying this level costs.
     [Serializable]
     public class ItemLevelModel
     {

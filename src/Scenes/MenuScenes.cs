@@ -17,26 +17,8 @@ using static Scenes.Builder;
 namespace Scenes
 {
 	// The menu scenes: each has its navigation buttons, the loading screen, the header (gold, energy, potions) and the in-app windows.
-	static class MenuScenes
+	static partial class MenuScenes
 	{
-		internal static void Home()
-		{
-			var canvas = Menu(ButtonEnum.ToMaps, ButtonEnum.ToShop, ButtonEnum.ToZombieList, ButtonEnum.ToOption, ButtonEnum.ToCredit, ButtonEnum.ToPrivacyPolicy);
-			var settings = Node("Settings", canvas, false);
-			Add<ResetButton>("ResetButton", settings.transform);
-			Add<HomeWindowManager>("HomeWindowManager", canvas).Set("settings", settings).Set("creditUI", Node("Credits", canvas, false));
-		}
-
-		internal static void Shop()
-		{
-			Menu(ButtonEnum.ToHome, ButtonEnum.ToMaps);
-		}
-
-		internal static void ZombieList()
-		{
-			Menu(ButtonEnum.ToHome);
-		}
-
 		// Stage tiles "Stage<s>" and level nodes "Stage<s>Level<l>" (clicked through their Button) for every stage of the profile template.
 		internal static void Maps()
 		{
@@ -83,42 +65,6 @@ namespace Scenes
 			var screen = Add<LoadingScreen>("LoadingScreen", canvas);
 			var panel = Node("LoadingPanel", screen.transform);
 			screen.Set("loadingScreen", panel).Set("slider", Add<Image>("LoadingBar", panel.transform)).Set("progressText", Label("LoadingProgress", panel.transform));
-		}
-
-		// Gold, potions, energy count and the energy bar, whose "RefillEnergy" button (a potion) takes clicks only at 0 energy.
-		static void Header(Transform canvas)
-		{
-			var header = Node("Header", canvas).transform;
-			Label("Money", header).gameObject.AddComponent<Money>();
-			Label("PotionText", header).gameObject.AddComponent<PotionTextView>();
-			Label("EnergyText", header).gameObject.AddComponent<EnergyTextView>();
-			var bar = Add<EnergyUIView>("EnergyBar", header);
-			var refill = Add<PotionUseButton>("RefillEnergy", bar.transform).Set("potionUse", PotionUse.RefillEnergy);
-			var time = Node("TimeToRefill", bar.transform);
-			Label("RefillTime", time.transform).gameObject.AddComponent<RefillingEnergyTime>();
-			bar.Set("buttonText", Label("EnergyStatus", refill.transform)).Set("TimeToRefill", time).Set("EnergyButton", refill.gameObject.AddComponent<Image>())
-				.Set("EnergyIcon", Node("EnergyIcon", refill.transform)).Set("PotionIcon", Node("PotionIcon", refill.transform));
-			foreach (var w in new[] { InAppWindows.Energy, InAppWindows.Coin, InAppWindows.Potion })
-				Add<SpecialWindowButton>("Open" + w + "Window", header).Set("state", WindowState.open).Set("window", w);
-		}
-
-		// The in-app windows "EnergyWindow", "CoinWindow", "PotionWindow", each with its "Close...Window" button; the "close" trigger hides it.
-		static void Windows(Transform canvas)
-		{
-			var manager = Add<InAppWindowManager>("InAppWindowManager", canvas);
-			var special = manager.gameObject.AddComponent<SpecialWindow>();
-			manager.Set("specialWindow", special);
-			var close = new RuntimeAnimatorController("Window");
-			close.AddState("Open").Loop();
-			close.AddState("Close", 0.25f, a => a.GetBool(WindowState.close.ToString())).Then("Closed").With(ScriptableObject.CreateInstance<DeactivateOnStateExit>());
-			close.AddState("Closed").Loop();
-			special.Set("inAppWindows", new[] { InAppWindows.Potion, InAppWindows.Coin, InAppWindows.Energy }.Select(w =>
-			{
-				var window = Node(w + "Window", canvas, false);
-				window.AddComponent<Animator>().runtimeAnimatorController = close;
-				Add<SpecialWindowButton>("Close" + w + "Window", window.transform).Set("state", WindowState.close).Set("window", w);
-				return new Window { name = w, window = window };
-			}).ToArray());
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Scenes
 			{
 				case "Sound/AudioSourceSvc": return Audio<AudioSourceSvc>("AudioSourceSvc");
 				case "Sound/AudioSourceSvcAutoKill": return Audio<AudioSourceSvcAutoKill>("AudioSourceSvcAutoKill");
-				default: return LevelScene.Prefab(path) ?? Actors.Prefab(path);
+				default: return LevelScene.Prefab(path) ?? Actors.Prefab(path) ?? Kinds.Prefab(path) ?? Arsenal.Prefab(path);
 			}
 		}
 

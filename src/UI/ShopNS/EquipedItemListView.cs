@@ -94,8 +94,9 @@ namespace UI.ShopNS
                 return;
             }
 
-            EquipItemPanel[index].GetComponent<EquippedItemView>().Init(userItems[index], currentItemType);
+            // The content is shown first, so that Init finds the ammo text inside it.
             EquipItemPanel[index].GetChild(0).gameObject.SetActive(true);
+            EquipItemPanel[index].GetComponent<EquippedItemView>().Init(userItems[index], currentItemType);
         }
 
         private void View(UserItemModel[] userItems)

@@ -1,6 +1,7 @@
 using Manager;
 using Profile;
 using Support.ItemNS.Enum;
+using Support.ItemNS.Manager;
 using Support.ItemNS.Manager.Interface;
 using Support.ItemNS.Model;
 using Support.ItemNS.Model.RowData;
@@ -12,7 +13,8 @@ namespace UI.ShopNS
 {
 // The shop's gold logic for the selected item: unlock/upgrade, ammo and equip requests go out to
 // ProfileManager, a lack of gold opens the coin store, and ReadyView tells ItemViewManager to
-// redraw. Runs before the item tiles so a purchase is booked before they redraw.
+// redraw, also after a gold or equip change made elsewhere (an unequip in the equipped list).
+// Runs before the item tiles so a purchase is booked before they redraw.
 [DefaultExecutionOrder(-50)]
 public class ItemStoreManager : MonoBehaviour, IItemStore
 {
@@ -142,7 +144,6 @@ public class ItemStoreManager : MonoBehaviour, IItemStore
         if (UserItem == null || !UserItem.Purchased || UserItem.Equiped) return;
 
         if (OnEquipUserItem != null) OnEquipUserItem(UserItem.Id);
-        Refresh();
     }
 
     private void BuyGold()
@@ -166,6 +167,7 @@ public class ItemStoreManager : MonoBehaviour, IItemStore
         BuyItem.onPressed += Upgrade;
         BuyAmmoButton.OnBuyAmmo += BuyAmmo;
         ProfileManager.OnMoneyChanges += RefreshSelected;
+        EquipedItemManager.OnEquipItemReady += RefreshSelected;
         if (equipButton != null) equipButton.OnPressed += Equip;
     }
 
@@ -175,6 +177,7 @@ public class ItemStoreManager : MonoBehaviour, IItemStore
         BuyItem.onPressed -= Upgrade;
         BuyAmmoButton.OnBuyAmmo -= BuyAmmo;
         ProfileManager.OnMoneyChanges -= RefreshSelected;
+        EquipedItemManager.OnEquipItemReady -= RefreshSelected;
         if (equipButton != null) equipButton.OnPressed -= Equip;
     }
 }

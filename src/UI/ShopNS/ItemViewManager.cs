@@ -41,6 +41,10 @@ public class ItemViewManager : MonoBehaviour
         this.type = type;
     }
 
+    /// <summary>
+    /// A button may be hidden here (the ammo button of a free-ammo item, or every button while the
+    /// Special tab hides the panel), so texts and images are looked up among inactive children too.
+    /// </summary>
     private void SetUpItemView()
     {
         itemStore = GetComponent<IItemStore>();       
@@ -60,7 +64,7 @@ public class ItemViewManager : MonoBehaviour
         if (itemStore.UserItem.Purchased || itemStore.UserItem.Name==ItemName.Pistol.ToString()) return;
         
         UnlockedItemInLevel.SetActive(true);
-        Text unlockedMessageText = UnlockedItemInLevel.GetComponentInChildren<Text>();
+        Text unlockedMessageText = UnlockedItemInLevel.GetComponentsInChildren<Text>(true)[0];
         unlockedMessageText.text = LanguageManager.Instance.GetTranslatedWord(itemStore.UserItem.UnlockedItemInLevel);
     }
 
@@ -74,7 +78,7 @@ public class ItemViewManager : MonoBehaviour
             decimal price = InAppPrice.GetPrice(product);
 
             PurchaseItemBtn.SetActive(true);
-            PurchaseItemBtn.GetComponentInChildren<Text>().text = string.Format("${0}", price);
+            PurchaseItemBtn.GetComponentsInChildren<Text>(true)[0].text = string.Format("${0}", price);
             UpgradeBtn.SetActive(false);            
         }
         else
@@ -82,7 +86,7 @@ public class ItemViewManager : MonoBehaviour
             PurchaseItemBtn.SetActive(false);
             UpgradeBtn.SetActive(true);
 
-            Image background = UpgradeBtn.GetComponentInChildren<Image>();
+            Image background = UpgradeBtn.GetComponentsInChildren<Image>(true)[0];
             background.color = (itemStore.CanUpgrade()) ? enableColor : disableColor;
             // An unowned item that is not sold for real money shows "Unlock Now" on the upgrade
             // button.
@@ -118,7 +122,7 @@ public class ItemViewManager : MonoBehaviour
     private void SetUpBuyAmmoPriceUI()
     {        
         // Relies on the buy-ammo button's prefab layout, reading its second child.
-        Text ammoPrice = buyAmmoButton.transform.GetChild(1).GetComponentInChildren<Text>();        
+        Text ammoPrice = buyAmmoButton.transform.GetChild(1).gameObject.GetComponentsInChildren<Text>(true)[0];        
         int myAmmoPrice =  GetAmmoPrice();
         bool isMax = itemStore.isAmmoMax;
 
@@ -155,7 +159,7 @@ public class ItemViewManager : MonoBehaviour
         // activateAutoMountedButton hide that button for unowned items anyway.
         if (!itemStore.UserItem.Purchased) return;
         equipBtn.GetComponent<Image>().color = (itemStore.UserItem.Equiped) ? disableColor : enableColor;
-        equipBtn.GetComponentInChildren<Text>().text = (itemStore.UserItem.Equiped) ? Equiped : Equip;
+        equipBtn.GetComponentsInChildren<Text>(true)[0].text = (itemStore.UserItem.Equiped) ? Equiped : Equip;
     }
 
     private string Equiped

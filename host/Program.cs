@@ -18,6 +18,8 @@ static class Program
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+			// The phone is online, and its requests reach the server that this run started on this machine.
+			else if (args[i] == "--online" && i + 1 < args.Length) { Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; WWW.server = args[++i]; }
 			else input = File.OpenText(args[i]);
 		}
 		Application.persistentDataPath = Path.GetFullPath(data);
@@ -72,5 +74,9 @@ static class Program
 		Console.WriteLine("scene: " + (Manager.SceneState)index + " (" + index + ")");
 		foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
 			if (text.gameObject.activeInHierarchy) Console.WriteLine("  " + text.gameObject.name + ": " + text.text);
+		// The zombies on the field, at the head that a tap aims at.
+		foreach (var zombie in UnityEngine.Object.FindObjectsOfType<Character.EnemyNS.Enemy>())
+			if (zombie.gameObject.activeInHierarchy)
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  zombie {0}: {1:0.00} {2:0.00}", zombie.Name, zombie.HeadPos.x, zombie.HeadPos.y));
 	}
 }

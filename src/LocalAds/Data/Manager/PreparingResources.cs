@@ -82,6 +82,12 @@ namespace LocalAds.Data.Manager
         void InitNewestGameSprite()
         {
             model = WebDataManager.Instance.Data.GetNewestGameDataModel;
+            // A failed download leaves no model: the game goes on without the promoted game.
+            if (model == null)
+            {
+                GotoMainScene();
+                return;
+            }
             imgUrl = model.urlImage;
             StartCoroutine(DownloadSpriteFromWeb());
         }

@@ -30,6 +30,7 @@ namespace Sound
         public AudioSourceSvc SetISound(ISound isound)
         {
             this.isound = isound;
+            this.audioSource.volume = isound.Volume;
             // SetISound must be called before the object is disabled, since OnDisable uses isound
             // to unregister.
             isound.Observable.Register(this);

@@ -211,12 +211,6 @@ namespace Game.Tests
 			Player.Click("Stage1Level1");
 			Assert.True(Player.WaitForScene((int)SceneState.Level));
 			Assert.True(Player.RunUntil(() => Gate.Instance != null));
-			// Until the level scene calls Services.Level itself.
-			var windows = Object.FindObjectsOfType<WindowManager>()[0];
-			Func<string, GameObject> window = f => (GameObject)typeof(WindowManager).GetField(f, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(windows);
-			if (window("winUI").GetComponentsInChildren<Ads.WatchAdsButton>(true).Length == 0)
-				typeof(Scenes.Builder).Assembly.GetType("Scenes.Services").GetMethod("Level", BindingFlags.Static | BindingFlags.NonPublic)
-					.Invoke(null, new object[] { window("winUI").transform, window("offerPotionUI").transform });
 		}
 
 		static void Set(object target, string field, object value)

@@ -7,6 +7,8 @@ namespace InPlay.Manager
     /// Passes calls to whichever IReferee sits on the same GameObject, so real and test referees
     /// are interchangeable.
     /// </summary>
+    // Awakes first: the player's ammo manager registers through it in its own Awake.
+    [DefaultExecutionOrder(-100)]
     public class RefereeProxy : MonoBehaviour
     {
         #region Singleton

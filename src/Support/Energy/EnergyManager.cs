@@ -62,6 +62,9 @@ namespace Support.Energy
             delayToFillEnergyInSecond = 420;
 
             currentEnergy = GameManager.Instance.Profile.Model.Energy;
+            // Also runs on a profile reset: the running refill stops and the views get the new value.
+            CancelInvoke();
+            AddEnergy(0);
 
             if (!IsEnergyFull)
             {

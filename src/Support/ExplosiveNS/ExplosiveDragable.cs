@@ -47,7 +47,7 @@ namespace Support.ExplosiveNS
             if (!isDragging)
                 return;
 
-            transform.position = eventData.position;
+            transform.position = eventData.position.ScreenToWorldPoint();
             bool over = IsOverSelector(eventData);
             if (over == isOverSelector)
                 return;
@@ -78,7 +78,7 @@ namespace Support.ExplosiveNS
 
         private bool IsOverSelector(PointerEventData eventData)
         {
-            return RectTransformUtility.RectangleContainsScreenPoint(selector, eventData.position);
+            return RectTransformUtility.RectangleContainsScreenPoint(selector, eventData.position, Camera.main);
         }
 
         private void Report(DragDelegate report)

@@ -46,6 +46,8 @@ namespace Support.PotionNS
         private void LoadPotion()
         {
             TotalPotion = GameManager.Instance.Profile.Model.Potion;
+            // Also runs on a profile reset, so that the potion views follow.
+            AddPotion(0);
         }
 
         private void OnEnable()

@@ -80,9 +80,9 @@ namespace UI.HUD
 
         int GetTotalGoldFromStage()
         {
-            // The level bonus only counts if the player has never won before. Example: 400 gold
-            // and a 100 bonus gives 500 on a first win and 400 otherwise.
-            return goldFromLevel + (hasEverWin ? 0 : bonusFromLevel);
+            // The level bonus only counts on a first win. Example: 400 gold and a 100 bonus gives
+            // 500 on a first win and 400 otherwise.
+            return goldFromLevel + (hasEverWin || isLevelFailed ? 0 : bonusFromLevel);
         }
 
         void SaveTotalGold(int gold)

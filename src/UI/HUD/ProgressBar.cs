@@ -56,8 +56,7 @@ namespace UI.HUD
 
 		private IEnumerator IncreaseFillAmount(float limit, float average)
 		{
-			// Stops once the value reaches zero, so a bar at exactly zero never animates up.
-			while (currentValue < limit && currentValue > 0f)
+			while (currentValue < limit)
 			{
 				currentValue += average;
 				progressImg.fillAmount = currentValue;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator: keeps its parameters and plays its controller's states and behaviours (one layer).
+// Stand-in for Unity's Animator: keeps its parameters and plays its controller's states, behaviours and animation events (one layer).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,14 +89,29 @@ namespace UnityEngine
 			if (playState != null) { var p = playState; playState = null; Switch(p, playTime); if (!Running) return; }
 			var target = Match();
 			if (target != null && target != current) { Switch(target, 0f); return; }
+			float before = time;
 			time += dt;
 			var info = new AnimatorStateInfo(current, time);
 			foreach (var b in Behaviours(current)) { Callback(() => b.OnStateUpdate(this, info, 0)); if (!Running) return; }
+			var state = current;
+			foreach (var e in state.events)
+				for (int n = Passed(state, e.time < 0 ? state.length : e.time, before); n > 0; n--)
+				{
+					gameObject.SendMessage(e.name, SendMessageOptions.DontRequireReceiver);
+					if (!Running || current != state) return;
+				}
 			if (!current.loop && current.next != null && time >= current.length)
 			{
 				var n = m_Controller.Find(current.next);
 				if (n != null) Switch(n, 0f);
 			}
+		}
+
+		// How often the clip passed the event time at since the time before (each loop of a looping clip).
+		int Passed(AnimatorState s, float at, float before)
+		{
+			if (s.loop && s.length > 0) return (int)Math.Floor((time - at) / s.length) - (int)Math.Floor((before - at) / s.length);
+			return before < at && time >= at ? 1 : 0;
 		}
 
 		// The first state whose condition holds; the triggers it read are used up if it is entered.

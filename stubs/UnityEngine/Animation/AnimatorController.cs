@@ -1,4 +1,4 @@
-// Stand-in for Unity's RuntimeAnimatorController (plain state data that builders fill), StateMachineBehaviour, AnimatorStateInfo.
+// Stand-in for Unity's RuntimeAnimatorController (plain state data that builders fill: states, behaviours, animation events), StateMachineBehaviour, AnimatorStateInfo.
 using System;
 using System.Collections.Generic;
 
@@ -31,10 +31,13 @@ namespace UnityEngine
 		// Name of the state entered when this non-looping state has played its length; null: it holds its last frame.
 		public string next;
 		public readonly List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
+		// Animation events of the state's clip: the method name sent to the object's components, at a time in the clip (after its length when negative).
+		public readonly List<(string name, float time)> events = new List<(string name, float time)>();
 
 		public AnimatorState Loop() { loop = true; return this; }
 		public AnimatorState Then(string state) { next = state; return this; }
 		public AnimatorState With(StateMachineBehaviour behaviour) { behaviours.Add(behaviour); return this; }
+		public AnimatorState Event(string method, float time = -1f) { events.Add((method, time)); return this; }
 	}
 
 	public class StateMachineBehaviour : ScriptableObject

@@ -17,16 +17,19 @@ namespace UnityEngine
 		float position, since;
 
 		public AudioClip clip { get => m_Clip; set => m_Clip = value; }
-		public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
+		public float volume { get => m_Volume; set { float v = Mathf.Clamp01(value); bool change = v != m_Volume && isPlaying; m_Volume = v; if (change) Report("plays"); } }
 		public bool loop { get => m_Loop; set => m_Loop = value; }
 		public bool playOnAwake { get => m_PlayOnAwake; set => m_PlayOnAwake = value; }
 
 		float Elapsed => position + (playing && !paused ? Time.unscaledTime - since : 0f);
 		public bool isPlaying => playing && !paused && m_Clip != null && (m_Loop || Elapsed < m_Clip.length);
 
-		public void Play() { if (!isActiveAndEnabled) return; playing = true; paused = false; position = 0f; since = Time.unscaledTime; }
+		public void Play() { if (!isActiveAndEnabled) return; playing = true; paused = false; position = 0f; since = Time.unscaledTime; Report("plays"); }
 		public void Stop() { playing = false; paused = false; position = 0f; }
-		public void Pause() { if (playing && !paused) { position = Elapsed; paused = true; } }
+		public void Pause() { if (playing && !paused) { position = Elapsed; paused = true; Report("paused"); } }
+
+		// Nothing is heard: what a source plays (on Play or a volume change while playing) or pauses is printed, with its volume.
+		void Report(string what) { if (m_Clip != null) Debug.Log("AudioSource " + gameObject.name + " " + what + " " + m_Clip.name + " at volume " + m_Volume.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 
 		void OnEnable() { if (m_PlayOnAwake) Play(); }
 		void OnDisable() { Stop(); }

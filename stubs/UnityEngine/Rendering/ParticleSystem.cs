@@ -1,4 +1,6 @@
-// Stand-in for Unity's ParticleSystem and its module handles: nothing is drawn; a system plays for its duration.
+// Stand-in for Unity's ParticleSystem and its module handles: nothing is drawn; a system plays for its duration. With the
+// collision module's "send collision messages", each particle emitted falls straight down from a random point across the
+// shape's radius and reports the first collider of the collidesWith layers in its way (OnParticleCollision to both objects).
 using System;
 using System.Collections.Generic;
 
@@ -14,8 +16,10 @@ namespace UnityEngine
 		[SerializeField] Vector3 m_ShapeScale = Vector3.one;
 		[SerializeField] bool m_ColorEnabled;
 		[SerializeField] MinMaxGradient m_Color = Color.white;
+		[SerializeField] bool m_SendCollisionMessages;
+		[SerializeField] int m_CollidesWith = ~0;
 		bool playing, paused;
-		float playTime;
+		float playTime, emitted;
 
 		public bool isPlaying => playing && !paused;
 		[Obsolete] public float startSpeed { set => m_StartSpeed = value; }
@@ -40,6 +44,19 @@ namespace UnityEngine
 			float dt = Time.deltaTime * m_SimulationSpeed;
 			playTime += dt;
 			if (!m_Looping && playTime >= m_Duration) playing = false;
+			if (m_SendCollisionMessages) Collide(dt);
+		}
+
+		void Collide(float dt)
+		{
+			for (emitted += m_RateOverTime.constant * dt; emitted >= 1f; emitted -= 1f)
+			{
+				Vector3 p = transform.position;
+				RaycastHit2D hit = Physics2D.Raycast(new Vector2(p.x + Random.Range(-m_ShapeRadius, m_ShapeRadius), p.y), new Vector2(0f, -1f), float.PositiveInfinity, m_CollidesWith);
+				if (!hit) continue;
+				hit.collider.gameObject.SendMessage("OnParticleCollision", gameObject, SendMessageOptions.DontRequireReceiver);
+				gameObject.SendMessage("OnParticleCollision", hit.collider.gameObject, SendMessageOptions.DontRequireReceiver);
+			}
 		}
 
 		public struct MainModule
@@ -71,6 +88,7 @@ namespace UnityEngine
 			public MinMaxCurve(float constant) { constantMax = constant; }
 			public MinMaxCurve(float min, float max) { constantMax = max; }
 			[SerializeField] float constantMax;
+			internal float constant => constantMax;
 			public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve(constant);
 		}
 

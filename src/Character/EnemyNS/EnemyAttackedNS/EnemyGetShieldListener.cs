@@ -13,12 +13,8 @@ namespace Character.EnemyNS.EnemyAttackedNS
     public class EnemyGetShieldListener : MonoBehaviour, IZeroHpListener
     {
         public delegate void Shield();
-        /// <summary>
-        /// Static events, so one shield change reaches every subscribed shot listener, not only the
-        /// ones on this enemy.
-        /// </summary>
-        public static event Shield OnProtectEnemy;
-        public static event Shield OnStopProtectEnemy;
+        public event Shield OnProtectEnemy;
+        public event Shield OnStopProtectEnemy;
 
         [SerializeField]
         private SpriteRenderer jhonsonShield;

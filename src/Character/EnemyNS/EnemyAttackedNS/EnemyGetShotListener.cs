@@ -72,15 +72,17 @@ namespace Character.EnemyNS.EnemyAttackedNS
 
         void OnEnable()
         {
-            // Shield state follows the static shield events for as long as this object is enabled.
-            EnemyGetShieldListener.OnProtectEnemy += ProtectEnemy;
-            EnemyGetShieldListener.OnStopProtectEnemy += StopProtectEnemy;
+            // Shield state follows this enemy's own shield listener for as long as this object is enabled.
+            EnemyGetShieldListener shield = GetComponent<EnemyGetShieldListener>();
+            shield.OnProtectEnemy += ProtectEnemy;
+            shield.OnStopProtectEnemy += StopProtectEnemy;
         }
 
         void OnDisable()
         {
-            EnemyGetShieldListener.OnProtectEnemy -= ProtectEnemy;
-            EnemyGetShieldListener.OnStopProtectEnemy -= StopProtectEnemy;
+            EnemyGetShieldListener shield = GetComponent<EnemyGetShieldListener>();
+            shield.OnProtectEnemy -= ProtectEnemy;
+            shield.OnStopProtectEnemy -= StopProtectEnemy;
         }
     }
 }

@@ -158,6 +158,7 @@ namespace Character.EnemyNS.EnemyMovementNS
         public void OnExtendEnemy(ICharacter iEnemy)
         {
             iCharacter = iEnemy;
+            speed = GetHorizontalValue(iEnemy.Speed) + extraSpeed;
         }
 
         /// <summary>

@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using Character.EnemyNS;
+using InPlay.GateNS;
+using Manager;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+	// The level's actors as a player meets them: zombies that walk to the gate and attack it, the gun that a tap fires, drops.
+	public class ActorTests : IDisposable
+	{
+		readonly string folder = Player.NewFolder();
+
+		public ActorTests()
+		{
+			Player.Start(folder);
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			Player.Click("ToMaps");
+			Assert.True(Player.WaitForScene((int)SceneState.Maps));
+			Player.Click("Stage1Level1");
+			Assert.True(Player.WaitForScene((int)SceneState.Level));
+		}
+
+		public void Dispose()
+		{
+			EngineLoop.Reset();
+			Directory.Delete(folder, true);
+		}
+
+		// Runs game time unpaced until the condition holds or the game seconds run out.
+		static bool Until(Func<bool> condition, float seconds)
+		{
+			for (int i = 0; i < seconds * 60 && !condition(); i++) EngineLoop.Frame();
+			return condition();
+		}
+
+		static Enemy[] Zombies { get { return Object.FindObjectsOfType<Enemy>().Where(e => e.gameObject.activeInHierarchy).ToArray(); } }
+
+		static float Hp(Enemy zombie) { return zombie.GetComponent<EnemyHp>().CurrentHp; }
+
+		static int Status(Enemy zombie) { return zombie.GetComponent<Animator>().GetInteger("status"); }
+
+		static bool Attacking(Enemy zombie) { return Status(zombie) == (int)General.Anim.AnimState.Attack; }
+
+		// Taps at the zombie's head, as the host's show prints it.
+		static void Shoot(Enemy zombie) { PlayerInput.Tap(zombie.HeadPos.x, zombie.HeadPos.y); }
+
+		[Fact]
+		public void ZombiesComeFromTheRightWalkToTheGateAndAttackIt()
+		{
+			Assert.True(Until(() => Zombies.Length > 0, 10));
+			var zombie = Zombies[0];
+			Assert.True(zombie.transform.position.x >= Resolution.PixelPerfectCamera.Right);
+			Assert.Equal((int)General.Anim.AnimState.MoveForward, Status(zombie));
+			float health = Gate.Instance.CurrentHealth;
+			Assert.True(Until(() => Attacking(zombie), 60));
+			Assert.True(zombie.transform.position.x < 0);
+			Assert.True(Until(() => Gate.Instance.CurrentHealth < health, 3));
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void TapsShootThePistolAndKillTheZombieThatDropsItsGold()
+		{
+			Assert.True(Until(() => Zombies.Any(Attacking), 60));
+			var zombie = Zombies.First(Attacking);
+			float hp = Hp(zombie);
+			int kills = 0;
+			Enemy.OnEnemyKilled += () => kills++;
+			Assert.Equal("12/0", Player.Label("AmmoText"));
+			Shoot(zombie);
+			Assert.True(Until(() => Hp(zombie) < hp, 1));
+			Assert.Equal("11/0", Player.Label("AmmoText"));
+			Assert.Equal(hp - 2, Hp(zombie));
+			while (Hp(zombie) > 0) { Shoot(zombie); EngineLoop.Run(0.4f); }
+			Assert.Equal((int)General.Anim.AnimState.Die, Status(zombie));
+			Assert.True(Until(() => !zombie.gameObject.activeSelf, 2));
+			Assert.Equal(1, kills);
+			var coin = GameObject.Find("Coin(Clone)");
+			int collected = 0;
+			Support.CollectableNS.GoldItem.OnFinishCollectGold += () => collected++;
+			Assert.True(Until(() => !coin.activeSelf, 8));
+			Assert.Equal(1, collected);
+			Assert.Equal((zombie.EnemyResource.Resource + zombie.EnemyResource.Bonus).ToString(), Player.Label("GoldText"));
+			Assert.Empty(Debug.errors);
+		}
+	
+		[Fact]
+		public void TheMagazineRunsOutThenReloads()
+		{
+			EngineLoop.Run(2f);
+			for (int i = 0; i < 12; i++) { PlayerInput.Tap(0f, 0f); EngineLoop.Run(0.4f); }
+			Assert.Equal("0/0", Player.Label("AmmoText"));
+			PlayerInput.Tap(0f, 0f);
+			Assert.Equal("0/0", Player.Label("AmmoText"));
+			Assert.True(Until(() => Player.Label("AmmoText") == "12/0", 3));
+			Assert.Empty(Debug.errors);
+		}
+
+		// A killed zombie goes back to the pool; a later spawn of its kind takes it out again whole and walking.
+		[Fact]
+		public void APooledZombieComesBackWithFullHpAndWalks()
+		{
+			var killed = new System.Collections.Generic.HashSet<Enemy>();
+			Enemy back = null;
+			for (int i = 0; i < 1800 && back == null; i++)
+			{
+				var zombie = Zombies.FirstOrDefault(z => Hp(z) > 0);
+				if (zombie != null) { Shoot(zombie); killed.Add(zombie); }
+				EngineLoop.Run(0.1f);
+				back = killed.FirstOrDefault(z => z.gameObject.activeSelf && Hp(z) == z.HP && Status(z) == (int)General.Anim.AnimState.MoveForward);
+			}
+			Assert.NotNull(back);
+			Assert.True(back.GetComponent<BoxCollider2D>().enabled);
+			Assert.True(Until(() => Attacking(back), 30));
+			Assert.Empty(Debug.errors);
+		}
+	}
+}

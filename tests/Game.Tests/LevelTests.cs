@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Linq;
+using Character.EnemyNS;
+using InPlay.GateNS;
+using Manager;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+	// A level played as its player plays it: from Home to stage 1 level 1, taps at the zombies, the windows' buttons.
+	public class LevelTests : IDisposable
+	{
+		readonly string folder = Player.NewFolder();
+
+		public LevelTests() { Player.Start(folder); }
+
+		public void Dispose()
+		{
+			EngineLoop.Reset();
+			Directory.Delete(folder, true);
+		}
+
+		static void EnterLevel()
+		{
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			Player.Click("ToMaps");
+			Assert.True(Player.WaitForScene((int)SceneState.Maps));
+			Player.Click("Stage1Level1");
+			Assert.True(Player.WaitForScene((int)SceneState.Level));
+		}
+
+		// Runs game time unpaced, a frame at a time, until the condition holds or the game seconds run out.
+		static bool Play(Func<bool> condition, float seconds, bool shoot = false)
+		{
+			for (int i = 0; i < seconds * 60 && !condition(); i++)
+			{
+				if (shoot && i % 6 == 0) ShootOne();
+				EngineLoop.Frame();
+			}
+			return condition();
+		}
+
+		static Enemy[] Zombies
+		{
+			get { return Object.FindObjectsOfType<Enemy>().Where(e => e.gameObject.activeInHierarchy).ToArray(); }
+		}
+
+		// Taps the head of the zombie nearest the gate that stands on the screen.
+		static void ShootOne()
+		{
+			var target = Zombies.Where(e => e.GetComponent<EnemyHp>().CurrentHp > 0 && e.HeadPos.x < Resolution.PixelPerfectCamera.Right).OrderBy(e => e.HeadPos.x).FirstOrDefault();
+			if (target != null) PlayerInput.Tap(target.HeadPos.x, target.HeadPos.y);
+		}
+
+		static bool Active(string name) { return GameObject.Find(name) != null; }
+
+		static float Fill(string name) { return GameObject.Find(name).GetComponent<Image>().fillAmount; }
+
+		static int Gold { get { return GameManager.Instance.Profile.Model.Gold; } }
+
+		[Fact]
+		public void WavesBringZombiesFromTheRightToTheGateAndTheGateBarFalls()
+		{
+			EnterLevel();
+			Assert.Equal("1", Player.Label("ChapterStage"));
+			Assert.Equal("Level 1", Player.Label("LevelStartText"));
+			Assert.True(Play(() => Zombies.Length > 0, 10));
+			Assert.All(Zombies, z => Assert.True(z.transform.position.x >= Resolution.PixelPerfectCamera.Right));
+			Assert.True(Play(() => Gate.Instance.CurrentHealth < Gate.Instance.DefaultHealth, 90));
+			Assert.True(Play(() => Fill("GateBar") < 1f, 1));
+			Assert.True(GameObject.Find("WaveSlider").GetComponent<Slider>().value > 0f);
+			Assert.NotEqual("00:00", Player.Label("Timer"));
+			Assert.True(Zombies.Min(z => z.transform.position.x) < -4f);
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void KillsMoveTheProgressAndPayGoldWhoseCoinIsCollected()
+		{
+			EnterLevel();
+			Assert.True(Play(() => Fill("LevelProgress") > 0f, 60, true));
+			Assert.True(Play(() => Player.Label("GoldText") != "0", 1));
+			Assert.NotEmpty(Object.FindObjectsOfType<Support.CollectableNS.GoldItem>());
+			Assert.True(Play(() => Object.FindObjectsOfType<Support.CollectableNS.GoldItem>().Length == 0, 8));
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void ClearingEveryWaveWinsTheLevelAndOpensTheNext()
+		{
+			EnterLevel();
+			int gold = Gold;
+			Assert.True(Play(() => Active("WinWindow"), 180, true), string.Join(" ", Zombies.Select(z => z.name + z.HeadPos + z.GetComponent<EnemyHp>().CurrentHp)));
+			Assert.True(Play(() => Gold > gold, 3));
+			// The level's gold and, on a first win, the level bonus (60), counted up on the window.
+			Assert.Equal(InPlay.Manager.GoldManager.Instance.Gold + 60, Gold - gold);
+			Assert.True(Play(() => Player.Label("WinGold") == (Gold - gold).ToString(), 10));
+			var level = GameManager.Instance.Profile.Stage.GetLevelProfile(1, 1);
+			Assert.True(level.Win);
+			var clock = Player.Label("Timer").Split(':');
+			Assert.Equal(int.Parse(clock[0]) * 60 + int.Parse(clock[1]), level.Time);
+			Assert.True(GameManager.Instance.Profile.Stage.GetLevelProfile(1, 2).Open);
+			Player.Click("ToNextLevel");
+			Assert.True(Player.RunUntil(() => Player.Scene == (int)SceneState.Level && Active("ChapterLevel") && Player.Label("ChapterLevel") == "2"));
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void AFallenGateOffersPotionsToContinueThenEndsTheGame()
+		{
+			EnterLevel();
+			for (int potions = 3; potions > 0; potions--)
+			{
+				Assert.True(Play(() => Active("OfferPotionWindow"), 180));
+				Assert.Equal(potions + " potions left", Player.Label("PotionLeft"));
+				Player.Click("UsePotion");
+				Assert.False(Active("OfferPotionWindow"));
+				Assert.Equal(potions - 1, GameManager.Instance.Profile.Model.Potion);
+				Assert.Equal(Gate.Instance.DefaultHealth, Gate.Instance.CurrentHealth);
+				Assert.Empty(Zombies);
+			}
+			// With no potion left the button offers to buy one, which holds the countdown until that window closes.
+			Assert.True(Play(() => Active("OfferPotionWindow"), 180));
+			Assert.Equal("Buy Potion", Player.Label("UsePotionText"));
+			Player.Click("UsePotion");
+			Assert.True(Active("BuyPotionWindow"));
+			Assert.False(Play(() => Active("GameOverWindow"), 8));
+			Player.Click("CloseBuyPotionWindow");
+			Assert.False(Active("BuyPotionWindow"));
+			Assert.True(Play(() => Active("GameOverWindow"), 7));
+			Assert.False(Active("OfferPotionWindow"));
+			// A lost level pays only the gold it earned: none here, and no first-win bonus.
+			Assert.False(Play(() => Gold != 300, 3));
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void PauseResumeRestartAndBackToTheMap()
+		{
+			EnterLevel();
+			Player.Click("ToPause");
+			Assert.Equal(0f, Time.timeScale);
+			Assert.True(Active("PauseWindow"));
+			Player.Click("ToResume");
+			Assert.Equal(1f, Time.timeScale);
+			Assert.False(Active("PauseWindow"));
+			// The settings from the pause window let time run until play resumes.
+			Player.Click("ToPause");
+			Player.Click("ToOption");
+			Assert.True(Active("Settings"));
+			Assert.False(Active("PauseWindow"));
+			Assert.Equal(1f, Time.timeScale);
+			Player.Click("ToResume");
+			Assert.False(Active("Settings"));
+			int energy = GameManager.Instance.Profile.Model.Energy;
+			Player.Click("ToPause");
+			var first = InPlay.Manager.Referee.Instance;
+			Player.Click("ToRestart");
+			Assert.True(Player.RunUntil(() => first == null));
+			Assert.True(Player.WaitForScene((int)SceneState.Level));
+			Assert.Equal(energy - 1, GameManager.Instance.Profile.Model.Energy);
+			Player.Click("ToPause");
+			Player.Click("ToMaps");
+			Assert.True(Player.WaitForScene((int)SceneState.Maps));
+			Assert.Equal(1f, Time.timeScale);
+			Assert.Empty(Debug.errors);
+		}
+	}
+}

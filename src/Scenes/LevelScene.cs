@@ -30,6 +30,7 @@ namespace Scenes
 			referee.Set("playground", Resources.Load<GameObject>(PlaygroundPath)).Set("inPlayManager", Resources.Load<GameObject>(InPlayManagerPath));
 			Add<GameRelay>("GameRelay");
 			Add<ResourceCenter>("ResourceCenter");
+			Add<EnemyWasDeath>("EnemyWasDeath");
 			var canvas = Node("Canvas").transform;
 			Hud(canvas);
 			Windows(canvas);

@@ -104,6 +104,8 @@ namespace Game.Tests
 			var clock = Player.Label("Timer").Split(':');
 			Assert.Equal(int.Parse(clock[0]) * 60 + int.Parse(clock[1]), level.Time);
 			Assert.True(GameManager.Instance.Profile.Stage.GetLevelProfile(1, 2).Open);
+			// The kinds killed are saved for the zombie list.
+			Assert.Contains(Enumerable.Range(1, 29), id => PlayerPrefs.HasKey(id.ToString()));
 			Player.Click("ToNextLevel");
 			Assert.True(Player.RunUntil(() => Player.Scene == (int)SceneState.Level && Active("ChapterLevel") && Player.Label("ChapterLevel") == "2"));
 			Assert.Empty(Debug.errors);

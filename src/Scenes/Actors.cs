@@ -60,7 +60,7 @@ namespace Scenes
 			Type type = typeof(EnemyFactoryBase).Assembly.GetTypes().FirstOrDefault(t => !t.IsAbstract && typeof(EnemyFactoryBase).IsAssignableFrom(t)
 				&& ((EnemyFactoryBase)Activator.CreateInstance(t, true)).PrefabName == name);
 			var factory = (EnemyFactoryBase)Activator.CreateInstance(type, true);
-			var go = new GameObject(name) { layer = LayerMask.NameToLayer("Enemy") };
+			var go = new GameObject(name) { layer = LayerMask.NameToLayer("Enemy"), tag = Utility.Tag.Enemy };
 			go.transform.localScale = new Vector3(0.01f, 0.01f, 1f);
 			go.AddComponent<SpriteRenderer>();
 			go.AddComponent<Animator>().runtimeAnimatorController = EnemyController(name);
@@ -72,6 +72,7 @@ namespace Scenes
 			var speedEffect = Add<Animator>("SpeedEffect", go.transform);
 			Recipe(factory, "AddScriptBehaviour", go, true);
 			Recipe(factory, "AddBoxCollider2D", go, factory.ColliderOffset, factory.ColliderSize);
+			go.AddComponent<Character.EnemyNS.EnemyAttackedNS.EnemyGetSpikeListener>();
 			go.GetComponent<EnemyMovementBase>().Set("speedEffect", speedEffect);
 			return go;
 		}

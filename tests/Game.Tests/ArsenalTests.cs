@@ -1,0 +1,248 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Character.EnemyNS;
+using Character.EnemyNS.Interface;
+using InPlay.GateNS;
+using Manager;
+using Support.BulletNS;
+using Support.ItemNS.Enum;
+using Support.WeaponNS;
+using UI.ShopNS;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+	// The weapon rack, the explosives, the defences and the noise meter in stage 1 level 1, played through the rack's slots.
+	public class ArsenalTests : IDisposable
+	{
+		readonly string folder = Player.NewFolder();
+
+		public ArsenalTests() { Player.Start(folder); Assert.True(Player.WaitForScene((int)SceneState.Home)); }
+
+		public void Dispose()
+		{
+			EngineLoop.Reset();
+			Directory.Delete(folder, true);
+		}
+
+		// What the shop sends to the profile when the player unlocks an item (sold ones through an in-app purchase) and buys
+		// its ammo (free here).
+		static void Shop(ItemName item, int total)
+		{
+			var model = GameManager.Instance.Profile.UserItem.GetByItemName(item);
+			if (model.Sold) Raise(typeof(InApp.InAppManager), "OnPurchaseEquipment", (int)item);
+			else if (!model.Purchased) Raise("OnUpgradeUserItem", (int)item, 0);
+			if (total > 0) Raise("OnBuyAmmoRequested", (int)item, 0, total);
+		}
+
+		static void Raise(string name, params object[] args) { Raise(typeof(ItemStoreManager), name, args); }
+
+		static void EnterLevel()
+		{
+			Player.Click("ToMaps");
+			Assert.True(Player.WaitForScene((int)SceneState.Maps));
+			Player.Click("Stage1Level1");
+			Assert.True(Player.WaitForScene((int)SceneState.Level));
+		}
+
+		// Runs game time unpaced until the condition holds or the game seconds run out.
+		static bool Play(Func<bool> condition, float seconds)
+		{
+			for (int i = 0; i < seconds * 60 && !condition(); i++) EngineLoop.Frame();
+			return condition();
+		}
+
+		static Enemy[] Zombies
+		{
+			get { return Object.FindObjectsOfType<Enemy>().Where(e => e.gameObject.activeInHierarchy && e.HP > 0).ToArray(); }
+		}
+
+		// The first zombie that walks onto the screen, once it is there.
+		static Enemy Walker(float x = 6f)
+		{
+			Assert.True(Play(() => Zombies.Any(z => z.transform.position.x < x), 60));
+			return Zombies.Where(z => z.transform.position.x < x).OrderBy(z => z.transform.position.x).First();
+		}
+
+		static float Hp(Enemy zombie) { return zombie.GetComponent<IEnemyHP>().CurrentHp; }
+
+		static int Total(ItemName item) { return GameManager.Instance.Profile.UserItem.GetByItemName(item).Total; }
+
+		static void Drag(string name, Vector3 at) { Assert.True(PlayerInput.Drag(name, at.x, at.y)); }
+
+		[Fact]
+		public void RackSwitchesTheGunKeepsItsAmmoAndTakesAWeaponGift()
+		{
+			Shop(ItemName.Shotgun, 30);
+			EnterLevel();
+			Assert.Equal("12/0", Player.Label("AmmoText"));
+			Assert.Equal("30", Player.Label("ShotgunAmmo"));
+			// An MP5 gift with its ammo drops, flies to the rack and takes the empty slot.
+			Raise(typeof(InPlay.Manager.GiftManager), "OnLoadGift", (int)ItemName.MP5, 30, false);
+			Assert.True(Play(() => GameObject.Find("MP5Slot") != null, 15));
+			Assert.True(GameManager.Instance.Profile.UserItem.GetByItemName(ItemName.MP5).Equiped);
+			Assert.Equal("30", Player.Label("MP5Ammo"));
+			Player.Click("ShotgunSlot");
+			Assert.Equal("", Player.Label("ShotgunAmmo"));
+			Assert.Equal("6/24", Player.Label("AmmoText"));
+			var gun = GameObject.Find("Player(Clone)").GetComponent<TimerShotManager>();
+			Assert.Equal(0.9f, gun.iWeapon.Stats.FireRate);
+			var zombie = Walker();
+			PlayerInput.Tap(zombie.HeadPos.x, zombie.HeadPos.y);
+			Assert.Equal(5, Object.FindObjectsOfType<ShotgunBullet>().Length);
+			Assert.Equal("5/24", Player.Label("AmmoText"));
+			Assert.Equal(29, Total(ItemName.Shotgun));
+			Player.Click("PistolSlot");
+			Assert.Equal("29", Player.Label("ShotgunAmmo"));
+			Assert.Equal("12/0", Player.Label("AmmoText"));
+			Assert.Equal(0.4f, gun.iWeapon.Stats.FireRate);
+			Player.Click("MP5Slot");
+			Assert.Equal("30/0", Player.Label("AmmoText"));
+
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void ThrownAndDroppedExplosivesActOnTheZombiesInRangeAndCountDown()
+		{
+			foreach (var item in new[] { ItemName.Molotov, ItemName.Freeze, ItemName.AirStrike }) Shop(item, 3);
+			EnterLevel();
+			Assert.Equal("3", Player.Label("FreezeCount"));
+
+			var zombie = Walker();
+			Drag("Freeze", zombie.transform.position);
+			Assert.Equal("2", Player.Label("FreezeCount"));
+			Assert.Equal(2, Total(ItemName.Freeze));
+			Assert.True(Play(() => GameObject.Find("Freeze(Clone)") == null, 3));
+			float x = zombie.transform.position.x;
+			EngineLoop.Run(1f);
+			Assert.Equal(x, zombie.transform.position.x);
+
+			float hp = Hp(zombie);
+			Drag("Molotov", zombie.transform.position);
+			Assert.True(Play(() => Hp(zombie) < hp, 3));
+			hp = Hp(zombie);
+			Assert.True(Play(() => Hp(zombie) < hp, 2));
+			Assert.Equal(2, Total(ItemName.Molotov));
+
+			zombie = Walker();
+			hp = Hp(zombie);
+			Drag("AirStrike", zombie.transform.position);
+			Assert.True(Play(() => Hp(zombie) < hp, 2));
+			Assert.Equal("2", Player.Label("AirStrikeCount"));
+
+			// A zombie killed by the grenade's blast counts as a kill.
+			zombie = Walker();
+			Assert.Equal(0f, GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount);
+			Drag("Grenade", zombie.transform.position);
+			Assert.True(Play(() => Hp(zombie) <= 0, 2));
+			Assert.True(Play(() => GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount > 0f, 2));
+			Assert.Equal("2", Player.Label("GrenadeCount"));
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void AcidRainHurtsTheZombiesAndTheBlackHoleSilencesShots()
+		{
+			Shop(ItemName.AcidRain, 3);
+			Shop(ItemName.AntiNoisy, 3);
+			EnterLevel();
+			var zombie = Walker();
+			float hp = Hp(zombie);
+			Drag("AcidRain", Vector3.zero);
+			Assert.True(Play(() => Hp(zombie) < hp, 3));
+			Assert.Equal(2, Total(ItemName.AcidRain));
+
+			// While the black hole lasts, shots make no noise.
+			var bar = GameObject.Find("NoiseBar").GetComponent<Image>();
+			Drag("AntiNoisy", Vector3.zero);
+			EngineLoop.Run(0.5f);
+			float fill = bar.fillAmount;
+			zombie = Walker();
+			PlayerInput.Tap(zombie.HeadPos.x, zombie.HeadPos.y);
+			EngineLoop.Run(0.5f);
+			Assert.Equal(fill, bar.fillAmount);
+			Assert.Equal("2", Player.Label("AntiNoisyCount"));
+			Assert.Empty(Debug.errors);
+		}
+
+		// Both act on the zombies (tag "Enemy") that enter their trigger zone: the trap shocks, the zone pushes back.
+		[Fact]
+		public void ElectricTrapShocksAndPushBackPushesTheZombiesAtTheGate()
+		{
+			Shop(ItemName.Electric, 3);
+			Shop(ItemName.PushBack, 3);
+			EnterLevel();
+			var zombie = Walker(-4f);
+			EngineLoop.Run(0.5f);
+			float hp = Hp(zombie);
+			Drag("Electric", zombie.transform.position);
+			Assert.True(Play(() => Hp(zombie) < hp, 2));
+			float x = zombie.transform.position.x;
+			Drag("PushBack", zombie.transform.position);
+			Assert.True(Play(() => zombie.transform.position.x > x, 2));
+			Assert.Equal("2", Player.Label("PushBackCount"));
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void AlliesFireByThemselvesAndTheWallRaisesTheGateHp()
+		{
+			Shop(ItemName.Hitman, 0);
+			Shop(ItemName.FlameThrower, 0);
+			Shop(ItemName.Wall, 0);
+			EnterLevel();
+			Assert.Equal(120f, Gate.Instance.DefaultHealth);
+			Assert.NotNull(GameObject.Find("HitMan(Clone)"));
+			Assert.NotNull(GameObject.Find("Burner(Clone)"));
+			// No tap: the allies' bullets kill zombies, which moves the level progress.
+			Assert.True(Play(() => Object.FindObjectsOfType<SmallBullet>().Length > 0, 20));
+			Assert.True(Play(() => GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount > 0f, 20));
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void SpikesHurtTheZombiesThatReachThem()
+		{
+			Shop(ItemName.Spike, 0);
+			EnterLevel();
+			Assert.NotNull(GameObject.Find("Spike(Clone)"));
+			var zombie = Walker(-4f);
+			float hp = Hp(zombie);
+			Assert.True(Play(() => Hp(zombie) < hp, 3));
+			Assert.Empty(Debug.errors);
+		}
+
+		// Shotgun pellets make 4 noise each (20 a shot) against the stage's 150; a full meter brings the king.
+		[Fact]
+		public void ShotsAndExplosionsFillTheNoiseMeterUntilTheKingComes()
+		{
+			Shop(ItemName.Shotgun, 60);
+			EnterLevel();
+			var bar = GameObject.Find("NoiseBar").GetComponent<Image>();
+			Assert.Equal(1f, bar.fillAmount);
+			var zombie = Walker();
+			Drag("Grenade", zombie.transform.position);
+			Assert.True(Play(() => bar.fillAmount < 1f, 1));
+			float fill = bar.fillAmount;
+			Player.Click("ShotgunSlot");
+			Assert.True(Play(() =>
+			{
+				if (Zombies.Length > 0) PlayerInput.Tap(Zombies[0].HeadPos.x, Zombies[0].HeadPos.y);
+				return Zombies.Any(z => z.Name == "ZombieMinerKing");
+			}, 30));
+			Assert.True(fill > 0.9f);
+			Assert.Empty(Debug.errors);
+		}
+
+		static void Raise(Type type, string name, params object[] args)
+		{
+			((Delegate)type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke(args);
+		}
+	}
+}

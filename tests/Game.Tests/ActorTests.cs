@@ -18,24 +18,13 @@ namespace Game.Tests
 		public ActorTests()
 		{
 			Player.Start(folder);
-			Assert.True(Player.WaitForScene((int)SceneState.Home));
-			Player.Click("ToMaps");
-			Assert.True(Player.WaitForScene((int)SceneState.Maps));
-			Player.Click("Stage1Level1");
-			Assert.True(Player.WaitForScene((int)SceneState.Level));
+			Player.EnterLevel();
 		}
 
 		public void Dispose()
 		{
 			EngineLoop.Reset();
 			Directory.Delete(folder, true);
-		}
-
-		// Runs game time unpaced until the condition holds or the game seconds run out.
-		static bool Until(Func<bool> condition, float seconds)
-		{
-			for (int i = 0; i < seconds * 60 && !condition(); i++) EngineLoop.Frame();
-			return condition();
 		}
 
 		static Enemy[] Zombies { get { return Object.FindObjectsOfType<Enemy>().Where(e => e.gameObject.activeInHierarchy).ToArray(); } }
@@ -52,38 +41,38 @@ namespace Game.Tests
 		[Fact]
 		public void ZombiesComeFromTheRightWalkToTheGateAndAttackIt()
 		{
-			Assert.True(Until(() => Zombies.Length > 0, 10));
+			Assert.True(Player.Play(() => Zombies.Length > 0, 10));
 			var zombie = Zombies[0];
 			Assert.True(zombie.transform.position.x >= Resolution.PixelPerfectCamera.Right);
 			Assert.Equal((int)General.Anim.AnimState.MoveForward, Status(zombie));
 			float health = Gate.Instance.CurrentHealth;
-			Assert.True(Until(() => Attacking(zombie), 60));
+			Assert.True(Player.Play(() => Attacking(zombie), 60));
 			Assert.True(zombie.transform.position.x < 0);
-			Assert.True(Until(() => Gate.Instance.CurrentHealth < health, 3));
+			Assert.True(Player.Play(() => Gate.Instance.CurrentHealth < health, 3));
 			Assert.Empty(Debug.errors);
 		}
 
 		[Fact]
 		public void TapsShootThePistolAndKillTheZombieThatDropsItsGold()
 		{
-			Assert.True(Until(() => Zombies.Any(Attacking), 60));
+			Assert.True(Player.Play(() => Zombies.Any(Attacking), 60));
 			var zombie = Zombies.First(Attacking);
 			float hp = Hp(zombie);
 			int kills = 0;
 			Enemy.OnEnemyKilled += () => kills++;
 			Assert.Equal("12/0", Player.Label("AmmoText"));
 			Shoot(zombie);
-			Assert.True(Until(() => Hp(zombie) < hp, 1));
+			Assert.True(Player.Play(() => Hp(zombie) < hp, 1));
 			Assert.Equal("11/0", Player.Label("AmmoText"));
 			Assert.Equal(hp - 2, Hp(zombie));
 			while (Hp(zombie) > 0) { Shoot(zombie); EngineLoop.Run(0.4f); }
 			Assert.Equal((int)General.Anim.AnimState.Die, Status(zombie));
-			Assert.True(Until(() => !zombie.gameObject.activeSelf, 2));
+			Assert.True(Player.Play(() => !zombie.gameObject.activeSelf, 2));
 			Assert.Equal(1, kills);
 			var coin = GameObject.Find("Coin(Clone)");
 			int collected = 0;
 			Support.CollectableNS.GoldItem.OnFinishCollectGold += () => collected++;
-			Assert.True(Until(() => !coin.activeSelf, 8));
+			Assert.True(Player.Play(() => !coin.activeSelf, 8));
 			Assert.Equal(1, collected);
 			Assert.Equal((zombie.EnemyResource.Resource + zombie.EnemyResource.Bonus).ToString(), Player.Label("GoldText"));
 			Assert.Empty(Debug.errors);
@@ -97,7 +86,7 @@ namespace Game.Tests
 			Assert.Equal("0/0", Player.Label("AmmoText"));
 			PlayerInput.Tap(0f, 0f);
 			Assert.Equal("0/0", Player.Label("AmmoText"));
-			Assert.True(Until(() => Player.Label("AmmoText") == "12/0", 3));
+			Assert.True(Player.Play(() => Player.Label("AmmoText") == "12/0", 3));
 			Assert.Empty(Debug.errors);
 		}
 
@@ -116,7 +105,7 @@ namespace Game.Tests
 			}
 			Assert.NotNull(back);
 			Assert.True(back.GetComponent<BoxCollider2D>().enabled);
-			Assert.True(Until(() => Attacking(back), 30));
+			Assert.True(Player.Play(() => Attacking(back), 30));
 			Assert.Empty(Debug.errors);
 		}
 	}

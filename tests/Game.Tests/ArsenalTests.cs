@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Character.EnemyNS;
 using Character.EnemyNS.Interface;
 using InPlay.GateNS;
@@ -35,27 +34,12 @@ namespace Game.Tests
 		static void Shop(ItemName item, int total)
 		{
 			var model = GameManager.Instance.Profile.UserItem.GetByItemName(item);
-			if (model.Sold) Raise(typeof(InApp.InAppManager), "OnPurchaseEquipment", (int)item);
+			if (model.Sold) Player.Raise(typeof(InApp.InAppManager), "OnPurchaseEquipment", (int)item);
 			else if (!model.Purchased) Raise("OnUpgradeUserItem", (int)item, 0);
 			if (total > 0) Raise("OnBuyAmmoRequested", (int)item, 0, total);
 		}
 
-		static void Raise(string name, params object[] args) { Raise(typeof(ItemStoreManager), name, args); }
-
-		static void EnterLevel()
-		{
-			Player.Click("ToMaps");
-			Assert.True(Player.WaitForScene((int)SceneState.Maps));
-			Player.Click("Stage1Level1");
-			Assert.True(Player.WaitForScene((int)SceneState.Level));
-		}
-
-		// Runs game time unpaced until the condition holds or the game seconds run out.
-		static bool Play(Func<bool> condition, float seconds)
-		{
-			for (int i = 0; i < seconds * 60 && !condition(); i++) EngineLoop.Frame();
-			return condition();
-		}
+		static void Raise(string name, params object[] args) { Player.Raise(typeof(ItemStoreManager), name, args); }
 
 		static Enemy[] Zombies
 		{
@@ -65,7 +49,7 @@ namespace Game.Tests
 		// The first zombie that walks onto the screen, once it is there.
 		static Enemy Walker(float x = 6f)
 		{
-			Assert.True(Play(() => Zombies.Any(z => z.transform.position.x < x), 60));
+			Assert.True(Player.Play(() => Zombies.Any(z => z.transform.position.x < x), 60));
 			return Zombies.Where(z => z.transform.position.x < x).OrderBy(z => z.transform.position.x).First();
 		}
 
@@ -79,12 +63,12 @@ namespace Game.Tests
 		public void RackSwitchesTheGunKeepsItsAmmoAndTakesAWeaponGift()
 		{
 			Shop(ItemName.Shotgun, 30);
-			EnterLevel();
+			Player.EnterLevel();
 			Assert.Equal("12/0", Player.Label("AmmoText"));
 			Assert.Equal("30", Player.Label("ShotgunAmmo"));
 			// An MP5 gift with its ammo drops, flies to the rack and takes the empty slot.
-			Raise(typeof(InPlay.Manager.GiftManager), "OnLoadGift", (int)ItemName.MP5, 30, false);
-			Assert.True(Play(() => GameObject.Find("MP5Slot") != null, 15));
+			Player.Raise(typeof(InPlay.Manager.GiftManager), "OnLoadGift", (int)ItemName.MP5, 30, false);
+			Assert.True(Player.Play(() => GameObject.Find("MP5Slot") != null, 15));
 			Assert.True(GameManager.Instance.Profile.UserItem.GetByItemName(ItemName.MP5).Equiped);
 			Assert.Equal("30", Player.Label("MP5Ammo"));
 			Player.Click("ShotgunSlot");
@@ -111,37 +95,37 @@ namespace Game.Tests
 		public void ThrownAndDroppedExplosivesActOnTheZombiesInRangeAndCountDown()
 		{
 			foreach (var item in new[] { ItemName.Molotov, ItemName.Freeze, ItemName.AirStrike }) Shop(item, 3);
-			EnterLevel();
+			Player.EnterLevel();
 			Assert.Equal("3", Player.Label("FreezeCount"));
 
 			var zombie = Walker();
 			Drag("Freeze", zombie.transform.position);
 			Assert.Equal("2", Player.Label("FreezeCount"));
 			Assert.Equal(2, Total(ItemName.Freeze));
-			Assert.True(Play(() => GameObject.Find("Freeze(Clone)") == null, 3));
+			Assert.True(Player.Play(() => GameObject.Find("Freeze(Clone)") == null, 3));
 			float x = zombie.transform.position.x;
 			EngineLoop.Run(1f);
 			Assert.Equal(x, zombie.transform.position.x);
 
 			float hp = Hp(zombie);
 			Drag("Molotov", zombie.transform.position);
-			Assert.True(Play(() => Hp(zombie) < hp, 3));
+			Assert.True(Player.Play(() => Hp(zombie) < hp, 3));
 			hp = Hp(zombie);
-			Assert.True(Play(() => Hp(zombie) < hp, 2));
+			Assert.True(Player.Play(() => Hp(zombie) < hp, 2));
 			Assert.Equal(2, Total(ItemName.Molotov));
 
 			zombie = Walker();
 			hp = Hp(zombie);
 			Drag("AirStrike", zombie.transform.position);
-			Assert.True(Play(() => Hp(zombie) < hp, 2));
+			Assert.True(Player.Play(() => Hp(zombie) < hp, 2));
 			Assert.Equal("2", Player.Label("AirStrikeCount"));
 
 			// A zombie killed by the grenade's blast counts as a kill.
 			zombie = Walker();
 			Assert.Equal(0f, GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount);
 			Drag("Grenade", zombie.transform.position);
-			Assert.True(Play(() => Hp(zombie) <= 0, 2));
-			Assert.True(Play(() => GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount > 0f, 2));
+			Assert.True(Player.Play(() => Hp(zombie) <= 0, 2));
+			Assert.True(Player.Play(() => GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount > 0f, 2));
 			Assert.Equal("2", Player.Label("GrenadeCount"));
 			Assert.Empty(Debug.errors);
 		}
@@ -151,11 +135,11 @@ namespace Game.Tests
 		{
 			Shop(ItemName.AcidRain, 3);
 			Shop(ItemName.AntiNoisy, 3);
-			EnterLevel();
+			Player.EnterLevel();
 			var zombie = Walker();
 			float hp = Hp(zombie);
 			Drag("AcidRain", Vector3.zero);
-			Assert.True(Play(() => Hp(zombie) < hp, 3));
+			Assert.True(Player.Play(() => Hp(zombie) < hp, 3));
 			Assert.Equal(2, Total(ItemName.AcidRain));
 
 			// While the black hole lasts, shots make no noise.
@@ -177,15 +161,15 @@ namespace Game.Tests
 		{
 			Shop(ItemName.Electric, 3);
 			Shop(ItemName.PushBack, 3);
-			EnterLevel();
+			Player.EnterLevel();
 			var zombie = Walker(-4f);
 			EngineLoop.Run(0.5f);
 			float hp = Hp(zombie);
 			Drag("Electric", zombie.transform.position);
-			Assert.True(Play(() => Hp(zombie) < hp, 2));
+			Assert.True(Player.Play(() => Hp(zombie) < hp, 2));
 			float x = zombie.transform.position.x;
 			Drag("PushBack", zombie.transform.position);
-			Assert.True(Play(() => zombie.transform.position.x > x, 2));
+			Assert.True(Player.Play(() => zombie.transform.position.x > x, 2));
 			Assert.Equal("2", Player.Label("PushBackCount"));
 			Assert.Empty(Debug.errors);
 		}
@@ -196,13 +180,13 @@ namespace Game.Tests
 			Shop(ItemName.Hitman, 0);
 			Shop(ItemName.FlameThrower, 0);
 			Shop(ItemName.Wall, 0);
-			EnterLevel();
+			Player.EnterLevel();
 			Assert.Equal(120f, Gate.Instance.DefaultHealth);
 			Assert.NotNull(GameObject.Find("HitMan(Clone)"));
 			Assert.NotNull(GameObject.Find("Burner(Clone)"));
 			// No tap: the allies' bullets kill zombies, which moves the level progress.
-			Assert.True(Play(() => Object.FindObjectsOfType<SmallBullet>().Length > 0, 20));
-			Assert.True(Play(() => GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount > 0f, 20));
+			Assert.True(Player.Play(() => Object.FindObjectsOfType<SmallBullet>().Length > 0, 20));
+			Assert.True(Player.Play(() => GameObject.Find("LevelProgress").GetComponent<Image>().fillAmount > 0f, 20));
 			Assert.Empty(Debug.errors);
 		}
 
@@ -210,11 +194,11 @@ namespace Game.Tests
 		public void SpikesHurtTheZombiesThatReachThem()
 		{
 			Shop(ItemName.Spike, 0);
-			EnterLevel();
+			Player.EnterLevel();
 			Assert.NotNull(GameObject.Find("Spike(Clone)"));
 			var zombie = Walker(-4f);
 			float hp = Hp(zombie);
-			Assert.True(Play(() => Hp(zombie) < hp, 3));
+			Assert.True(Player.Play(() => Hp(zombie) < hp, 3));
 			Assert.Empty(Debug.errors);
 		}
 
@@ -223,15 +207,15 @@ namespace Game.Tests
 		public void ShotsAndExplosionsFillTheNoiseMeterUntilTheKingComes()
 		{
 			Shop(ItemName.Shotgun, 60);
-			EnterLevel();
+			Player.EnterLevel();
 			var bar = GameObject.Find("NoiseBar").GetComponent<Image>();
 			Assert.Equal(1f, bar.fillAmount);
 			var zombie = Walker();
 			Drag("Grenade", zombie.transform.position);
-			Assert.True(Play(() => bar.fillAmount < 1f, 1));
+			Assert.True(Player.Play(() => bar.fillAmount < 1f, 1));
 			float fill = bar.fillAmount;
 			Player.Click("ShotgunSlot");
-			Assert.True(Play(() =>
+			Assert.True(Player.Play(() =>
 			{
 				if (Zombies.Length > 0) PlayerInput.Tap(Zombies[0].HeadPos.x, Zombies[0].HeadPos.y);
 				return Zombies.Any(z => z.Name == "ZombieMinerKing");
@@ -240,9 +224,5 @@ namespace Game.Tests
 			Assert.Empty(Debug.errors);
 		}
 
-		static void Raise(Type type, string name, params object[] args)
-		{
-			((Delegate)type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke(args);
-		}
 	}
 }

@@ -24,15 +24,6 @@ namespace Game.Tests
 			Directory.Delete(folder, true);
 		}
 
-		static void EnterLevel()
-		{
-			Assert.True(Player.WaitForScene((int)SceneState.Home));
-			Player.Click("ToMaps");
-			Assert.True(Player.WaitForScene((int)SceneState.Maps));
-			Player.Click("Stage1Level1");
-			Assert.True(Player.WaitForScene((int)SceneState.Level));
-		}
-
 		// Runs game time unpaced, a frame at a time, until the condition holds or the game seconds run out.
 		static bool Play(Func<bool> condition, float seconds, bool shoot = false)
 		{
@@ -56,8 +47,6 @@ namespace Game.Tests
 			if (target != null) PlayerInput.Tap(target.HeadPos.x, target.HeadPos.y);
 		}
 
-		static bool Active(string name) { return GameObject.Find(name) != null; }
-
 		static float Fill(string name) { return GameObject.Find(name).GetComponent<Image>().fillAmount; }
 
 		static int Gold { get { return GameManager.Instance.Profile.Model.Gold; } }
@@ -65,7 +54,7 @@ namespace Game.Tests
 		[Fact]
 		public void WavesBringZombiesFromTheRightToTheGateAndTheGateBarFalls()
 		{
-			EnterLevel();
+			Player.EnterLevel();
 			Assert.Equal("1", Player.Label("ChapterStage"));
 			Assert.Equal("Level 1", Player.Label("LevelStartText"));
 			Assert.True(Play(() => Zombies.Length > 0, 10));
@@ -81,7 +70,7 @@ namespace Game.Tests
 		[Fact]
 		public void KillsMoveTheProgressAndPayGoldWhoseCoinIsCollected()
 		{
-			EnterLevel();
+			Player.EnterLevel();
 			Assert.True(Play(() => Fill("LevelProgress") > 0f, 60, true));
 			Assert.True(Play(() => Player.Label("GoldText") != "0", 1));
 			Assert.NotEmpty(Object.FindObjectsOfType<Support.CollectableNS.GoldItem>());
@@ -92,9 +81,9 @@ namespace Game.Tests
 		[Fact]
 		public void ClearingEveryWaveWinsTheLevelAndOpensTheNext()
 		{
-			EnterLevel();
+			Player.EnterLevel();
 			int gold = Gold;
-			Assert.True(Play(() => Active("WinWindow"), 180, true), string.Join(" ", Zombies.Select(z => z.name + z.HeadPos + z.GetComponent<EnemyHp>().CurrentHp)));
+			Assert.True(Play(() => Player.Active("WinWindow"), 180, true), string.Join(" ", Zombies.Select(z => z.name + z.HeadPos + z.GetComponent<EnemyHp>().CurrentHp)));
 			Assert.True(Play(() => Gold > gold, 3));
 			// The level's gold and, on a first win, the level bonus (60), counted up on the window.
 			Assert.Equal(InPlay.Manager.GoldManager.Instance.Gold + 60, Gold - gold);
@@ -107,34 +96,34 @@ namespace Game.Tests
 			// The kinds killed are saved for the zombie list.
 			Assert.Contains(Enumerable.Range(1, 29), id => PlayerPrefs.HasKey(id.ToString()));
 			Player.Click("ToNextLevel");
-			Assert.True(Player.RunUntil(() => Player.Scene == (int)SceneState.Level && Active("ChapterLevel") && Player.Label("ChapterLevel") == "2"));
+			Assert.True(Player.RunUntil(() => Player.Scene == (int)SceneState.Level && Player.Active("ChapterLevel") && Player.Label("ChapterLevel") == "2"));
 			Assert.Empty(Debug.errors);
 		}
 
 		[Fact]
 		public void AFallenGateOffersPotionsToContinueThenEndsTheGame()
 		{
-			EnterLevel();
+			Player.EnterLevel();
 			for (int potions = 3; potions > 0; potions--)
 			{
-				Assert.True(Play(() => Active("OfferPotionWindow"), 180));
+				Assert.True(Play(() => Player.Active("OfferPotionWindow"), 180));
 				Assert.Equal(potions + " potions left", Player.Label("PotionLeft"));
 				Player.Click("UsePotion");
-				Assert.False(Active("OfferPotionWindow"));
+				Assert.False(Player.Active("OfferPotionWindow"));
 				Assert.Equal(potions - 1, GameManager.Instance.Profile.Model.Potion);
 				Assert.Equal(Gate.Instance.DefaultHealth, Gate.Instance.CurrentHealth);
 				Assert.Empty(Zombies);
 			}
 			// With no potion left the button offers to buy one, which holds the countdown until that window closes.
-			Assert.True(Play(() => Active("OfferPotionWindow"), 180));
+			Assert.True(Play(() => Player.Active("OfferPotionWindow"), 180));
 			Assert.Equal("Buy Potion", Player.Label("UsePotionText"));
 			Player.Click("UsePotion");
-			Assert.True(Active("BuyPotionWindow"));
-			Assert.False(Play(() => Active("GameOverWindow"), 8));
+			Assert.True(Player.Active("BuyPotionWindow"));
+			Assert.False(Play(() => Player.Active("GameOverWindow"), 8));
 			Player.Click("CloseBuyPotionWindow");
-			Assert.False(Active("BuyPotionWindow"));
-			Assert.True(Play(() => Active("GameOverWindow"), 7));
-			Assert.False(Active("OfferPotionWindow"));
+			Assert.False(Player.Active("BuyPotionWindow"));
+			Assert.True(Play(() => Player.Active("GameOverWindow"), 7));
+			Assert.False(Player.Active("OfferPotionWindow"));
 			// A lost level pays only the gold it earned: none here, and no first-win bonus.
 			Assert.False(Play(() => Gold != 300, 3));
 			Assert.Empty(Debug.errors);
@@ -143,21 +132,21 @@ namespace Game.Tests
 		[Fact]
 		public void PauseResumeRestartAndBackToTheMap()
 		{
-			EnterLevel();
+			Player.EnterLevel();
 			Player.Click("ToPause");
 			Assert.Equal(0f, Time.timeScale);
-			Assert.True(Active("PauseWindow"));
+			Assert.True(Player.Active("PauseWindow"));
 			Player.Click("ToResume");
 			Assert.Equal(1f, Time.timeScale);
-			Assert.False(Active("PauseWindow"));
+			Assert.False(Player.Active("PauseWindow"));
 			// The settings from the pause window let time run until play resumes.
 			Player.Click("ToPause");
 			Player.Click("ToOption");
-			Assert.True(Active("Settings"));
-			Assert.False(Active("PauseWindow"));
+			Assert.True(Player.Active("Settings"));
+			Assert.False(Player.Active("PauseWindow"));
 			Assert.Equal(1f, Time.timeScale);
 			Player.Click("ToResume");
-			Assert.False(Active("Settings"));
+			Assert.False(Player.Active("Settings"));
 			int energy = GameManager.Instance.Profile.Model.Energy;
 			Player.Click("ToPause");
 			var first = InPlay.Manager.Referee.Instance;

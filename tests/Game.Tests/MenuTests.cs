@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using InPlay.Manager;
 using Manager;
@@ -34,14 +33,6 @@ namespace Game.Tests
         // The click of a Button without the frames after it: a clip with no length ends (and its source goes) on the next frame.
         static void Press(string name) { GameObject.Find(name).GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); }
 
-        static bool Active(string name) { var go = GameObject.Find(name); return go != null && go.activeInHierarchy; }
-
-        // Raises a game event as its own class does (the level's relay and referee).
-        static void Raise(Type type, string name, params object[] args)
-        {
-            ((Delegate)type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))?.DynamicInvoke(args);
-        }
-
         [Fact]
         public void EnergyComesBackWhileRunningAndAPotionRefillsItOrTheStoreIsOffered()
         {
@@ -66,11 +57,11 @@ namespace Game.Tests
 
             // Full energy: the button takes no click. At 0 energy with no potion left, the potion store opens instead.
             Player.Click("RefillEnergy");
-            Assert.False(Active("PotionWindow"));
+            Assert.False(Player.Active("PotionWindow"));
             GameManager.Instance.Profile.Model.Energy = 0;
             Restart();
             Player.Click("RefillEnergy");
-            Assert.True(Active("PotionWindow"));
+            Assert.True(Player.Active("PotionWindow"));
             Assert.Equal("0", Player.Label("EnergyText"));
             Assert.Empty(Debug.errors);
         }
@@ -153,16 +144,16 @@ namespace Game.Tests
             Player.Click("ToPrivacyPolicy");
             Assert.EndsWith("/privacy-policy/", Application.openedURL);
             Player.Click("ToCredit");
-            Assert.False(Active("Settings"));
+            Assert.False(Player.Active("Settings"));
             var credits = GameObject.Find("Credits").GetComponent<UnityEngine.UI.ScrollRect>();
             EngineLoop.Run(2.5f);
             Assert.True(credits.verticalNormalizedPosition < 1f);
 
             PlayerInput.Key(KeyCode.Escape);
-            Assert.True(Active("QuitWindow"));
+            Assert.True(Player.Active("QuitWindow"));
             Assert.Equal(0f, Time.timeScale);
             Player.Click("QuitNo");
-            Assert.False(Active("QuitWindow"));
+            Assert.False(Player.Active("QuitWindow"));
             Assert.Equal(1f, Time.timeScale);
             Assert.False(Application.quitRequested);
 
@@ -176,7 +167,7 @@ namespace Game.Tests
             Player.Click("ResetButton");
             Assert.Equal("8", Player.Label("EnergyText"));
             Assert.Equal("3", Player.Label("PotionText"));
-            Assert.False(Active("TimeToRefill"));
+            Assert.False(Player.Active("TimeToRefill"));
             Player.Click("ExitButton");
             Assert.True(Application.quitRequested);
             Player.Start(folder);
@@ -194,9 +185,9 @@ namespace Game.Tests
             // The level's EnemyWasDeath records kills from the relay and saves them when the referee reports a win.
             GoTo("ToMaps", SceneState.Maps);
             GoTo("Stage1Level1", SceneState.Level);
-            Raise(typeof(InPlayRelay), "OnEnemyDeath", 3);
-            Raise(typeof(Referee), "GameWinReport");
-            Raise(typeof(InPlayRelay), "OnEnemyDeath", 5);
+            Player.Raise(typeof(InPlayRelay), "OnEnemyDeath", 3);
+            Player.Raise(typeof(Referee), "GameWinReport");
+            Player.Raise(typeof(InPlayRelay), "OnEnemyDeath", 5);
             Player.Click("ToPause");
             GoTo("ToHome", SceneState.Home);
 
@@ -226,10 +217,10 @@ namespace Game.Tests
             stages.GetStageProfile(2).Open = true;
             PlayerPrefs.SetInt("Win", 2);
             PlayerPrefs.SetInt("Lost", 3);
-            Assert.False(Active("LeaderBoard"));
+            Assert.False(Player.Active("LeaderBoard"));
             Player.Click("ToLeaderBoard");
-            Assert.True(Active("BestScore"));
-            Assert.False(Active("Statistic"));
+            Assert.True(Player.Active("BestScore"));
+            Assert.False(Player.Active("Statistic"));
             Assert.Equal("Stage 2", Player.Label("Chapter2Name"));
             Assert.Equal("Level 1", Player.Label("BestTime1Level"));
             Assert.Equal("02:15", Player.Label("BestTime1Time"));
@@ -247,14 +238,14 @@ namespace Game.Tests
             Assert.True(GameObject.Find("Chapter2Selected").GetComponent<UnityEngine.UI.Image>().enabled);
 
             Player.Click("StatisticButton");
-            Assert.False(Active("BestScore"));
+            Assert.False(Player.Active("BestScore"));
             Assert.Equal("5", Player.Label("GamesPlayed"));
             Assert.Equal("2", Player.Label("GamesWon"));
             Assert.Equal("3", Player.Label("GamesLost"));
             Player.Click("BestScoreButton");
-            Assert.True(Active("BestScore"));
+            Assert.True(Player.Active("BestScore"));
             Player.Click("CloseLeaderBoard");
-            Assert.False(Active("LeaderBoard"));
+            Assert.False(Player.Active("LeaderBoard"));
             Assert.Empty(Debug.errors);
         }
     }

@@ -59,6 +59,31 @@ namespace Game.Tests
 
         public static string Label(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 
+        public static bool Active(string name) { var go = GameObject.Find(name); return go != null && go.activeInHierarchy; }
+
+        // From Home to stage 1 level 1, as the player taps it.
+        public static void EnterLevel()
+        {
+            Xunit.Assert.True(WaitForScene((int)Manager.SceneState.Home));
+            Click("ToMaps");
+            Xunit.Assert.True(WaitForScene((int)Manager.SceneState.Maps));
+            Click("Stage1Level1");
+            Xunit.Assert.True(WaitForScene((int)Manager.SceneState.Level));
+        }
+
+        // Runs game time unpaced, a frame at a time, until the condition holds or the game seconds run out.
+        public static bool Play(Func<bool> condition, float seconds)
+        {
+            for (int i = 0; i < seconds * 60 && !condition(); i++) EngineLoop.Frame();
+            return condition();
+        }
+
+        // Raises a game event as its own class does.
+        public static void Raise(Type type, string name, params object[] args)
+        {
+            ((Delegate)type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))?.DynamicInvoke(args);
+        }
+
         // A new process starts with the game's static singletons and events empty.
         static void ForgetGameStatics()
         {

@@ -30,8 +30,6 @@ namespace Game.Tests
 
 		static int Gold { get { return GameManager.Instance.Profile.Model.Gold; } }
 
-		static bool Active(string name) { return GameObject.Find(name) != null; }
-
 		// What the game printed while the action ran.
 		static string Printed(Action action)
 		{
@@ -57,7 +55,7 @@ namespace Game.Tests
 			Assert.Equal("5000 Coins", Player.Label("FreeCoinsAmount"));
 			Player.Click("WatchForCoins");
 			Assert.Equal(300 + 5000, Gold);
-			Assert.False(Active("WatchAds"));
+			Assert.False(Player.Active("WatchAds"));
 			string left = Player.Label("AdsRewardTimer");
 			Assert.StartsWith("23:59:", left);
 			Assert.True(Player.RunUntil(() => Player.Label("AdsRewardTimer") != left));
@@ -67,7 +65,7 @@ namespace Game.Tests
 
 			Restart(folder);
 			Assert.True(Player.WaitForScene((int)SceneState.Home));
-			Assert.False(Active("WatchAds"));
+			Assert.False(Player.Active("WatchAds"));
 			Player.Click("WatchForCoins");
 			Assert.Equal(5300, Gold);
 			Assert.Empty(Debug.errors);
@@ -82,7 +80,7 @@ namespace Game.Tests
 			while (true)
 			{
 				Assert.True(Player.WaitForScene((int)SceneState.Home));
-				while (Active("ToMaps") && count("video is") < decisions) printed += Printed(() => Player.Click("ToMaps"));
+				while (Player.Active("ToMaps") && count("video is") < decisions) printed += Printed(() => Player.Click("ToMaps"));
 				Assert.True(Player.WaitForScene((int)SceneState.Maps));
 				if (count("video is") >= decisions) return (count("video is Finished"), count("video is Error"));
 				Player.Click("ToHome");
@@ -112,7 +110,7 @@ namespace Game.Tests
 			Assert.Equal("3K", Player.Label("SharingRewardText"));
 			Player.Click("ShareOnFacebook");
 			Assert.Equal(300 + 3000, Gold);
-			Assert.False(Active("SharingReward"));
+			Assert.False(Player.Active("SharingReward"));
 			Assert.StartsWith("23:59:", Player.Label("SharingTimer"));
 			Player.Click("ShareOnFacebook");
 			Assert.Equal(3300, Gold);
@@ -176,8 +174,8 @@ namespace Game.Tests
 		{
 			using var server = new PromotionServer();
 			Assert.True(Player.WaitForScene((int)SceneState.Home));
-			Assert.True(Active("GameLogo"));
-			Assert.False(Active("GameLinkBtn"));
+			Assert.True(Player.Active("GameLogo"));
+			Assert.False(Player.Active("GameLinkBtn"));
 			Assert.Equal("LocalAdsDefault", GameObject.Find("LocalAdsBanner").GetComponent<Image>().sprite.name);
 			Assert.DoesNotContain("OpenURL", Printed(() => Player.Click("LocalAdsBanner")));
 			Assert.Empty(server.asked);
@@ -186,8 +184,8 @@ namespace Game.Tests
 			StartOnline(folder, server);
 			Assert.True(Player.WaitForScene((int)SceneState.Home));
 			Assert.Equal(new[] { "/api/games/getone/zombielegend/android", "/banner.png" }, server.asked);
-			Assert.True(Active("GameLinkBtn"));
-			Assert.False(Active("GameLogo"));
+			Assert.True(Player.Active("GameLinkBtn"));
+			Assert.False(Player.Active("GameLogo"));
 			var sprite = GameObject.Find("LocalAdsBanner").GetComponent<Image>().sprite;
 			Assert.Equal((3f, 2f), (sprite.rect.width, sprite.rect.height));
 			Assert.Contains("Application.OpenURL: https://play.example/promoted", Printed(() => Player.Click("LocalAdsBanner")));
@@ -198,18 +196,14 @@ namespace Game.Tests
 			StartOnline(folder, server);
 			Assert.True(Player.WaitForScene((int)SceneState.Home));
 			Assert.Equal(3, server.asked.Count);
-			Assert.True(Active("GameLogo"));
+			Assert.True(Player.Active("GameLogo"));
 			Assert.Empty(Debug.errors);
 		}
 
 		// Enters stage 1 level 1 from Home, with the level windows' video and sharing buttons.
 		static void EnterLevel()
 		{
-			Assert.True(Player.WaitForScene((int)SceneState.Home));
-			Player.Click("ToMaps");
-			Assert.True(Player.WaitForScene((int)SceneState.Maps));
-			Player.Click("Stage1Level1");
-			Assert.True(Player.WaitForScene((int)SceneState.Level));
+			Player.EnterLevel();
 			Assert.True(Player.RunUntil(() => Gate.Instance != null));
 		}
 
@@ -226,17 +220,17 @@ namespace Game.Tests
 			// The level's zombies dropped 100 gold and the last wave is cleared.
 			typeof(GoldManager).GetProperty("Gold").SetValue(GoldManager.Instance, 100);
 			Set(Object.FindObjectsOfType<InPlayManager>()[0], "AllWaveCleared", true);
-			Assert.True(Player.RunUntil(() => Active("WinWindow")));
+			Assert.True(Player.RunUntil(() => Player.Active("WinWindow")));
 			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "160"));
 			Assert.Equal(gold + 160, Gold);
 			Assert.Equal("+1000 \n COINS", Player.Label("SharingVictoryReward"));
 			Player.Click("WatchForDoubleCoins");
-			Assert.False(Active("WatchForDoubleCoins"));
-			Assert.True(Active("DoubleCoinsReward"));
+			Assert.False(Player.Active("WatchForDoubleCoins"));
+			Assert.True(Player.Active("DoubleCoinsReward"));
 			Assert.Equal(gold + 320, Gold);
 			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "320"));
 			Player.Click("ShareOnVictory");
-			Assert.False(Active("ShareOnVictory"));
+			Assert.False(Player.Active("ShareOnVictory"));
 			Assert.Equal(gold + 1320, Gold);
 			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "1,320"));
 			Assert.Empty(Debug.errors);
@@ -247,14 +241,14 @@ namespace Game.Tests
 		{
 			EnterLevel();
 			Gate.Instance.OnAttacked(Gate.Instance.CurrentHealth);
-			Assert.True(Player.RunUntil(() => Active("OfferPotionWindow")));
+			Assert.True(Player.RunUntil(() => Player.Active("OfferPotionWindow")));
 			Player.Click("WatchToContinue");
-			Assert.False(Active("OfferPotionWindow"));
+			Assert.False(Player.Active("OfferPotionWindow"));
 			Assert.Equal(3, GameManager.Instance.Profile.Model.Potion);
 			Assert.Equal(Gate.Instance.DefaultHealth, Gate.Instance.CurrentHealth);
 			Assert.True(Referee.Instance.IsGameRunning);
 			EngineLoop.Run(7);
-			Assert.False(Active("GameOverWindow"));
+			Assert.False(Player.Active("GameOverWindow"));
 			Assert.Empty(Debug.errors);
 		}
 

@@ -55,7 +55,7 @@ namespace Scenes
 
 		// An enemy from its Tool factory: the factory's components and collider in design pixels (the prefab is scaled to world units),
 		// the shield as child 0, the head that aims take as child 1, the speed-up effect, and the animator that plays its states.
-		static GameObject Enemy(string name)
+		internal static GameObject Enemy(string name)
 		{
 			Type type = typeof(EnemyFactoryBase).Assembly.GetTypes().FirstOrDefault(t => !t.IsAbstract && typeof(EnemyFactoryBase).IsAssignableFrom(t)
 				&& ((EnemyFactoryBase)Activator.CreateInstance(t, true)).PrefabName == name);

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using Character.EnemyNS;
 using Character.EnemyNS.EnemyAttackNS;
 using Character.EnemyNS.EnemyAttackedNS;
@@ -20,9 +19,6 @@ namespace Scenes
 	// fire, and the HUD line that warns of the doctor, the general and the thief.
 	static class Kinds
 	{
-		// Actors' recipe of an enemy from its Tool factory.
-		static readonly MethodInfo recipe = typeof(Actors).GetMethod("Enemy", BindingFlags.Static | BindingFlags.NonPublic);
-
 		internal static Object Prefab(string path)
 		{
 			switch (path)
@@ -33,7 +29,7 @@ namespace Scenes
 			}
 			if (!path.StartsWith("Enemy/") || !HelperEnemy.Instance.EnemiesId.ContainsKey(path.Substring(6))) return null;
 			string name = path.Substring(6);
-			var go = (GameObject)recipe.Invoke(null, new object[] { name });
+			var go = Actors.Enemy(name);
 			// The factories place their tips in design pixels before parenting them to the scaled enemy.
 			foreach (Transform tip in go.GetComponentsInChildren<Transform>().Where(t => t.name == "Tip"))
 				tip.localPosition = Vector3.Scale(tip.localPosition, go.transform.localScale);

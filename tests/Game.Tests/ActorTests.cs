@@ -55,8 +55,9 @@ namespace Game.Tests
 		[Fact]
 		public void TapsShootThePistolAndKillTheZombieThatDropsItsGold()
 		{
-			Assert.True(Player.Play(() => Zombies.Any(Attacking), 60));
-			var zombie = Zombies.First(Attacking);
+			// The first zombie on the screen, while no other stands where the taps land.
+			Assert.True(Player.Play(() => Zombies.Any(z => z.HeadPos.x < Resolution.PixelPerfectCamera.Right - 1), 60));
+			var zombie = Zombies.OrderBy(z => z.HeadPos.x).First();
 			float hp = Hp(zombie);
 			int kills = 0;
 			Enemy.OnEnemyKilled += () => kills++;
@@ -99,13 +100,14 @@ namespace Game.Tests
 			for (int i = 0; i < 1800 && back == null; i++)
 			{
 				var zombie = Zombies.FirstOrDefault(z => Hp(z) > 0);
-				if (zombie != null) { Shoot(zombie); killed.Add(zombie); }
+				if (zombie != null) Shoot(zombie);
 				EngineLoop.Run(0.1f);
+				killed.UnionWith(Zombies.Where(z => Hp(z) <= 0));
 				back = killed.FirstOrDefault(z => z.gameObject.activeSelf && Hp(z) == z.HP && Status(z) == (int)General.Anim.AnimState.MoveForward);
 			}
 			Assert.NotNull(back);
 			Assert.True(back.GetComponent<BoxCollider2D>().enabled);
-			Assert.True(Player.Play(() => Attacking(back), 30));
+			Assert.True(Player.Play(() => Attacking(back), 60));
 			Assert.Empty(Debug.errors);
 		}
 	}

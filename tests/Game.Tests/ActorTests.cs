@@ -55,16 +55,20 @@ namespace Game.Tests
 		[Fact]
 		public void TapsShootThePistolAndKillTheZombieThatDropsItsGold()
 		{
-			// The first zombie on the screen, while no other stands where the taps land.
-			Assert.True(Player.Play(() => Zombies.Any(z => z.HeadPos.x < Resolution.PixelPerfectCamera.Right - 1), 60));
+			// The first zombie within the pistol's range, while no other stands where the taps land.
+			Assert.True(Player.Play(() => Zombies.Any(z => z.HeadPos.x < 0), 60));
 			var zombie = Zombies.OrderBy(z => z.HeadPos.x).First();
 			float hp = Hp(zombie);
 			int kills = 0;
 			Enemy.OnEnemyKilled += () => kills++;
 			Assert.Equal("12/0", Player.Label("AmmoText"));
-			Shoot(zombie);
-			Assert.True(Player.Play(() => Hp(zombie) < hp, 1));
-			Assert.Equal("11/0", Player.Label("AmmoText"));
+			// Each shot takes a round; the pistol's spread (Accurate × distance) may miss the head.
+			for (int shots = 1; Hp(zombie) == hp && shots <= 5; shots++)
+			{
+				Shoot(zombie);
+				Player.Play(() => Hp(zombie) < hp, 0.5f);
+				Assert.Equal(12 - shots + "/0", Player.Label("AmmoText"));
+			}
 			Assert.Equal(hp - 2, Hp(zombie));
 			while (Hp(zombie) > 0) { Shoot(zombie); EngineLoop.Run(0.4f); }
 			Assert.Equal((int)General.Anim.AnimState.Die, Status(zombie));

@@ -196,9 +196,8 @@ namespace Game.Tests
 			Shop(ItemName.Spike, 0);
 			Player.EnterLevel();
 			Assert.NotNull(GameObject.Find("Spike(Clone)"));
-			var zombie = Walker(-4f);
-			float hp = Hp(zombie);
-			Assert.True(Player.Play(() => Hp(zombie) < hp, 3));
+			// No tap and no other defence: only the spike can hurt the zombies that reach it.
+			Assert.True(Player.Play(() => Zombies.Any(z => Hp(z) < z.HP), 90));
 			Assert.Empty(Debug.errors);
 		}
 

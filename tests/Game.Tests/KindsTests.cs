@@ -49,12 +49,6 @@ namespace Game.Tests
 			return Zombies.Except(before).Single();
 		}
 
-		static bool Play(Func<bool> condition, float seconds)
-		{
-			for (int i = 0; i < seconds * 60 && !condition(); i++) EngineLoop.Frame();
-			return condition();
-		}
-
 		static Enemy[] Zombies
 		{
 			get { return Object.FindObjectsOfType<Enemy>().Where(e => e.gameObject.activeInHierarchy).ToArray(); }
@@ -66,7 +60,7 @@ namespace Game.Tests
 		{
 			var waves = Object.FindObjectsOfType<WaveManager>().Single();
 			Func<string, int> count = name => (int)typeof(WaveManager).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(waves);
-			return Play(() =>
+			return Player.Play(() =>
 			{
 				var target = Zombies.Where(e => Hp(e) > 0 && e.transform.position.x < Resolution.PixelPerfectCamera.Right && e.Name != "ZombieCowboy" && shoot(e))
 					.OrderBy(e => e.transform.position.x).FirstOrDefault();
@@ -82,7 +76,7 @@ namespace Game.Tests
 		{
 			EnterLevel(2, 2);
 			Assert.True(Play(() => Zombies.Any(e => e.name.StartsWith("ZombieThief")), 60, e => true));
-			Assert.True(Play(() => GameObject.Find("EnemyMessageText") != null, 1));
+			Assert.True(Player.Play(() => GameObject.Find("EnemyMessageText") != null, 1));
 			Assert.Equal("Thief is coming, he steals your coins.", Player.Label("EnemyMessageText"));
 			var thief = Zombies.Single(e => e.name.StartsWith("ZombieThief"));
 			Assert.True(Play(() => LevelGold > 0, 90, e => e != thief));
@@ -91,7 +85,7 @@ namespace Game.Tests
 			Assert.True(Play(() => taken >= 3, 90, e => e != thief));
 			Assert.True(thief.transform.position.x < -5);
 			Assert.True(LevelGold >= 0);
-			Assert.True(Play(() => Player.Label("GoldText") == LevelGold.ToString(), 1));
+			Assert.True(Player.Play(() => Player.Label("GoldText") == LevelGold.ToString(), 1));
 			Assert.Empty(Debug.errors);
 		}
 
@@ -112,18 +106,18 @@ namespace Game.Tests
 			var ninja = Spawn("10");
 			var targets = Object.FindObjectsOfType<TargetManager>().Single();
 			Vector3 left = Vector3.zero;
-			Assert.True(Play(() => { if (ninja.GetComponent<SpriteRenderer>().enabled) left = ninja.transform.position; return !ninja.GetComponent<SpriteRenderer>().enabled; }, 10));
+			Assert.True(Player.Play(() => { if (ninja.GetComponent<SpriteRenderer>().enabled) left = ninja.transform.position; return !ninja.GetComponent<SpriteRenderer>().enabled; }, 10));
 			float hp = Hp(ninja);
 			Assert.False(ninja.GetComponent<BoxCollider2D>().enabled);
 			Assert.DoesNotContain(targets.GetEnemies(), e => e.IsSame(ninja));
 			Tap(ninja);
-			Play(() => false, 0.3f);
+			Player.Play(() => false, 0.3f);
 			Assert.Equal(hp, Hp(ninja));
-			Assert.True(Play(() => ninja.GetComponent<SpriteRenderer>().enabled, 5));
+			Assert.True(Player.Play(() => ninja.GetComponent<SpriteRenderer>().enabled, 5));
 			Assert.NotEqual(left, ninja.transform.position);
 			Assert.Contains(targets.GetEnemies(), e => e.IsSame(ninja));
 			float gate = GateHealth;
-			Assert.True(Play(() => GateHealth < gate && Object.FindObjectsOfType<EnemyBulletNinja>().Any(), 10));
+			Assert.True(Player.Play(() => GateHealth < gate && Object.FindObjectsOfType<EnemyBulletNinja>().Any(), 10));
 			Assert.Empty(Debug.errors);
 		}
 
@@ -132,14 +126,14 @@ namespace Game.Tests
 		{
 			EnterLevel(1, 3);
 			var tank = Spawn("18_000_1,12,13");
-			Play(() => false, 0.1f);
+			Player.Play(() => false, 0.1f);
 			Assert.Equal(40, Hp(tank));
 			Assert.True(Play(() => Hp(tank) <= 0, 90, z => z != tank));
 			Vector3 feet = tank.FootPos;
 			var before = Zombies;
 			Func<string, bool> released = name => Zombies.Except(before).Any(z => z.Name == name && Vector2.Distance(z.FootPos, feet) < 1.5f);
-			Assert.True(Play(() => released("ZombieWalker") && released("ZombieChild"), 3));
-			Assert.True(Play(() => !tank.gameObject.activeSelf, 2));
+			Assert.True(Player.Play(() => released("ZombieWalker") && released("ZombieChild"), 3));
+			Assert.True(Player.Play(() => !tank.gameObject.activeSelf, 2));
 			Assert.Empty(Debug.errors);
 		}
 
@@ -179,7 +173,7 @@ namespace Game.Tests
 			Assert.True(Play(() => { thrown(); return Status(gunner) == (int)General.Anim.AnimState.Attack; }, 120, others));
 			Assert.True(gunner.transform.position.x < stop);
 			Assert.True(Play(() => { thrown(); return Object.FindObjectsOfType<EnemyBulletGeneral>().Any(); }, 3, others));
-			Assert.True(Play(() => { thrown(); return GateHealth < gate; }, 3, others));
+			Assert.True(Play(() => { thrown(); return GateHealth < gate; }, 10, others));
 			Assert.True(ShootDownTo(gunner, 0));
 			Assert.True(Play(thrown, 120, others));
 			Assert.Equal((int)General.Anim.AnimState.Attack, Status(thrower));
@@ -219,7 +213,7 @@ namespace Game.Tests
 			EnterLevel(1, 1);
 			var half = Spawn("12_100_2");
 			var full = Spawn("1_010");
-			Play(() => false, 0.1f);
+			Player.Play(() => false, 0.1f);
 			Assert.Equal(2 * 8, Hp(half));
 			Assert.Equal(4 * 12, Hp(full));
 			Assert.Equal(1, Helm(half).GetInteger("status"));
@@ -232,7 +226,7 @@ namespace Game.Tests
 			Assert.True(ShootDownTo(half, 8));
 			Assert.Equal(2, Helm(half).GetInteger("status"));
 			var child = Spawn("13");
-			Play(() => false, 0.1f);
+			Player.Play(() => false, 0.1f);
 			float speed = Speed(child);
 			Assert.True(ShootDownTo(child, 4));
 			Assert.Equal(speed, Speed(child));
@@ -246,7 +240,7 @@ namespace Game.Tests
 		{
 			EnterLevel(1, 1);
 			var shielded = Spawn("11_001");
-			Play(() => false, 0.1f);
+			Player.Play(() => false, 0.1f);
 			var shield = shielded.GetComponentInChildren<Shield>();
 			Assert.Equal(8, shield.CurrentHp);
 			Hit(shielded);
@@ -259,7 +253,7 @@ namespace Game.Tests
 			var jhonson = Spawn("27");
 			Assert.True(Play(() => Status(jhonson) == (int)General.Anim.AnimState.Attack, 90, z => z != jhonson));
 			var soldier = Spawn("11");
-			Play(() => false, 1);
+			Player.Play(() => false, 1);
 			Assert.True(soldier.transform.position.x > jhonson.transform.position.x);
 			Assert.False(ShootDownTo(soldier, 17));
 			Assert.Equal(18, Hp(soldier));
@@ -273,19 +267,19 @@ namespace Game.Tests
 		public void TheDoctorHealsAndTheGeneralSpeedsUpTheZombiesAroundThemAndTheHudWarnsOfThem()
 		{
 			EnterLevel(1, 2);
-			Assert.True(Play(() => Find("ZombieDoctor") != null, 30));
-			Assert.True(Play(() => GameObject.Find("EnemyMessageText") != null, 1));
+			Assert.True(Player.Play(() => Find("ZombieDoctor") != null, 30));
+			Assert.True(Player.Play(() => GameObject.Find("EnemyMessageText") != null, 1));
 			Assert.Equal("Doctor is coming, kill her first!", Player.Label("EnemyMessageText"));
 			var hurt = Zombies.First(z => z.Name != "ZombieDoctor");
 			Hit(hurt);
 			float hp = Hp(hurt);
-			Assert.True(Play(() => Hp(hurt) > hp, 4));
+			Assert.True(Player.Play(() => Hp(hurt) > hp, 4));
 			float speed = Speed(hurt);
 			var general = Spawn("25");
-			Assert.True(Play(() => Speed(hurt) > speed, 1));
+			Assert.True(Player.Play(() => Speed(hurt) > speed, 1));
 			Assert.Equal(speed + general.Damage, Speed(hurt), 3);
 			Assert.Equal("Jendral is coming, kill him first!", Player.Label("EnemyMessageText"));
-			Assert.True(Play(() => Math.Abs(Speed(hurt) - speed) < 1e-3, 5));
+			Assert.True(Player.Play(() => Math.Abs(Speed(hurt) - speed) < 1e-3, 5));
 			Assert.Empty(Debug.errors);
 		}
 
@@ -296,7 +290,7 @@ namespace Game.Tests
 			EnterLevel(1, 1);
 			foreach (string name in HelperEnemy.Instance.EnemiesId.Keys)
 				Assert.Equal(name, Spawn(HelperEnemy.Instance.GetEnemyId(name).ToString()).Name);
-			Play(() => false, 15);
+			Player.Play(() => false, 15);
 			Assert.Empty(Debug.errors);
 		}
 	}

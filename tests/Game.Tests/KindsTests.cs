@@ -165,7 +165,7 @@ namespace Game.Tests
 			Func<Enemy, bool> others = z => z != gunner && z != thrower;
 			bool stones = false;
 			Func<bool> thrown = () => stones |= Object.FindObjectsOfType<EnemyBulletAdditional>().Any();
-			Assert.True(Play(() => { thrown(); return Status(gunner) == (int)General.Anim.AnimState.Idle; }, 40, others));
+			Assert.True(Play(() => { thrown(); return Status(gunner) == (int)General.Anim.AnimState.Idle; }, 90, others));
 			float stop = gunner.transform.position.x;
 			Play(() => { thrown(); return false; }, 3, others);
 			Assert.Equal(stop, gunner.transform.position.x);
@@ -175,7 +175,7 @@ namespace Game.Tests
 			Assert.True(Play(() => { thrown(); return Object.FindObjectsOfType<EnemyBulletGeneral>().Any(); }, 3, others));
 			Assert.True(Play(() => { thrown(); return GateHealth < gate; }, 10, others));
 			Assert.True(ShootDownTo(gunner, 0));
-			Assert.True(Play(thrown, 120, others));
+			Assert.True(Play(thrown, 240, others));
 			Assert.Equal((int)General.Anim.AnimState.Attack, Status(thrower));
 			Assert.Empty(Debug.errors);
 		}

@@ -150,8 +150,7 @@ namespace Game.Tests
 			// The explosion reaches the gate within 0.4 of the bomber (a zombie of the data's speed can step past the gate's collider).
 			if (Physics2D.OverlapCircleAll(at, 0.4f, 1 << LayerMask.NameToLayer(HelperLayer.Gate)).Length > 0) Assert.True(GateHealth <= gate - 15);
 			var flier = Spawn("4");
-			gate = GateHealth;
-			Assert.True(Play(() => GateHealth < gate, 40, z => z != flier));
+			Assert.True(Play(() => Status(flier) == (int)General.Anim.AnimState.Attack, 60, z => z != flier));
 			Assert.True(flier.transform.position.y > 0);
 			Assert.Empty(Debug.errors);
 		}

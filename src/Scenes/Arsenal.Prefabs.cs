@@ -34,7 +34,6 @@ namespace Scenes
 				case "Support/Explosive/AcidRain": return AcidRain();
 				case "Support/Explosive/BlackHole": return new GameObject("BlackHole").AddComponent<BlackHole>().gameObject;
 				// The bullets' and the rocket's hit effects.
-				case "Support/Explosive/Explode": return new GameObject("Explode");
 				case "Support/Explosive/GrenadeVFX": return new GameObject("GrenadeVFX");
 				case "Support/Defense/HitMan": return Friend("HitMan", ItemName.Hitman);
 				case "Support/Defense/Commando": return Friend("Commando", ItemName.Commando);

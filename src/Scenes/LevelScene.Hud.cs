@@ -79,7 +79,9 @@ namespace Scenes
 		{
 			var bonus = Label(name + "Bonus", window);
 			bonus.gameObject.SetActive(false);
-			Label(name, window).gameObject.AddComponent<GoldCounter>().Set("isLevelFailed", failed).Set("bonusText", bonus);
+			var tally = Label(name, window);
+			tally.text = "0";
+			tally.gameObject.AddComponent<GoldCounter>().Set("isLevelFailed", failed).Set("bonusText", bonus);
 		}
 	}
 }

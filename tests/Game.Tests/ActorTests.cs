@@ -59,7 +59,8 @@ namespace Game.Tests
 			// or land on a zombie beside it: the test follows the one that is hit.
 			Assert.True(Player.Play(() => Zombies.Any(z => z.HeadPos.x < 0), 60));
 			var target = Zombies.OrderBy(z => z.HeadPos.x).First();
-			Func<Enemy> hit = () => Zombies.FirstOrDefault(z => Hp(z) < z.HP);
+			// A zombie just spawned has no HP until its first frame.
+			Func<Enemy> hit = () => Zombies.FirstOrDefault(z => Hp(z) > 0 && Hp(z) < z.HP);
 			int kills = 0;
 			Enemy.OnEnemyKilled += () => kills++;
 			Assert.Equal("12/0", Player.Label("AmmoText"));

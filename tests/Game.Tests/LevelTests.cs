@@ -126,6 +126,7 @@ namespace Game.Tests
 			Assert.False(Player.Active("OfferPotionWindow"));
 			// A lost level pays only the gold it earned: none here, and no first-win bonus.
 			Assert.False(Play(() => Gold != 300, 3));
+			Assert.Equal("0", Player.Label("LoseGold"));
 			Assert.Empty(Debug.errors);
 		}
 

@@ -217,22 +217,22 @@ namespace Game.Tests
 		{
 			EnterLevel();
 			int gold = Gold;
-			// The level's zombies dropped 100 gold and the last wave is cleared.
-			typeof(GoldManager).GetProperty("Gold").SetValue(GoldManager.Instance, 100);
+			// The level's zombies dropped 35 gold and the last wave is cleared; the tally ends on what is paid.
+			typeof(GoldManager).GetProperty("Gold").SetValue(GoldManager.Instance, 35);
 			Set(Object.FindObjectsOfType<InPlayManager>()[0], "AllWaveCleared", true);
 			Assert.True(Player.RunUntil(() => Player.Active("WinWindow")));
-			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "160"));
-			Assert.Equal(gold + 160, Gold);
+			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "95"));
+			Assert.Equal(gold + 95, Gold);
 			Assert.Equal("+1000 \n COINS", Player.Label("SharingVictoryReward"));
 			Player.Click("WatchForDoubleCoins");
 			Assert.False(Player.Active("WatchForDoubleCoins"));
 			Assert.True(Player.Active("DoubleCoinsReward"));
-			Assert.Equal(gold + 320, Gold);
-			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "320"));
+			Assert.Equal(gold + 190, Gold);
+			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "190"));
 			Player.Click("ShareOnVictory");
 			Assert.False(Player.Active("ShareOnVictory"));
-			Assert.Equal(gold + 1320, Gold);
-			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "1,320"));
+			Assert.Equal(gold + 1190, Gold);
+			Assert.True(Player.RunUntil(() => Player.Label("WinGold") == "1,190"));
 			Assert.Empty(Debug.errors);
 		}
 

@@ -87,6 +87,13 @@ namespace Support.BulletNS
             GetStrategy(center).Init(Damage);
         }
 
+        // Continuing play removes the bullets still on their way, as it removes the enemies.
+        void OnEnable() { InPlay.Manager.Referee.ContinuePlayingReport += OnContinuePlaying; }
+
+        void OnDisable() { InPlay.Manager.Referee.ContinuePlayingReport -= OnContinuePlaying; }
+
+        void OnContinuePlaying() { Destroy(gameObject); }
+
         private void OnTriggerEnter2D(Collider2D collision)
         {
             // The tag compared here ends with a space, so a collider tagged exactly "Enemy" does

@@ -105,7 +105,7 @@ namespace UI.HUD
             
             while (currentGold < totalGold)
             {
-                currentGold += average;
+                currentGold = System.Math.Min(currentGold + average, totalGold);
                 SetGoldText();
                 yield return null;
 

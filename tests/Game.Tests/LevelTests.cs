@@ -129,6 +129,30 @@ namespace Game.Tests
 			Assert.Empty(Debug.errors);
 		}
 
+		// Switched on in Home's settings, the gun fires by itself at the zombies and reloads; switched off, it waits for taps.
+		[Fact]
+		public void TheAutoShotSettingFiresTheGunWithoutTaps()
+		{
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			Player.Click("ToOption");
+			Player.Click("ShotSetting");
+			Player.EnterLevel();
+			int kills = 0;
+			Enemy.OnEnemyKilled += () => kills++;
+			Assert.True(Play(() => Player.Label("AmmoText") == "0/0", 60));
+			Assert.True(Play(() => Player.Label("AmmoText") == "12/0", 3));
+			Assert.True(Play(() => kills > 0 && Player.Label("GoldText") != "0", 30));
+			Player.Click("ToPause");
+			Player.Click("ToHome");
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			Player.Click("ToOption");
+			Player.Click("ShotSetting");
+			Player.EnterLevel();
+			Assert.True(Play(() => Zombies.Any(z => z.HeadPos.x < 0), 60));
+			Assert.False(Play(() => Player.Label("AmmoText") != "12/0", 10));
+			Assert.Empty(Debug.errors);
+		}
+
 		[Fact]
 		public void PauseResumeRestartAndBackToTheMap()
 		{

@@ -28,6 +28,16 @@ namespace Character.PlayerNS
             base.Start();
             // The gun starts with its serialized weapon; the weapon rack changes it later.
             SetWeapon(weaponName);
+            // With the auto-shot setting on (as AutoShotFeatureManager saved it), the gun also fires by itself.
+            if (PlayerPrefs.GetInt(Utility.PlayerPrefsKey.AutoShot) == 1)
+                mAutoShot = new AutoShot(this);
+        }
+
+        // An auto shot is a pull of the trigger at the zombie, through the same checks as a tap.
+        public override void AutoShotFire(Vector3 target)
+        {
+            if (mShotManager.CanShot)
+                _OnPullTrigger(target);
         }
 
         protected override void InitWeapons(WeaponOwnerEnum owner)

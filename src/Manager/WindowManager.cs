@@ -124,12 +124,14 @@ namespace Manager
 		{
 			Support.PotionNS.PotionManager.OnOfferPotionInApp += OfferPotion;
 			WindowButton                                .CloseWindow+= CLoseWindow;
+			SceneManagerFU.OnLoadLevelFail += OpenEnergy;
 		}
 
 		private void OnDisable()
 		{
 			Support.PotionNS.PotionManager.OnOfferPotionInApp -= OfferPotion;
 			WindowButton                                .CloseWindow-= CLoseWindow;
+			SceneManagerFU.OnLoadLevelFail -= OpenEnergy;
 		}
 	}
 

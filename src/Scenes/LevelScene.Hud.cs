@@ -1,6 +1,7 @@
 using InPlay;
 using InPlay.Manager;
 using Manager;
+using Sound;
 using Support.CollectableNS;
 using Support.PotionNS;
 using UI;
@@ -49,7 +50,11 @@ namespace Scenes
 			var pause = Window("PauseWindow", canvas, ButtonEnum.ToResume, ButtonEnum.ToOption, ButtonEnum.ToRestart, ButtonEnum.ToMaps, ButtonEnum.ToHome);
 			Add<PauseUI>("PauseUI", canvas).Set("go", pause);
 			// ToOption puts the game in the Setting state: the pause window closes and the settings panel opens until ToResume.
-			Add<HomeWindowManager>("HomeWindowManager", canvas).Set("settings", Window("Settings", canvas, ButtonEnum.ToResume)).Set("creditUI", Node("Credits", canvas, false));
+			// It holds Home's sound settings.
+			var settings = Window("Settings", canvas, ButtonEnum.ToResume);
+			MenuScenes.SoundSetting("Music", SoundType.Music, VolumeType.MusicVolume, settings.transform);
+			MenuScenes.SoundSetting("Sound", SoundType.Sound, VolumeType.SoundVolume, settings.transform);
+			Add<HomeWindowManager>("HomeWindowManager", canvas).Set("settings", settings).Set("creditUI", Node("Credits", canvas, false));
 			var win = Window("WinWindow", canvas, ButtonEnum.ToNextLevel, ButtonEnum.ToRestart, ButtonEnum.ToMaps);
 			Tally("WinGold", win.transform, false);
 			var lose = Window("GameOverWindow", canvas, ButtonEnum.ToRestart, ButtonEnum.ToMaps, ButtonEnum.ToHome, ButtonEnum.ToShop);
@@ -61,9 +66,15 @@ namespace Scenes
 			Services.Level(win.transform, offer.transform);
 			var buy = Window("BuyPotionWindow", canvas);
 			Add<WindowButton>("CloseBuyPotionWindow", buy.transform).Set("windowState", WindowState.close).Set("state", StateGame.BuyPotion);
+			MenuScenes.Packs(InAppWindows.Potion, buy);
+			// The energy window that a restart or next level at 0 energy opens: the menus' energy bar with "RefillEnergy".
+			var energy = Window("EnergyWindow", canvas);
+			MenuScenes.EnergyBar(energy.transform);
+			Add<WindowButton>("CloseEnergyWindow", energy.transform).Set("windowState", WindowState.close).Set("state", StateGame.NoEnergy);
+			MenuScenes.Message(canvas);
 			Add<WindowManager>("WindowManager", canvas).Set("WinClip", new AudioClip("Win")).Set("LoseClip", new AudioClip("Lose"))
 				.Set("winUI", win).Set("gameoverUI", lose).Set("pauseUI", pause).Set("offerPotionUI", offer).Set("potionUI", buy)
-				.Set("energyUI", Window("EnergyWindow", canvas));
+				.Set("energyUI", energy);
 		}
 
 		// A window, hidden until its state comes, with its navigation buttons.

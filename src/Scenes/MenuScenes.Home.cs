@@ -53,7 +53,7 @@ namespace Scenes
 		}
 
 		// A SoundView: its mute button and five volume steps (clicks wired as in the inspector), with its icon and step images.
-		static void SoundSetting(string name, SoundType sound, VolumeType volume, Transform settings)
+		internal static void SoundSetting(string name, SoundType sound, VolumeType volume, Transform settings)
 		{
 			Translated(name + "Title", name, settings);
 			var view = Add<Image>(name + "Setting", settings).gameObject.AddComponent<SoundView>();
@@ -130,12 +130,7 @@ namespace Scenes
 			Label("Money", header).gameObject.AddComponent<Money>();
 			Label("PotionText", header).gameObject.AddComponent<PotionTextView>();
 			Label("EnergyText", header).gameObject.AddComponent<EnergyTextView>();
-			var bar = Add<EnergyUIView>("EnergyBar", header);
-			var refill = Add<PotionUseButton>("RefillEnergy", bar.transform).Set("potionUse", PotionUse.RefillEnergy);
-			var time = Node("TimeToRefill", bar.transform);
-			Label("RefillTime", time.transform).gameObject.AddComponent<RefillingEnergyTime>();
-			bar.Set("buttonText", Label("EnergyStatus", refill.transform)).Set("TimeToRefill", time).Set("EnergyButton", refill.gameObject.AddComponent<Image>())
-				.Set("EnergyIcon", Node("EnergyIcon", refill.transform)).Set("PotionIcon", Node("PotionIcon", refill.transform));
+			EnergyBar(header);
 			foreach (var w in new[] { InAppWindows.Energy, InAppWindows.Coin, InAppWindows.Potion })
 				Add<SpecialWindowButton>("Open" + w + "Window", header).Set("state", WindowState.open).Set("window", w);
 			// The quit dialog that Escape (or "WantToQuit") opens on every menu.
@@ -143,6 +138,17 @@ namespace Scenes
 			Add<QuitButton>("QuitYes", quit.transform).Set("quitBtn", QuitBtn.Yes);
 			Add<QuitButton>("QuitNo", quit.transform).Set("quitBtn", QuitBtn.No);
 			Add<QuitMessageUI>("QuitMessageUI", canvas).Set("QuitMessageWindow", quit);
+		}
+
+		// The energy bar, also in the level's energy window.
+		internal static void EnergyBar(Transform parent)
+		{
+			var bar = Add<EnergyUIView>("EnergyBar", parent);
+			var refill = Add<PotionUseButton>("RefillEnergy", bar.transform).Set("potionUse", PotionUse.RefillEnergy);
+			var time = Node("TimeToRefill", bar.transform);
+			Label("RefillTime", time.transform).gameObject.AddComponent<RefillingEnergyTime>();
+			bar.Set("buttonText", Label("EnergyStatus", refill.transform)).Set("TimeToRefill", time).Set("EnergyButton", refill.gameObject.AddComponent<Image>())
+				.Set("EnergyIcon", Node("EnergyIcon", refill.transform)).Set("PotionIcon", Node("PotionIcon", refill.transform));
 		}
 	}
 }

@@ -121,15 +121,27 @@ namespace Scenes
 				var window = Node(w + "Window", canvas, false);
 				window.AddComponent<Animator>().runtimeAnimatorController = close;
 				Add<SpecialWindowButton>("Close" + w + "Window", window.transform).Set("state", WindowState.close).Set("window", w);
-				foreach (ProductEnum product in Enum.GetValues(typeof(ProductEnum)))
-				{
-					if (!(w == InAppWindows.Coin ? InAppHelper.IsCoin(product) : w == InAppWindows.Potion && InAppHelper.IsPotion(product))) continue;
-					var buy = Add<InAppButton>(product.ToString(), window.transform).Set("product", product);
-					Component ui = w == InAppWindows.Coin ? buy.gameObject.AddComponent<CoinInAppUI>() : buy.gameObject.AddComponent<PotionInAppUI>();
-					ui.Set("product", product).Set("totalCoin", Label(product + "Total", buy.transform)).Set("price", Label(product + "Price", buy.transform));
-				}
+				Packs(w, window);
 				return new Window { name = w, window = window };
 			}).ToArray());
+			Message(canvas);
+		}
+
+		// The packs of a coin or potion window; the level's buy-potion window holds the potion packs too.
+		internal static void Packs(InAppWindows w, GameObject window)
+		{
+			foreach (ProductEnum product in Enum.GetValues(typeof(ProductEnum)))
+			{
+				if (!(w == InAppWindows.Coin ? InAppHelper.IsCoin(product) : w == InAppWindows.Potion && InAppHelper.IsPotion(product))) continue;
+				var buy = Add<InAppButton>(product.ToString(), window.transform).Set("product", product);
+				Component ui = w == InAppWindows.Coin ? buy.gameObject.AddComponent<CoinInAppUI>() : buy.gameObject.AddComponent<PotionInAppUI>();
+				ui.Set("product", product).Set("totalCoin", Label(product + "Total", buy.transform)).Set("price", Label(product + "Price", buy.transform));
+			}
+		}
+
+		// The purchase message, on the menus and the level.
+		internal static void Message(Transform canvas)
+		{
 			var message = Add<PurchaserMessage>("PurchaserMessage", canvas);
 			var box = Node("InAppMessage", message.transform, false).transform;
 			Add<WindowButton>("CloseInAppMessage", box).Set("windowState", WindowState.close);

@@ -5,6 +5,7 @@ using Character.EnemyNS;
 using InPlay.GateNS;
 using Manager;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -20,6 +21,7 @@ namespace Game.Tests
 
 		public void Dispose()
 		{
+			UnityPurchasing.TestPaysPurchases = false;
 			EngineLoop.Reset();
 			Directory.Delete(folder, true);
 		}
@@ -126,6 +128,59 @@ namespace Game.Tests
 			Assert.False(Player.Active("OfferPotionWindow"));
 			// A lost level pays only the gold it earned: none here, and no first-win bonus.
 			Assert.False(Play(() => Gold != 300, 3));
+			Assert.Empty(Debug.errors);
+		}
+
+		static int Energy { get { return Support.Energy.EnergyManagerProxy.Instance.GetTotalEnergy(); } }
+
+		static int Potions { get { return GameManager.Instance.Profile.Model.Potion; } }
+
+		// Spends the energy as played levels spend it.
+		static void SpendEnergy() { while (Energy > 0) Player.Raise(typeof(InPlay.Manager.LevelManager), "OnLevelPlayed"); }
+
+		[Fact]
+		public void NoEnergyOpensTheEnergyWindowAndBoughtPotionsContinueTheLevel()
+		{
+			Player.EnterLevel();
+			// A potion refills the energy and the restart goes on; with no potion left the refill opens the potion store.
+			for (int potions = 3; potions >= 0; potions--)
+			{
+				SpendEnergy();
+				Player.Click("ToPause");
+				Player.Click("ToRestart");
+				Assert.True(Player.Active("EnergyWindow"));
+				Assert.Equal("REFILL NOW!", Player.Label("EnergyStatus"));
+				Player.Click("RefillEnergy");
+				if (potions == 0) break;
+				Assert.Equal(8, Energy);
+				Assert.Equal(potions - 1, Potions);
+				Player.Click("CloseEnergyWindow");
+				var first = InPlay.Manager.Referee.Instance;
+				Player.Click("ToRestart");
+				Assert.True(Player.RunUntil(() => first == null));
+				Assert.True(Player.WaitForScene((int)SceneState.Level));
+			}
+			Assert.True(Player.Active("BuyPotionWindow"));
+			Player.Click("CloseBuyPotionWindow");
+			Player.Click("CloseEnergyWindow");
+			Player.Click("ToResume");
+
+			// The fallen gate's offer: the store's packs, unpaid then paid, and the bought potion continues the level.
+			Assert.True(Play(() => Player.Active("OfferPotionWindow"), 180));
+			Player.Click("UsePotion");
+			Assert.True(Player.Active("Potion_2") && Player.Active("Potion_2000"));
+			Player.Click("Potion_2");
+			Assert.Equal("FAILED", Player.Label("InAppMessageText"));
+			Assert.Equal(0, Potions);
+			UnityPurchasing.TestPaysPurchases = true;
+			Player.Click("Potion_2");
+			Assert.Equal("SUCCESS", Player.Label("InAppMessageText"));
+			Assert.Equal(2, Potions);
+			Player.Click("CloseBuyPotionWindow");
+			Player.Click("UsePotion");
+			Assert.False(Player.Active("OfferPotionWindow"));
+			Assert.Equal(1, Potions);
+			Assert.Equal(Gate.Instance.DefaultHealth, Gate.Instance.CurrentHealth);
 			Assert.Empty(Debug.errors);
 		}
 

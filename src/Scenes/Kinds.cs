@@ -117,12 +117,30 @@ namespace Scenes
 				case "Bat":
 					go.AddComponent<EnemyMeleeAttack>();
 					break;
+				case "ZombieCowboy":
+					Gun(go, new Vector3(-100, 130));
+					break;
+				case "ZombieSoldier":
+					Gun(go, new Vector3(-95, 120));
+					break;
+				case "ZombieRPG":
+					Gun(go, new Vector3(-110, 200));
+					break;
 				case "Jhonson":
 					Object.DestroyImmediate(go.GetComponent<EnemyMeleeAttack>());
 					go.AddComponent<ZombieJhonsonAttack>();
 					go.AddComponent<ZombieJhonson>();
 					break;
 			}
+		}
+
+		// The cowboy's, the soldier's and the RPG's gun: a long-range bullet every RateAttack from its tip (design pixels) at the gate.
+		static void Gun(GameObject go, Vector3 tip)
+		{
+			var tips = new[] { Node("Tip", go.transform).transform };
+			tips[0].localPosition = tip;
+			go.AddComponent<EnemyLongRangeAttack>();
+			go.GetComponent<Character.EnemyNS.Interface.IEnemyAttacRepeat>().Init(Resources.Load<GameObject>(HelperPath.Support.Bullet.Enemy.LongRangeBulet), tips, null, 1);
 		}
 
 		static AnimatorState State(GameObject go, string name)

@@ -54,17 +54,18 @@ namespace Game.Tests
 			get { return Object.FindObjectsOfType<Enemy>().Where(e => e.gameObject.activeInHierarchy).ToArray(); }
 		}
 
-		// Shoots, ten times a second, the zombie on the screen nearest the gate that the filter lets through, but never a cowboy
-		// (it does not attack) nor the wave's last two zombies, so that the level ends neither in a loss nor in a win.
+		// Shoots, ten times a second, the zombie on the screen nearest the gate that the filter lets through, but never the wave's
+		// last two zombies (it freezes them, as a freeze bomb does), so that the level ends neither in a loss nor in a win.
 		static bool Play(Func<bool> condition, float seconds, Func<Enemy, bool> shoot)
 		{
 			var waves = Object.FindObjectsOfType<WaveManager>().Single();
 			Func<string, int> count = name => (int)typeof(WaveManager).GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(waves);
 			return Player.Play(() =>
 			{
-				var target = Zombies.Where(e => Hp(e) > 0 && e.transform.position.x < Resolution.PixelPerfectCamera.Right && e.Name != "ZombieCowboy" && shoot(e))
-					.OrderBy(e => e.transform.position.x).FirstOrDefault();
-				if (target != null && Time.frameCount % 6 == 0 && count("TotalKilledEnemy") + 2 < count("TotalEnemyWave")) Hit(target);
+				var targets = Zombies.Where(e => Hp(e) > 0 && e.transform.position.x < Resolution.PixelPerfectCamera.Right && shoot(e))
+					.OrderBy(e => e.transform.position.x).ToArray();
+				if (targets.Length > 0 && Time.frameCount % 6 == 0 && count("TotalKilledEnemy") + Zombies.Count(e => Hp(e) <= 0) + 2 < count("TotalEnemyWave")) Hit(targets[0]);
+				else if (Time.frameCount % 6 == 0) foreach (var e in targets) e.GetComponent<Character.EnemyNS.Interface.IFreezingListener_External>().OnFrozen(1000);
 				return condition();
 			}, seconds);
 		}
@@ -290,6 +291,27 @@ namespace Game.Tests
 			foreach (string name in HelperEnemy.Instance.EnemiesId.Keys)
 				Assert.Equal(name, Spawn(HelperEnemy.Instance.GetEnemyId(name).ToString()).Name);
 			Player.Play(() => false, 15);
+			Assert.Empty(Debug.errors);
+		}
+
+		[Fact]
+		public void TheCowboySoldierAndRpgEachAloneShootTheGateFromTheirStop()
+		{
+			EnterLevel(1, 1);
+			// The wave brings no zombie: each of the three is alone on the field.
+			Object.FindObjectsOfType<EnemyWaveSpawner>().Single().StopAllCoroutines();
+			foreach (string code in new[] { "6", "11", "21" })
+			{
+				var ranged = Spawn(code);
+				Assert.True(Player.Play(() => Status(ranged) == (int)General.Anim.AnimState.Attack, 40));
+				float stop = ranged.transform.position.x, gate = GateHealth;
+				Assert.True(Player.Play(() => GateHealth < gate, 10));
+				Assert.Equal(stop, ranged.transform.position.x);
+				Assert.True(stop > -3);
+				Assert.Equal(new[] { ranged }, Zombies);
+				Assert.True(ShootDownTo(ranged, 0));
+				Assert.True(Player.Play(() => Zombies.Length == 0, 5));
+			}
 			Assert.Empty(Debug.errors);
 		}
 	}

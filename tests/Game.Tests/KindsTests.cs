@@ -26,12 +26,14 @@ namespace Game.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// Enters the level as its player does, the profile having opened it.
-		static void EnterLevel(int stage, int level)
+		// Enters the level as its player does, the profile having opened it. Unless the test needs them, the level's waves are held
+		// back, so that the zombies that the test brings are alone on the field and nothing else ends the level.
+		static void EnterLevel(int stage, int level, bool waves = false)
 		{
 			Assert.True(Player.WaitForScene((int)SceneState.Home));
 			GameManager.Instance.Profile.Stage.GetStageProfile(stage).Open = true;
 			GameManager.Instance.Profile.Stage.GetLevelProfile(stage, level).Open = true;
+			if (!waves) foreach (var wave in GameManager.Instance.Profile.Stage.Data.GetLevelDataModel(stage, level).Waves) wave.Delay = float.MaxValue;
 			Player.Click("ToMaps");
 			Assert.True(Player.WaitForScene((int)SceneState.Maps));
 			Player.Click("Stage" + stage + "Level" + level);
@@ -75,7 +77,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheThiefAtTheGateTakesTheLevelsGoldWhileThereIsAny()
 		{
-			EnterLevel(2, 2);
+			EnterLevel(2, 2, true);
 			Assert.True(Play(() => Zombies.Any(e => e.name.StartsWith("ZombieThief")), 60, e => true));
 			Assert.True(Player.Play(() => GameObject.Find("EnemyMessageText") != null, 1));
 			Assert.Equal("Thief is coming, he steals your coins.", Player.Label("EnemyMessageText"));
@@ -143,13 +145,14 @@ namespace Game.Tests
 		{
 			EnterLevel(2, 1);
 			var bomber = Spawn("5");
-			float gate = GateHealth;
+			float gate = GateHealth, low = gate;
 			Vector3 at = Vector3.zero;
-			Assert.True(Play(() => { if (bomber.gameObject.activeSelf) at = bomber.transform.position; return !bomber.gameObject.activeSelf; }, 40, z => z != bomber));
+			// The lowest health that the gate had: the gift that the dead bomber drops may heal it.
+			Assert.True(Play(() => { low = Math.Min(low, GateHealth); if (bomber.gameObject.activeSelf) at = bomber.transform.position; return !bomber.gameObject.activeSelf; }, 40, z => z != bomber));
 			Assert.Equal(0, Hp(bomber));
 			Assert.True(at.x < -5);
 			// The explosion reaches the gate within 0.4 of the bomber (a zombie of the data's speed can step past the gate's collider).
-			if (Physics2D.OverlapCircleAll(at, 0.4f, 1 << LayerMask.NameToLayer(HelperLayer.Gate)).Length > 0) Assert.True(GateHealth <= gate - 15);
+			if (Physics2D.OverlapCircleAll(at, 0.4f, 1 << LayerMask.NameToLayer(HelperLayer.Gate)).Length > 0) Assert.True(low <= gate - 15);
 			var flier = Spawn("4");
 			Assert.True(Play(() => Status(flier) == (int)General.Anim.AnimState.Attack, 60, z => z != flier));
 			Assert.True(flier.transform.position.y > 0);
@@ -266,7 +269,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheDoctorHealsAndTheGeneralSpeedsUpTheZombiesAroundThemAndTheHudWarnsOfThem()
 		{
-			EnterLevel(1, 2);
+			EnterLevel(1, 2, true);
 			Assert.True(Player.Play(() => Find("ZombieDoctor") != null, 30));
 			Assert.True(Player.Play(() => GameObject.Find("EnemyMessageText") != null, 1));
 			Assert.Equal("Doctor is coming, kill her first!", Player.Label("EnemyMessageText"));
@@ -298,8 +301,6 @@ namespace Game.Tests
 		public void TheCowboySoldierAndRpgEachAloneShootTheGateFromTheirStop()
 		{
 			EnterLevel(1, 1);
-			// The wave brings no zombie: each of the three is alone on the field.
-			Object.FindObjectsOfType<EnemyWaveSpawner>().Single().StopAllCoroutines();
 			foreach (string code in new[] { "6", "11", "21" })
 			{
 				var ranged = Spawn(code);

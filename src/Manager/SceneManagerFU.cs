@@ -78,8 +78,13 @@ namespace Manager
 					LoadLevel();
 					break;
 				case ButtonEnum.ToNextLevel:
-					// LevelBuilder moves to the next level and asks for a restart, or for the maps after the last one.
-					if (OnLoadNextLevel != null)
+					// LevelBuilder moves to the next level and asks for a restart, or for the maps after the last one;
+					// with no energy it stays on this level.
+					if (EnergyManagerProxy.Instance.GetTotalEnergy() <= 0)
+					{
+						LoadLevel();
+					}
+					else if (OnLoadNextLevel != null)
 					{
 						OnLoadNextLevel();
 					}

@@ -17,6 +17,8 @@ namespace UnityEngine
 			InFrame = true;
 			try
 			{
+				// A touch between frames stands for Unity's input handling inside a frame: what it destroyed is gone before this one.
+				Engine.ProcessDestroys();
 				Time.BeginFrame(Step);
 				Engine.RunStarts();
 				while (Time.NextFixedStep())

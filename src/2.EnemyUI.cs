@@ -91,7 +91,8 @@ public class EnemyUI : MonoBehaviour, IPointerDownHandler
         // Order matters: highlights update first, then the panel text, then this card's picture
         // goes into the detail slot.
         OnItemSelected((int)IdEnemy, OpenEnemy);
-        ShowItemDetails((int)IdEnemy, OpenEnemy);
+        if (ShowItemDetails != null)
+            ShowItemDetails((int)IdEnemy, OpenEnemy);
         SetZombieDetail();
     }
 

@@ -167,9 +167,12 @@ namespace UI
 
             SetUpView();
             
+            
+        }
+
+        private void OnEnable()
+        {
             EnergyManager.OnSetEnergy += EnergyManager_OnSetEnergy;
-            
-            
         }
 
         private void OnDisable()

@@ -49,6 +49,10 @@ namespace Game.Tests
             GameManager.Instance.Profile.Model.Potion = 1;
             Restart();
             Assert.Equal("REFILL NOW!", Player.Label("EnergyStatus"));
+            // The header, hidden and shown again, still follows the refill.
+            var header = GameObject.Find("Header");
+            header.SetActive(false);
+            header.SetActive(true);
             Player.Click("RefillEnergy");
             Assert.Equal("8", Player.Label("EnergyText"));
             Assert.Equal("0", Player.Label("PotionText"));
@@ -148,6 +152,13 @@ namespace Game.Tests
             var credits = GameObject.Find("Credits").GetComponent<UnityEngine.UI.ScrollRect>();
             EngineLoop.Run(2.5f);
             Assert.True(credits.verticalNormalizedPosition < 1f);
+            // Two touches: the scroll comes back once, at its own speed.
+            Player.Click("Credits");
+            Player.Click("Credits");
+            EngineLoop.Run(2.5f);
+            float position = credits.verticalNormalizedPosition;
+            EngineLoop.Frame();
+            Assert.Equal(0.001f, position - credits.verticalNormalizedPosition, 4);
 
             PlayerInput.Key(KeyCode.Escape);
             Assert.True(Player.Active("QuitWindow"));
@@ -204,6 +215,15 @@ namespace Game.Tests
             Player.Click("Zombie5");
             Assert.Equal("You must kill it first", Player.Label("EnemyDetail"));
             Assert.Equal(Color.black, GameObject.Find("Zombie5Image").GetComponent<UnityEngine.UI.Image>().color);
+            // With the details panel hidden while the cards start, the first card still puts its picture there.
+            GoTo("ToHome", SceneState.Home);
+            Player.Click("ToZombieList");
+            Assert.True(Player.RunUntil(() => Player.Scene == (int)SceneState.ZombieList));
+            var details = GameObject.Find("EnemyDetails");
+            details.SetActive(false);
+            EngineLoop.Frame();
+            details.SetActive(true);
+            Assert.Equal(Color.black, GameObject.Find("EnemyPicture").GetComponent<UnityEngine.UI.Image>().color);
             Assert.Empty(Debug.errors);
         }
 

@@ -56,12 +56,12 @@ namespace UI.Credits
         }
 
         /// <summary>
-        /// A touch pauses the scroll and resumes it 2 s later. Each touch starts another delayed
-        /// restart, and earlier ones are not cancelled.
+        /// A touch pauses the scroll and resumes it 2 s later. Each touch cancels the delayed
+        /// restart of an earlier one, so that only one drives the scroll.
         /// </summary>
         public void OnPointerDown(PointerEventData eventData)
         {
-                StopCoroutine(temp);
+                StopAllCoroutines();
                 StartCoroutine(StartMoving());
         }
 

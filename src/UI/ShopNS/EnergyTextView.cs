@@ -7,12 +7,16 @@ namespace UI.ShopNS
     {
         #region Unity Built-in
         /// <summary>
-        /// Shows the current energy at start, then follows every OnSetEnergy update until disabled.
+        /// Shows the current energy at start, then follows every OnSetEnergy update while enabled.
         /// </summary>
         protected override void Start()
         {
             base.Start();
             ViewText(EnergyManagerProxy.Instance.GetTotalEnergy());
+        }
+
+        private void OnEnable()
+        {
             EnergyManager.OnSetEnergy += ViewText;
         }
 

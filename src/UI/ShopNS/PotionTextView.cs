@@ -11,7 +11,10 @@ public class PotionTextView : TextView
     {
         base.Start();
         ViewText(PotionManager.Instance.TotalPotion);
-        // Subscribed after the base Start so MyText exists before the first change arrives.
+    }
+
+    private void OnEnable()
+    {
         PotionManager.OnPotionChage += ViewText;
     }
 

@@ -164,6 +164,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheShareButtonComesBackWhenItsWaitEndedWhileItWasHidden()
+        {
+            Utility.PlayerPrefsCenter.Instance.SaveString(Utility.PlayerPrefsKey.LastSharingTime, DateTime.UtcNow.AddSeconds(5).ToBinary().ToString());
+            EngineLoop.Quit();
+            Player.Start(folder);
+            Player.WaitForScene((int)SceneState.Home);
+            Player.Click("ToShop");
+            Assert.True(Player.WaitForScene((int)SceneState.Shop));
+            Assert.False(Shown("SharingReward"));
+            var share = GameObject.Find("ShareOnFacebook");
+            share.SetActive(false);
+            Assert.True(Player.RunUntil(() => !FacebookNS.FacebookSharingTimer.Instance.HasDelay));
+            share.SetActive(true);
+            Assert.True(Shown("SharingReward"));
+            Player.Click("ShareOnFacebook");
+            Assert.Equal(3300, Profile.Model.Gold);
+            Assert.Empty(Debug.errors);
+        }
+
+        [Fact]
         public void InAppPurchasesFailUnpaidAndAPaidOneGrantsItsProduct()
         {
             Player.Click("OpenCoinWindow");

@@ -38,8 +38,8 @@ namespace UI.Facebook
         }
 
         /// <summary>
-        /// Matches the view to the timer state on first show, because a timer started earlier
-        /// raises no start event for this instance.
+        /// Matches the view to the timer state on each show, because a timer started or stopped
+        /// while this instance was hidden raised no event for it.
         /// </summary>
         void SetFirstView()
         {
@@ -58,6 +58,7 @@ namespace UI.Facebook
             base.OnEnable();
             FacebookSharingTimer.OnStopTimer += EnableSharingView;
             FacebookSharingTimer.OnStartTimer += DisableSharingView;
+            SetFirstView();
         }
 
         protected override void OnDisable()

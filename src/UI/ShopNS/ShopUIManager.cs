@@ -108,6 +108,7 @@ public class ShopUIManager : MonoBehaviour {
         ShopInventorySelection.OnSelectInventory += OnSelectInventory;
         ProfileDatabase.OnResetProfile += OnResetProfile;
         ProfileManager.OnMoneyChanges += SetMoney;
+        SetMoney();
     }
 
     void OnDisable()

@@ -112,8 +112,8 @@ namespace UI
             if (state == StateGame.BuyPotion)
             {
                 isOfferPotion = false;
-                // Closing the buy window restarts the countdown from 5, but any earlier coroutine
-                // is not stopped.
+                // Closing the buy window restarts the countdown from 5 in place of the earlier one.
+                StopCoroutine(temp);
                 Init();
             }
         }

@@ -69,6 +69,48 @@ namespace Game.Tests
 			Assert.Empty(Debug.errors);
 		}
 
+		// The HUD hidden and shown again, a wave restarted before it brought a zombie, changes that come while the bar and the gold still count.
+		[Fact]
+		public void TheHudFollowsQuickChangesAfterAHideAndARestartedWave()
+		{
+			Player.EnterLevel();
+			var bar = GameObject.Find("GateBar");
+			bar.SetActive(false);
+			bar.SetActive(true);
+			Assert.Empty(Zombies);
+			Player.Raise(typeof(InPlay.Manager.WaveManager), "OnRestartWave");
+			float full = Gate.Instance.DefaultHealth;
+			Gate.Instance.OnAttacked(full / 2);
+			EngineLoop.Frame();
+			Player.Raise(typeof(Support.CollectableNS.HealthGift), "OnHealthGiftHasTaken", full * 0.3f);
+			Player.Raise(typeof(InPlay.Manager.GoldManager), "OnMoneyCome", 100);
+			EngineLoop.Run(0.05f);
+			Player.Raise(typeof(InPlay.Manager.GoldManager), "OnMoneyCome", 7);
+			EngineLoop.Run(1f);
+			Assert.Equal(0.8f, Fill("GateBar"), 1);
+			Assert.Equal("107", Player.Label("GoldText"));
+			Assert.True(Play(() => GameObject.Find("WaveSlider").GetComponent<Slider>().value > 0f, 20));
+			Assert.Empty(Debug.errors);
+		}
+
+		// The buy window closed before the countdown's second is up: the countdown starts again, once.
+		[Fact]
+		public void ClosingTheBuyPotionWindowRestartsTheOfferOnce()
+		{
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			GameManager.Instance.Profile.Model.Potion = 0;
+			EngineLoop.Quit();
+			Player.Start(folder);
+			Player.EnterLevel();
+			Gate.Instance.OnAttacked(Gate.Instance.DefaultHealth);
+			Assert.True(Play(() => Player.Active("OfferPotionWindow"), 2));
+			Player.Click("UsePotion");
+			Player.Click("CloseBuyPotionWindow");
+			Assert.False(Play(() => Player.Active("GameOverWindow"), 5));
+			Assert.True(Play(() => Player.Active("GameOverWindow"), 2));
+			Assert.Empty(Debug.errors);
+		}
+
 		[Fact]
 		public void KillsMoveTheProgressAndPayGoldWhoseCoinIsCollected()
 		{

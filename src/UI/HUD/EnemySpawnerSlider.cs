@@ -67,7 +67,8 @@ namespace UI.HUD
 
         void OnRestartWave()
         {
-            waveRestarted = true;
+            // With nothing spawned before the restart there is nothing to skip.
+            waveRestarted = beforeRestart > 0;
             afterRestart = 0;
         }
 

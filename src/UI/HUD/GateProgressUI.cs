@@ -13,6 +13,10 @@ namespace UI.HUD
             iProgressBar = GetComponent<IProgressBar>();
 
 
+        }
+
+        void OnEnable()
+        {
             Gate.OnUpdateGateHealth += UpdateGateHealth;
             Gate.OnGateReady += Gate_OnGateReady;
 

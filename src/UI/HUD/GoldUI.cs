@@ -84,7 +84,8 @@ namespace UI.HUD
             decimal average = money / maxCounting;
             while (currentGold < mGold)
             {
-                currentGold += average;
+                // Capped, as a count of an earlier gain may still be adding its steps too.
+                currentGold = System.Math.Min(currentGold + average, mGold);
                 SetGoldText();
                 yield return null;
             }

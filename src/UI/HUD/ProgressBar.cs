@@ -39,12 +39,13 @@ namespace UI.HUD
 		public void UpdateImage(float current)
 		{
 			float num = current / totalValue;
-			// Step is one tenth of the gap; example: from 0.8 to 0.3 moves 0.05 per frame.
-			float num2 = Math.Abs(newValue - num) / 10f;
-			if (newValue > num)
+			// Step is one tenth of the gap from the shown fill; example: from 0.8 to 0.3 moves 0.05 per frame.
+			float num2 = Math.Abs(currentValue - num) / 10f;
+			// A fill still moving toward an earlier value stops and heads from where it is to the new one.
+			StopAllCoroutines();
+			if (currentValue > num)
 			{
 				newValue = num;
-				// Each update starts a fresh coroutine, and earlier ones are not stopped here.
 				StartCoroutine(DecreaseFillAmout(newValue, num2));
 			}
 			else

@@ -14,8 +14,10 @@ namespace Ads
         void Start()
         {
             myText = GetComponent<Text>();
-            // Subscribes in Start but unsubscribes in OnDisable, so after the object is disabled
-            // and re-enabled it stops receiving messages.
+        }
+
+        private void OnEnable()
+        {
             UnityAdsManager.OnMessegeText += ShowMessage;
         }
 

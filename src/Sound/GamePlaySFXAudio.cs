@@ -13,14 +13,13 @@ namespace Sound
         void OnDisable()
         {
             ButtonHandler.OnClick -= OnClick;
-            // Registration happens only in Start, which runs once per object, so after a disable
-            // and re-enable no more mode or volume changes arrive.
             Manager.SoundManager.Instance.Sfx.Observable.Remove(this);
         }
 
         private void OnEnable()
         {
             ButtonHandler.OnClick += OnClick;
+            Manager.SoundManager.Instance.Sfx.Observable.Register(this);
         }
         
         private AudioSource source;
@@ -41,8 +40,6 @@ namespace Sound
         // Start is called before the first frame update
         void Start()
         {
-            Manager.SoundManager.Instance.Sfx.Observable.Register(this);
-            
             mode = Manager.SoundManager.Instance.Sfx.Mode;
             source = GetComponent<AudioSource>();
             source.playOnAwake = false;

@@ -3,11 +3,11 @@ using System;
 namespace UI
 {
 	/// <summary>
-	/// Wall-clock wait timer based on time of day, not on game time.
+	/// Wall-clock wait timer based on the date and time, not on game time.
 	/// </summary>
 	public class Timer
 	{
-		private TimeSpan currentTime;
+		private DateTime currentTime;
 
 		private double waitingTime;
 
@@ -15,17 +15,15 @@ namespace UI
 		{
 			get
 			{
-				TimeSpan timeOfDay = DateTime.Now.TimeOfDay;
-				// Because only the time of day is used, a wait that crosses midnight gives a
-				// negative elapsed time.
-				double totalSeconds = (timeOfDay - currentTime).TotalSeconds;
+				DateTime now = DateTime.Now;
+				double totalSeconds = (now - currentTime).TotalSeconds;
 				return totalSeconds >= waitingTime;
 			}
 		}
 
 		public Timer(double waitingTime)
 		{
-			currentTime = DateTime.Now.TimeOfDay;
+			currentTime = DateTime.Now;
 			this.waitingTime = waitingTime;
 		}
 	}

@@ -71,6 +71,7 @@ namespace UI.HUD
         public void OnPointerDown(PointerEventData eventData)
         {
             canMove = false;
+            StopAllCoroutines();
             StartCoroutine(ActivateAutoMove());
         }
 

@@ -146,7 +146,7 @@ namespace UI.HUD
             waitingTime = 0.6f;
             // Follow-up counts use a shorter wait and 20 steps, so they finish faster.
             maxCounting = 20;
-            BeginCounting(goldFromLevel);
+            BeginCounting(GetTotalGoldFromStage());
         }
 
 

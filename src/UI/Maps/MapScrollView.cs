@@ -64,6 +64,7 @@ namespace UI.Maps
 
             // Only a rightward slide is started here. If the saved position is already at or past
             // the target, the while loop never runs and the view stays where it is.
+            canMove = false;
             StartCoroutine(MoveToRight(startPos, this.currentPos));
 
             ButtonView();

@@ -39,6 +39,7 @@ namespace InPlay
 
         public void OnLevelStart(ILevelService service)
         {
+            totalKill=0;
             ile.ResetImage(service.TotalEnemyInLevel,0);
         }
 	}

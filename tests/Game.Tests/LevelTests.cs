@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using Character.EnemyNS;
+using InPlay.Events.Game;
 using InPlay.GateNS;
+using InPlay.Manager;
 using Manager;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -61,6 +63,7 @@ namespace Game.Tests
 			Assert.Equal("Level 1", Player.Label("LevelStartText"));
 			Assert.True(Play(() => Zombies.Length > 0, 10));
 			Assert.All(Zombies, z => Assert.True(z.transform.position.x >= Resolution.PixelPerfectCamera.Right));
+			Assert.True(EnemyPositionManager.Instance.GetRandomPos(Character.EnemyNS.Enum.EnemyDivision.Land).x >= Resolution.PixelPerfectCamera.Right);
 			Assert.True(Play(() => Gate.Instance.CurrentHealth < Gate.Instance.DefaultHealth, 90));
 			Assert.True(Play(() => Fill("GateBar") < 1f, 1));
 			Assert.True(GameObject.Find("WaveSlider").GetComponent<Slider>().value > 0f);
@@ -73,6 +76,10 @@ namespace Game.Tests
 		public void KillsMoveTheProgressAndPayGoldWhoseCoinIsCollected()
 		{
 			Player.EnterLevel();
+			int deaths = 0;
+			InPlayRelay.OnEnemyDeath += id => deaths++;
+			Assert.True(Play(() => deaths > 0, 60, true));
+			Assert.Equal(1, deaths);
 			Assert.True(Play(() => Fill("LevelProgress") > 0f, 60, true));
 			Assert.True(Play(() => Player.Label("GoldText") != "0", 1));
 			Assert.NotEmpty(Object.FindObjectsOfType<Support.CollectableNS.GoldItem>());
@@ -129,6 +136,81 @@ namespace Game.Tests
 			// A lost level pays only the gold it earned: none here, and no first-win bonus.
 			Assert.False(Play(() => Gold != 300, 3));
 			Assert.Equal("0", Player.Label("LoseGold"));
+			Assert.Empty(Debug.errors);
+		}
+
+		static void Kill(int zombies) { for (int i = 0; i < zombies; i++) Player.Raise(typeof(Enemy), "OnEnemyKilled"); }
+
+		// The king that the noise brings counts in the wave he joins: stage 1 level 1 has one wave of 8.
+		[Fact]
+		public void TheKingCountsInHisWaveWhichFinishesOnceWhenAllAreDown()
+		{
+			Player.EnterLevel();
+			Assert.True(Play(() => Zombies.Length > 0, 10));
+			int finished = 0, cleared = 0;
+			WaveManager.OnWaveFinish += w => finished++;
+			WaveManager.OnAllWaveCleared += () => cleared++;
+			Player.Raise(typeof(Support.WeaponNS.AmmoNS.AmmoManagerBase), "OnGiveNoisy", 150f);
+			Assert.Contains(Zombies, z => z.Name == "ZombieMinerKing");
+			Kill(8);
+			Assert.Equal((0, 0), (finished, cleared));
+			Kill(1);
+			Assert.Equal((1, 1), (finished, cleared));
+		}
+
+		// Stage 1 level 3: wave 1 has 10 and a specific zombie, wave 2 has 11 and the boss. A continue in wave 1 keeps that total.
+		[Fact]
+		public void AContinueInTheFirstWaveKeepsTheLevelsTotalSoTheBossMustFallToo()
+		{
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			GameManager.Instance.Profile.Stage.GetLevelProfile(1, 3).Open = true;
+			Player.Click("ToMaps");
+			Assert.True(Player.WaitForScene((int)SceneState.Maps));
+			Player.Click("Stage1Level3");
+			Assert.True(Player.WaitForScene((int)SceneState.Level));
+			Gate.Instance.OnAttacked(Gate.Instance.CurrentHealth);
+			Assert.True(Play(() => Player.Active("OfferPotionWindow"), 5));
+			Player.Click("UsePotion");
+			int cleared = 0;
+			WaveManager.OnAllWaveCleared += () => cleared++;
+			Kill(22);
+			Assert.Equal(0, cleared);
+			Kill(1);
+			Assert.Equal(1, cleared);
+			Assert.Empty(Debug.errors);
+		}
+
+		// Two specific entries of a wave with the same After both come.
+		[Fact]
+		public void SpecificZombiesSharingTheirAfterAllCome()
+		{
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			var data = GameManager.Instance.Profile.Stage.Data;
+			var entry = data.GetLevelDataModel(1, 2).Waves[0].SpecificEnemies[0];
+			data.GetLevelDataModel(1, 1).Waves[0].SpecificEnemies = new[] { entry, entry };
+			int spawned = 0;
+			SpecificEnemySpawner.OnSpawnEnemy += (model, prefab) => spawned++;
+			Player.EnterLevel();
+			Assert.True(Play(() => spawned == 2, 20));
+			Assert.Empty(Debug.errors);
+		}
+
+		// A second relay or centre that awakes in a level goes; the first stays in charge.
+		[Fact]
+		public void ASecondRelayOrCentreLeavesTheFirstInCharge()
+		{
+			Player.EnterLevel();
+			var relay = GameRelay.Instance;
+			var centre = InPlayCenter.Instance;
+			var second = new GameObject("SecondRelay");
+			second.AddComponent<GameRelay>();
+			second.AddComponent<InPlayCenter>();
+			Assert.True(Play(() => second == null, 1));
+			Assert.True(relay != null && centre != null && relay == GameRelay.Instance && centre == InPlayCenter.Instance);
+			Gate.Instance.OnAttacked(Gate.Instance.CurrentHealth);
+			Assert.True(Play(() => Player.Active("OfferPotionWindow"), 5));
+			Player.Click("UsePotion");
+			Assert.Equal(Gate.Instance.DefaultHealth, Gate.Instance.CurrentHealth);
 			Assert.Empty(Debug.errors);
 		}
 

@@ -165,7 +165,6 @@ namespace InPlay.GateNS
 
         public void OnAfterContinuePlaying()
         {
-            DefaultHealth=defaultGateHealth+extraHealth;
              CurrentHealth=DefaultHealth;
              if(!ReferenceEquals(OnGateReady,null))
             {

@@ -83,6 +83,7 @@ namespace InPlay.Manager
         void SetupNoisyData(NoisyModel noisyModel)
         {
             MaxNoisy = noisyModel.Value;
+            canSpawnEnemy = true;
             KingPrefab = GetPrefab(noisyModel.KingModel);
             KingModel = noisyModel.KingModel;
             collectedNoisy = 0f;

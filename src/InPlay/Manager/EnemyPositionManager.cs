@@ -113,12 +113,14 @@ namespace InPlay.Manager
             int indexRatePos = 0;
 
             Vector3[] characters = new Vector3[totalRatePos];
+            positionsForLand = new Vector3[totalEnemy];
             for (int i = 0; i < totalEnemy; i++)
             {
                 // Z is set to y so lower enemies get a different depth from higher ones.
                 Vector2 pos = new Vector2(startX, maxYforLand + (i * persrentageY));
                 float randomX = pos.x + Random.Range(0, 1.5f);
                 characters[indexRatePos] = new Vector3(randomX, pos.y, pos.y);
+                positionsForLand[i] = characters[indexRatePos];
                 indexRatePos++;
                 if (indexRatePos == totalRatePos)
                 {

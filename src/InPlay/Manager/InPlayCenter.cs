@@ -49,8 +49,7 @@ namespace InPlay.Manager
         }
 
         /// <summary>
-        /// The first instance is kept; a later Awake destroys the object of the existing instance,
-        /// while this newer object stays and is never made the instance.
+        /// The first instance is kept; a later Awake destroys its own, newer object.
         /// </summary>
         void Awake()
         {
@@ -60,7 +59,7 @@ namespace InPlay.Manager
             }
             else
             {
-                Destroy(instance_.gameObject);
+                Destroy(gameObject);
             }
         }
     }

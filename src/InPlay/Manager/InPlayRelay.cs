@@ -77,10 +77,8 @@ namespace InPlay.Manager
             for (int i = 0; i < enemyListeners.Length; i++)
             {
                 enemyListeners[i].OnEnemyZeroHP(iCharacter);
-                // Raised once per listener, so with two listeners OnEnemyDeath fires twice for one
-                // enemy.
-                SetEnemyWasDeath(iCharacter.Id);
             }
+            SetEnemyWasDeath(iCharacter.Id);
         }
 
         private void EnemySpawner_OnEnemyCome(ICharacter iCharacter)

@@ -70,11 +70,12 @@ namespace InPlay.Manager
             if (!HaveSpecificEnemy)
                 return;
 
+            // Taken once: the enemies released below advance TotalIncomingEnemy as they come.
+            int incoming = TotalIncomingEnemy;
             for (int i = 0; i < SpecificEnemies.Length; i++)
             {
-                // Only the first entry matching the exact count fires; a second entry with the
-                // same After never does.
-                if (TotalIncomingEnemy == SpecificEnemies[i].After)
+                // Every entry matching the exact count fires, so entries may share an After.
+                if (incoming == SpecificEnemies[i].After)
                 {
                     SpecificEnemyModel specificEnemy = SpecificEnemies[i];
 
@@ -90,7 +91,6 @@ namespace InPlay.Manager
                         if (OnReportSpawning != null)
                             OnReportSpawning();
                     }
-                    break;
                 }
             }
         }

@@ -74,6 +74,7 @@ namespace InPlay.Manager
             TotalEnemyWave = 0;
             TotalKilledEnemy = 0;
             TotalEnemyNoisy = 0;
+            mSaveResult.OnEndWave(TotalKilledEnemy, TotalEnemyLevel, TotalEnemyWave);
 
             ReportTotalEnemy(TotalEnemyLevel);
             InitWave(service.CurrentLevelModel.Waves);
@@ -138,8 +139,8 @@ namespace InPlay.Manager
         }
 
         /// <summary>
-        /// Rolls counters back to the snapshot taken at the end of the last cleared wave, then
-        /// replays the current wave.
+        /// Rolls counters back to the snapshot taken at the end of the last cleared wave (or at the
+        /// level's start), then replays the current wave.
         /// </summary>
         public void OnAfterContinuePlaying()
         {
@@ -222,8 +223,8 @@ namespace InPlay.Manager
 
         void OnEndWave()
         {
-            // The snapshot is taken only between waves, and OnAfterContinuePlaying restores from
-            // it.
+            // The snapshot is taken between waves (and at the level's start), and
+            // OnAfterContinuePlaying restores from it.
             mSaveResult.OnEndWave(TotalKilledEnemy, TotalEnemyLevel, TotalEnemyWave);
 
             if (wavesQueue.Count <= 0)
@@ -247,12 +248,13 @@ namespace InPlay.Manager
         void OnReleaseEnemyFromNoisy(EnemyModel model, GameObject prefab)
         {
             TotalEnemyNoisy++;
+            TotalEnemyWave++;
         }
         #endregion
 
         /// <summary>
-        /// Holds the counters as they stood at the end of the last cleared wave. It is all zero
-        /// before the first wave ends.
+        /// Holds the counters as they stood at the end of the last cleared wave, or at the level's
+        /// start before the first wave ends.
         /// </summary>
         class SaveResult
         {

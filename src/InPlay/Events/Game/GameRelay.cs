@@ -33,7 +33,7 @@ namespace InPlay.Events.Game
             }
             else
             {
-                Destroy(instance_.gameObject);
+                Destroy(gameObject);
             }
         }
 

@@ -28,13 +28,14 @@ namespace Profile
             try {
                 if(canLoad(HelperPath.Profile.Path)) {
                     BinaryFormatter bFormat = new BinaryFormatter();
-                    FileStream      file    = File.Open(HelperPath.Profile.Path, FileMode.Open);
+                    using FileStream file   = File.Open(HelperPath.Profile.Path, FileMode.Open);
                     var             data    = bFormat.Deserialize(file);
                     Model                   = (ProfileModel) data;
                     file.Close();
                 } 
                 else {
                     Create();
+                    PlayerPrefs.DeleteAll();
                     BinaryFormatter bFormat = new BinaryFormatter();
                     FileStream      file    = File.Create(HelperPath.Profile.Path);
                     bFormat.Serialize(file, this.Model);
@@ -45,6 +46,8 @@ namespace Profile
                 stageManager.Sync(Model.Stages);
             } catch(System.Exception ex) {
                 Debug.Log("Load Profile Error : " + ex.Message);
+                if (Model == null)
+                    Create();
             }
         }
 
@@ -57,7 +60,6 @@ namespace Profile
             Model.Energy = 8;
             SyncItem(userItemManager.Models);
             SyncStage(stageManager.ProfileStageModel);
-            PlayerPrefs.DeleteAll();
         }
 
         private bool canLoad(string path)

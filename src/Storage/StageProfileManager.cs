@@ -62,6 +62,7 @@ namespace Storage
         public void Reset()
         {
             SetProfileStage();
+            SetRecentlyUnlockedIdInfo();
         }
 
         /// <summary>

@@ -61,11 +61,24 @@ namespace Game.Tests
             Player.Start(folder);
             Player.WaitForScene((int)SceneState.Home);
             Assert.Equal("7", Player.Label("EnergyText"));
+            Player.Raise(typeof(InPlay.Manager.LevelManager), "OnUnlockNextLevel", 1, 1);
+            Assert.Equal(2, GameManager.Instance.Profile.Stage.RecentlyUnlockedLevel);
             Player.Click("ToOption");
             Player.Click("ResetButton");
             Assert.Equal(8, GameManager.Instance.Profile.Model.Energy);
             Assert.Equal(300, GameManager.Instance.Profile.Model.Gold);
             Assert.Equal(8, Support.Energy.EnergyManagerProxy.Instance.GetTotalEnergy());
+            Assert.Equal(1, GameManager.Instance.Profile.Stage.RecentlyUnlockedLevel);
+            Assert.Empty(Debug.errors);
+
+            // A profile file that cannot be read is rebuilt as a new one.
+            EngineLoop.Quit();
+            File.WriteAllText(Directory.GetFiles(folder, "*.mgs")[0], "not a profile");
+            Player.Start(folder);
+            Assert.True(Player.WaitForScene((int)SceneState.Home));
+            Assert.Equal("300", Player.Label("Money"));
+            Player.Click("ToMaps");
+            Assert.True(Player.WaitForScene((int)SceneState.Maps));
             Assert.Empty(Debug.errors);
         }
 

@@ -133,6 +133,7 @@ namespace Game.Tests
 			public readonly List<string> asked = new List<string>();
 			public readonly string address;
 			public bool broken;
+			public string failing;
 
 			public PromotionServer()
 			{
@@ -154,8 +155,9 @@ namespace Game.Tests
 				lock (asked) asked.Add(path);
 				byte[] body = path.EndsWith("/android") ? System.Text.Encoding.UTF8.GetBytes(
 					"{\"title\":\"Promoted\",\"urlGame\":\"https://play.example/promoted\",\"urlImage\":\"" + address + "banner.png\"}") : image;
-				context.Response.StatusCode = broken ? 404 : 200;
-				context.Response.OutputStream.Write(body, 0, broken ? 0 : body.Length);
+				bool fails = broken || path == failing;
+				context.Response.StatusCode = fails ? 404 : 200;
+				context.Response.OutputStream.Write(body, 0, fails ? 0 : body.Length);
 				context.Response.Close();
 			}
 
@@ -180,23 +182,35 @@ namespace Game.Tests
 			Assert.DoesNotContain("OpenURL", Printed(() => Player.Click("LocalAdsBanner")));
 			Assert.Empty(server.asked);
 
+			// An image that fails to come is asked for again on the next start; once it came, it is kept.
+			string json = "/api/games/getone/zombielegend/android";
+			server.failing = "/banner.png";
 			EngineLoop.Quit();
 			StartOnline(folder, server);
 			Assert.True(Player.WaitForScene((int)SceneState.Home));
-			Assert.Equal(new[] { "/api/games/getone/zombielegend/android", "/banner.png" }, server.asked);
+			server.failing = null;
+			EngineLoop.Quit();
+			StartOnline(folder, server);
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			Assert.Equal(new[] { json, "/banner.png", json, "/banner.png" }, server.asked);
 			Assert.True(Player.Active("GameLinkBtn"));
 			Assert.False(Player.Active("GameLogo"));
 			var sprite = GameObject.Find("LocalAdsBanner").GetComponent<Image>().sprite;
 			Assert.Equal((3f, 2f), (sprite.rect.width, sprite.rect.height));
 			Assert.Contains("Application.OpenURL: https://play.example/promoted", Printed(() => Player.Click("LocalAdsBanner")));
+			EngineLoop.Quit();
+			StartOnline(folder, server);
+			Assert.True(Player.WaitForScene((int)SceneState.Home));
+			Assert.Equal(5, server.asked.Count);
 
-			// A server that fails does not keep the game on the preparing screen.
+			// A server that fails does not keep the game on the preparing screen, and the promoted game fetched before stays.
 			server.broken = true;
 			EngineLoop.Quit();
 			StartOnline(folder, server);
 			Assert.True(Player.WaitForScene((int)SceneState.Home));
-			Assert.Equal(3, server.asked.Count);
-			Assert.True(Player.Active("GameLogo"));
+			Assert.Equal(6, server.asked.Count);
+			Assert.True(Player.Active("GameLinkBtn"));
+			Assert.Equal(3f, GameObject.Find("LocalAdsBanner").GetComponent<Image>().sprite.rect.width);
 			Assert.Empty(Debug.errors);
 		}
 

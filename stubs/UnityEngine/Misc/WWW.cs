@@ -34,6 +34,8 @@ namespace UnityEngine
 		public override bool keepWaiting => !isDone;
 		public byte[] bytes => isDone && download.Status == TaskStatus.RanToCompletion ? download.Result : new byte[0];
 		public string text => System.Text.Encoding.UTF8.GetString(bytes);
+		// As in Unity: null while loading or after a success, else what went wrong (e.g. the HTTP status).
+		public string error => isDone && download.Status != TaskStatus.RanToCompletion ? download.Exception?.GetBaseException().Message ?? "cancelled" : null;
 		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
 		public void Dispose() { if (!isDone) cancel.Cancel(); }
 

@@ -20,16 +20,15 @@ namespace LocalAds.Data.Manager
     public class PreparingResources : MonoBehaviour
     {
         /// <summary>
-        /// Uses time of day, so a wait that spans midnight gives a negative difference and never
-        /// times out.
+        /// Uses the full date and time, so a wait that spans midnight times out too.
         /// </summary>
         public class Timer
         {
-            private TimeSpan currentTime;
+            private DateTime currentTime;
             private double waitingTime;
             public Timer(double waitingTime)
             {
-                currentTime = DateTime.Now.TimeOfDay;
+                currentTime = DateTime.Now;
                 this.waitingTime = waitingTime;
             }
 
@@ -37,7 +36,7 @@ namespace LocalAds.Data.Manager
             {
                 get
                 {
-                    var difference = DateTime.Now.TimeOfDay - currentTime;
+                    var difference = DateTime.Now - currentTime;
                     return difference.TotalSeconds >= waitingTime;
                 }
             }
@@ -115,8 +114,9 @@ namespace LocalAds.Data.Manager
                 yield return null;
             }
 
-            // The JSON is stored without any check on whether the request failed.
-            LocalAdGameJsonManager.Instance.SetNewJson(www.text);
+            // The JSON is stored only when the request succeeded, so a failed one keeps the last.
+            if (string.IsNullOrEmpty(www.error))
+                LocalAdGameJsonManager.Instance.SetNewJson(www.text);
 
             InitNewestGameSprite();
 
@@ -138,11 +138,13 @@ namespace LocalAds.Data.Manager
                 }
                 var texture = www.texture;
 
-                TextureAssetManager.Instance.SetTexture(texture);
-
-                // The URL is saved only after the texture is stored, so an interrupted download is
-                // retried next launch.
-                ImageUrlManager.Instance.SaveUrl(imgUrl);
+                // The URL is saved only after the texture is stored, and neither is stored when the
+                // request failed, so a failed or interrupted download is retried next launch.
+                if (string.IsNullOrEmpty(www.error))
+                {
+                    TextureAssetManager.Instance.SetTexture(texture);
+                    ImageUrlManager.Instance.SaveUrl(imgUrl);
+                }
                 www.Dispose();
             }
 

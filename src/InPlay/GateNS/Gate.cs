@@ -114,7 +114,9 @@ namespace InPlay.GateNS
             }
 
             Debug.Log("More is "+MoreHPRewardManager.Instance.GetGateHP());
-            DefaultHealth=defaultGateHealth+extraHealth+MoreHPRewardManager.Instance.GetGateHP();
+            // Kept in extraHealth, so that a continue gives the gate the same HP (the charge is spent by then).
+            extraHealth+=MoreHPRewardManager.Instance.GetGateHP();
+            DefaultHealth=defaultGateHealth+extraHealth;
              CurrentHealth=DefaultHealth;
              gateCollider=GetComponent<PolygonCollider2D>();
         }
@@ -165,6 +167,7 @@ namespace InPlay.GateNS
 
         public void OnAfterContinuePlaying()
         {
+            DefaultHealth=defaultGateHealth+extraHealth;
              CurrentHealth=DefaultHealth;
              if(!ReferenceEquals(OnGateReady,null))
             {

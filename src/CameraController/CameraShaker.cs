@@ -11,6 +11,7 @@ namespace CameraController
     {
 
         IEnumerator temp;
+        Vector3 startPos;
         [SerializeField]
         float duration = 1f;
         [SerializeField]
@@ -20,7 +21,9 @@ namespace CameraController
 
         IEnumerator Shake(float duration)
         {
-            Vector3 originalPos = transform.localPosition;
+            // The position from before any shake, so a shake that starts during another does not
+            // keep the other's offset.
+            Vector3 originalPos = startPos;
             float elapsed = 0.0f;
 
             // Stops early when the game ends. The shake is still fully evaluated because the
@@ -29,7 +32,7 @@ namespace CameraController
             {
                 // Each axis is offset by a random amount in ±1.5 × magnitude; with magnitude 0.1
                 // that is ±0.15.
-                Vector3 newPos = new Vector3(randomPos, randomPos, originalPos.z);
+                Vector3 newPos = new Vector3(originalPos.x + randomPos, originalPos.y + randomPos, originalPos.z);
                 transform.localPosition = newPos;
 
                 elapsed += Time.deltaTime;
@@ -59,6 +62,7 @@ namespace CameraController
                 instance = this;
             }
             temp = Shake(duration);
+            startPos = transform.localPosition;
         }
 
         public void Shake()

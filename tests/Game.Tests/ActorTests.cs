@@ -74,6 +74,8 @@ namespace Game.Tests
 			// The pistol's damage (2) a bullet; a bullet of an earlier shot may still be on its way.
 			Assert.True(Hp(zombie) < zombie.HP && (zombie.HP - Hp(zombie)) % 2 == 0);
 			while (Hp(zombie) > 0) { Shoot(zombie); EngineLoop.Run(0.4f); }
+			// A freeze that reaches the dead zombie leaves it dying.
+			zombie.GetComponent<Character.EnemyNS.Interface.IFreezingListener_External>().OnFrozen(1);
 			Assert.Equal((int)General.Anim.AnimState.Die, Status(zombie));
 			Assert.True(Player.Play(() => !zombie.gameObject.activeSelf, 2));
 			Assert.True(kills >= 1);
@@ -116,6 +118,23 @@ namespace Game.Tests
 			Assert.NotNull(back);
 			Assert.True(back.GetComponent<BoxCollider2D>().enabled);
 			Assert.True(Player.Play(() => Attacking(back), 60));
+			Assert.Empty(Debug.errors);
+		}
+
+		// A camera shake that starts during another leaves the camera where it stood once both end.
+		[Fact]
+		public void ACameraShakeDuringAnotherEndsWhereTheCameraStood()
+		{
+			Assert.True(Player.Play(() => Zombies.Length > 0, 10));
+			var camera = Camera.main.transform;
+			Vector3 stood = camera.localPosition;
+			var shaker = camera.gameObject.AddComponent<CameraController.CameraShaker>();
+			shaker.Shake();
+			EngineLoop.Run(0.5f);
+			Assert.NotEqual(stood, camera.localPosition);
+			shaker.Shake();
+			EngineLoop.Run(2f);
+			Assert.Equal(stood, camera.localPosition);
 			Assert.Empty(Debug.errors);
 		}
 	}

@@ -92,6 +92,35 @@ namespace Game.Tests
 			Assert.Empty(Debug.errors);
 		}
 
+		// At its stop the thief takes a coin every 2 s, but nothing while frozen, while knocked back from its stop, or once dead.
+		[Fact]
+		public void TheThiefTakesNothingWhileFrozenKnockedBackOrDead()
+		{
+			EnterLevel(1, 1, true);
+			Assert.True(Play(() => LevelGold > 0, 60, e => true));
+			var thief = Spawn("8");
+			Func<Enemy, bool> others = e => e != thief;
+			int taken = 0, away = 0;
+			GoldManager.OnMoneyCome += money => { if (money < 0) taken++; };
+			Assert.True(Play(() => taken == 1, 30, others));
+			thief.GetComponent<Character.EnemyNS.Interface.IFreezingListener_External>().OnFrozen(5);
+			Play(() => false, 4.5f, others);
+			Assert.Equal(1, taken);
+			Assert.True(Play(() => taken == 2, 3, others));
+			float stop = thief.transform.position.x;
+			GoldManager.OnMoneyCome += money => { if (money < 0 && thief.transform.position.x > stop + 0.1f) away++; };
+			thief.GetComponent<Character.EnemyNS.Interface.IBackwardListener>().GoBack(10);
+			Assert.True(Play(() => Status(thief) != (int)General.Anim.AnimState.Attack && thief.transform.position.x > stop + 1, 1, others));
+			Assert.True(Play(() => away > 0 || Status(thief) == (int)General.Anim.AnimState.Attack, 10, others));
+			Assert.Equal(0, away);
+			Assert.True(Play(() => taken == 4, 3, others));
+			Play(() => false, 1.5f, others);
+			Assert.True(ShootDownTo(thief, 0));
+			Play(() => false, 1, others);
+			Assert.Equal(4, taken);
+			Assert.Empty(Debug.errors);
+		}
+
 		static Enemy Find(string name) { return Zombies.FirstOrDefault(e => e.Name == name); }
 
 		static float GateHealth { get { return InPlay.GateNS.Gate.Instance.CurrentHealth; } }
@@ -266,6 +295,45 @@ namespace Game.Tests
 			Assert.Empty(Debug.errors);
 		}
 
+		// The health bar (an image under the zombie) fades in on a hit and out a second after the last one, also after a hit
+		// during its fade out.
+		[Fact]
+		public void TheHealthBarFadesInOnAHitAndOutASecondAfterTheLast()
+		{
+			EnterLevel(1, 1);
+			var zombie = Spawn("1");
+			var bar = new GameObject("HealthBar").AddComponent<UnityEngine.UI.Image>();
+			bar.transform.SetParent(zombie.transform);
+			Player.Play(() => false, 0.1f);
+			Assert.Equal(0f, bar.color.a);
+			Hit(zombie);
+			Assert.True(Player.Play(() => bar.color.a == 1f, 0.5f));
+			Assert.True(Player.Play(() => bar.color.a < 1f, 1.5f));
+			Hit(zombie);
+			Assert.True(Player.Play(() => bar.color.a == 1f, 0.5f));
+			Assert.True(Player.Play(() => bar.color.a == 0f, 2));
+			Assert.Empty(Debug.errors);
+		}
+
+		// A zombie that continuing play removed comes back from the pool and, killed, finishes dying once.
+		[Fact]
+		public void AZombieRemovedOnContinueComesBackAndFinishesDyingOnce()
+		{
+			EnterLevel(1, 1);
+			var zombie = Spawn("1");
+			Player.Play(() => false, 0.1f);
+			Player.Raise(typeof(Referee), "ContinuePlayingReport");
+			Assert.False(zombie.gameObject.activeSelf);
+			Assert.Same(zombie, Spawn("1"));
+			int died = 0;
+			zombie.GetComponent<EnemyAnimatonState>().OnDieAnimComplete += () => died++;
+			Player.Play(() => false, 0.1f);
+			Assert.True(ShootDownTo(zombie, 0));
+			Assert.True(Player.Play(() => !zombie.gameObject.activeSelf, 2));
+			Assert.Equal(1, died);
+			Assert.Empty(Debug.errors);
+		}
+
 		[Fact]
 		public void TheDoctorHealsAndTheGeneralSpeedsUpTheZombiesAroundThemAndTheHudWarnsOfThem()
 		{
@@ -313,6 +381,46 @@ namespace Game.Tests
 				Assert.True(ShootDownTo(ranged, 0));
 				Assert.True(Player.Play(() => Zombies.Length == 0, 5));
 			}
+			Assert.Empty(Debug.errors);
+		}
+
+		// A cowboy shot at its stop walks to another stop (or back to the same one) and, shot on its way there (here by a second
+		// pellet of the same shot), walks on.
+		[Fact]
+		public void TheCowboyShotAtItsStopMovesAndShotOnItsWayWalksOn()
+		{
+			EnterLevel(1, 1);
+			var cowboy = Spawn("6");
+			Assert.True(Player.Play(() => Status(cowboy) == (int)General.Anim.AnimState.Attack, 40));
+			int moves = 0;
+			cowboy.GetComponent<Character.EnemyNS.EnemyMovementNS.EnemyMovementBase>().OnMove += direction => moves++;
+			Hit(cowboy);
+			Hit(cowboy);
+			Assert.Equal(1, moves);
+			Assert.True(Player.Play(() => Status(cowboy) == (int)General.Anim.AnimState.Attack, 10));
+			Assert.Empty(Debug.errors);
+		}
+
+		// On a 1280x720 screen a flier flies at its speed converted once, and a pooled flier keeps its height when it comes back.
+		[Fact]
+		public void AFlierOnASmallerScreenKeepsItsConvertedSpeedAndItsHeightWhenReused()
+		{
+			typeof(Screen).GetField("w", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 1280);
+			typeof(Screen).GetField("h", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 720);
+			EnterLevel(1, 1);
+			var flier = Spawn("4");
+			Player.Play(() => false, 0.1f);
+			float x = flier.transform.position.x, t = Time.fixedTime;
+			Player.Play(() => false, 1);
+			Assert.Equal(Speed(flier) * (Time.fixedTime - t), x - flier.transform.position.x, 3);
+			var movement = flier.GetComponent<Character.EnemyNS.EnemyMovementNS.FlyMovement>();
+			Func<object> height = () => typeof(Character.EnemyNS.EnemyMovementNS.FlyMovement).GetField("verticalTranslation", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(movement);
+			object first = height();
+			Assert.True(ShootDownTo(flier, 0));
+			Assert.True(Player.Play(() => !flier.gameObject.activeSelf, 2));
+			Assert.Same(flier, Spawn("4"));
+			Player.Play(() => false, 0.1f);
+			Assert.Equal(first, height());
 			Assert.Empty(Debug.errors);
 		}
 	}

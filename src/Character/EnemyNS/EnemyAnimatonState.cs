@@ -32,8 +32,8 @@ namespace Character.EnemyNS
         {
             fsm = StateMachine<StateCharacter>.Initialize(this);
             anim = GetComponent<Animator>();
-            // Die callbacks are subscribed here and again in Restart. Each subscription is removed
-            // only once the die animation completes.
+            // Die callbacks are subscribed here and again in Restart; each subscribe first drops the
+            // one left by a life that ended without its die animation.
             EnableEvents();
         }
 
@@ -60,9 +60,8 @@ namespace Character.EnemyNS
             // The current state is read immediately after the parameter is set, so it may still be
             // the previous one.
             AnimatorStateInfo animState = anim.GetCurrentAnimatorStateInfo(0);
-            // Restarts at a random point up to the current normalized time, so groups of walkers
-            // fall out of step.
-            anim.Play(animState.fullPathHash, -1, Random.Range(0f, animState.normalizedTime));
+            // Restarts at a random point of the clip, so groups of walkers fall out of step.
+            anim.Play(animState.fullPathHash, -1, Random.Range(0f, 1f));
         }
 
         public void MoveBackward_Enter()
@@ -136,6 +135,7 @@ namespace Character.EnemyNS
             dieBehaviours = anim.GetBehaviours<DieBehaviour>();
             for (int i = 0; i < dieBehaviours.Length; i++)
             {
+                dieBehaviours[i].OnDone -= DieAnimComplete;
                 dieBehaviours[i].OnDone += DieAnimComplete;
             }
         }

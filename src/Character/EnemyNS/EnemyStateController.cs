@@ -139,10 +139,13 @@ namespace Character.EnemyNS
 
         /// <summary>
         /// Freezed is saved first, so Previous holds the state from before the freeze. The animator
-        /// is then disabled to hold the current frame.
+        /// is then disabled to hold the current frame. A dead enemy keeps its Die state.
         /// </summary>
         public void OnStartFreezing()
         {
+            if (zeroHp)
+                return;
+
             SetState(StateCharacter.Freezed);
             anim.enabled = false;
         }

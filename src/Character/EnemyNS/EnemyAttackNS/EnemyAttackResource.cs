@@ -142,6 +142,8 @@ namespace Character.EnemyNS.EnemyAttackNS
                 // by its subscribers.
                 OnTakeCoinReport();
                 yield return new WaitForSeconds(iCharacter.RateAttack);
+                // A frozen enemy takes nothing until the freeze ends.
+                while (isFreezing) yield return null;
             }
         }
 
@@ -168,13 +170,16 @@ namespace Character.EnemyNS.EnemyAttackNS
         public void OnZeroHp(object objectFu)
         {
             zeroHp = true;
+            EndAttack();
         }
         #endregion
 
         public override void OnBackWard()
         {
-            // Clearing takeGold makes Update return early, so the theft stops while moving back.
+            // Clearing takeGold makes Update return early and the running theft is stopped, so
+            // nothing is taken while moving back.
             takeGold = false;
+            EndAttack();
         }
     }
 }

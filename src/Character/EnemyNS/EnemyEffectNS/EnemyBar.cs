@@ -17,20 +17,19 @@ namespace Character.EnemyNS.EnemyEffectNS
         private IEnumerator hideBarHealth;
 
         private float barHealthAnimLength = 1;
-        private const float maxAlpha = 255;
+        private const float maxAlpha = 1;
         /// <summary>
-        /// A step of 25.5 per frame takes about 10 frames to go from 0 to 255.
+        /// A step of 0.1 per frame takes about 10 frames to go from 0 to 1.
         /// </summary>
-        private float valueToAdd=25.5f;
-        private float currentAlpha = 255;
+        private float valueToAdd=0.1f;
+        private float currentAlpha = 0;
         private float currentAnimLength;
         
 	    // Use this for initialization
 	    void Start () {
 	        Init();
             barHealtImages = GetComponentsInChildren<Image>();
-            // Image alpha is clamped to 0–1, so any alpha above 1 shows as fully opaque; the bar
-            // reaches full opacity on its first fade step.
+            // The bar starts hidden; image alpha runs from 0 to 1.
             SetAlpha(0);
             InitIenumerator();
 	    }
@@ -63,6 +62,11 @@ namespace Character.EnemyNS.EnemyEffectNS
             if (showBarHealth != null)
             {
                 StopCoroutine(showBarHealth);
+            }
+            // A hide fade still running would undo every step of the show fade.
+            if (hideBarHealth != null)
+            {
+                StopCoroutine(hideBarHealth);
             }
             // A fresh iterator is needed each time because a finished iterator cannot be
             // restarted.
@@ -157,6 +161,7 @@ namespace Character.EnemyNS.EnemyEffectNS
             // The bar is hidden immediately, and every pending fade is cancelled, whatever the
             // flag value is.
             SetAlpha(0);
+            currentAlpha = 0;
             StopCoroutineBar();
         }
 

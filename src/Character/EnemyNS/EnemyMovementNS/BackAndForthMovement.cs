@@ -79,7 +79,8 @@ namespace Character.EnemyNS.EnemyMovementNS
         public override void SetMoveAbitily()
         {
             base.SetMoveAbitily();
-            alloMovePosition = true;
+            // Walking to a stop; OnReachRange allows the next reposition.
+            alloMovePosition = false;
         }
 
         public override void StopMoveAbility()

@@ -17,7 +17,8 @@ namespace Character.EnemyNS.EnemyMovementNS
         /// </summary>
         const float frameSpeed = .02f;
         float motionValue;
-        float verticalTranslation = 2f;
+        const float flyHeight = 2f;
+        float verticalTranslation;
 
         float horizontalSpeed;
         float verticalSpeed;
@@ -35,7 +36,8 @@ namespace Character.EnemyNS.EnemyMovementNS
         {
             base.InitVariables();
             SetSupportData();
-            horizontalSpeed = ValueConverter.GetHorizontalValue(speed) * frameSpeed;
+            // speed is already converted to the screen by OnEnemyReady.
+            horizontalSpeed = speed * frameSpeed;
             // The draw is half sine and half cosine, giving fliers different vertical phases.
             movement = Random.Range(0f, 2f);
             useSin = movement <= 1 ? true : false;
@@ -46,9 +48,9 @@ namespace Character.EnemyNS.EnemyMovementNS
             // Patrols between the attack stop (maxX) and the right screen edge (minX); the names
             // are reversed relative to the axis.
             minX = PixelPerfectCamera.Right;
-            // Holds half the patrol width and the screen edge. These bound the random new turn
-            // point: edge 10 and stop 4 give a random value between 3 and 10.
-            minXProbability = new Vector2(Mathf.Abs(maxX - minX) / 2, minX);
+            // Holds the middle of the patrol and the screen edge. These bound the random new turn
+            // point: edge 10 and stop 4 give a random value between 7 and 10.
+            minXProbability = new Vector2(maxX + Mathf.Abs(maxX - minX) / 2, minX);
         }
 
         protected override void StartMovement()
@@ -93,7 +95,7 @@ namespace Character.EnemyNS.EnemyMovementNS
         {
             verticalSpeed = ValueConverter.GetVerticalValue(Random.Range(1, 3f));
             amplitude = ValueConverter.GetVerticalValue(Random.Range(.5f, 1.5f));
-            verticalTranslation = ValueConverter.GetVerticalValue(verticalTranslation);
+            verticalTranslation = ValueConverter.GetVerticalValue(flyHeight);
         }
 
         float HorizontalFrame => moveLeft ? -horizontalSpeed : horizontalSpeed;

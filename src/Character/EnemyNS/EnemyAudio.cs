@@ -55,9 +55,9 @@ namespace Character.EnemyNS
 
         private void Setup()
         {
-            // With startClip left null, audioSource is never fetched and later calls on it throw.
-            if (startClip == null) return;
+            // The audio source is fetched even with no start clip, since later calls use it.
             audioSource = GetComponent<AudioSource>();
+            if (startClip == null || startClip.Length == 0) return;
             StartClip();
         }
 

@@ -37,10 +37,11 @@ namespace Character.EnemyNS
         {
             this.HP = HP;
             CurrentHp = HP;
+            // Init may come before Awake, so the renderer is looked up before its first use.
+            MaybeSetSprite();
             // GetAlpha is CurrentHp/HP, so 30 of 60 HP shows at alpha 0.5; an HP of zero makes the
             // division undefined.
             Sr.color = new Color(1, 1, 1, GetAlpha());
-            MaybeSetSprite();
         }
 
         bool IsDeath()

@@ -25,12 +25,12 @@ namespace Character.PlayerNS
         }
 
         /// <summary>
-        /// Left empty on purpose so the base class does not subscribe on enable before the weapon's
-        /// auto-shot exists.
+        /// The first enable comes before the weapon's auto-shot exists, so Start subscribes then;
+        /// a later enable subscribes again what OnDisable removed.
         /// </summary>
         protected override void OnEnable()
         {
-            // do nothing
+            if (!ReferenceEquals(WeaponManager, null)) OnEnableEvent();
         }
 
         protected override void OnEnableEvent()

@@ -81,8 +81,13 @@ namespace Character.PlayerNS
         void OnDisable()
         {
             OnDisableEvent();
+        }
+
+        void OnDestroy()
+        {
             // Game over disables the animator, and OnContinuePlaying turns it back on; the relay
-            // registration in Start is what makes that call.
+            // registration in Start is what makes that call. Subscribed once in Start, the game
+            // over is heard through a disable and enable too.
             Referee.GameOverReport -= DisableAnimation;
         }
 

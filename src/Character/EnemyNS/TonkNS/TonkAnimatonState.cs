@@ -49,7 +49,7 @@ namespace Character.EnemyNS.TonkNS
             // Playing from a random point in the current clip keeps tanks that spawn together from
             // moving in step.
             AnimatorStateInfo animState = anim.GetCurrentAnimatorStateInfo(0);
-            anim.Play(animState.fullPathHash, -1, Random.Range(0.0f, animState.normalizedTime));
+            anim.Play(animState.fullPathHash, -1, Random.Range(0.0f, 1.0f));
         }
 
         public void MoveBackward_Enter()
@@ -114,6 +114,8 @@ namespace Character.EnemyNS.TonkNS
 
             for (int i = 0; i < dieBehaviours.Length; i++)
             {
+                // Drops the subscription left by a life that ended without its die animation.
+                dieBehaviours[i].OnDone -= DieAnimComplete;
                 dieBehaviours[i].OnDone += DieAnimComplete;
             }
 

@@ -52,6 +52,17 @@ namespace Game.Tests
 			Assert.Empty(Debug.errors);
 		}
 
+		// The gate falls the frame the first zombie comes, before that zombie's first frame: it stops as the others would.
+		[Fact]
+		public void TheGateFallingAsAZombieComesStopsIt()
+		{
+			Assert.True(Player.Play(() => Zombies.Length > 0, 10));
+			Gate.Instance.OnAttacked(Gate.Instance.CurrentHealth);
+			EngineLoop.Run(1f);
+			Assert.False(Zombies[0].GetComponent<Animator>().enabled);
+			Assert.Empty(Debug.errors);
+		}
+
 		[Fact]
 		public void TapsShootThePistolAndKillTheZombieThatDropsItsGold()
 		{

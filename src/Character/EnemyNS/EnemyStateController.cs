@@ -169,7 +169,8 @@ namespace Character.EnemyNS
 
         public void OnGameBreak()
         {
-            anim.enabled = false;
+            // Looked up here, as the game may break before this enemy's Start.
+            GetComponent<Animator>().enabled = false;
         }
 
         public void OnGameResume()

@@ -13,7 +13,7 @@ namespace Utility
             int layerMask = 1 << LayerMask.NameToLayer(layerName);
             // The infinite depth bounds include every collider on the layer, whatever its Z
             // position.
-            return Physics2D.OverlapCircleAll(center, radius, layerMask, float.PositiveInfinity, float.PositiveInfinity);
+            return Physics2D.OverlapCircleAll(center, radius, layerMask, float.NegativeInfinity, float.PositiveInfinity);
         }
     }
 }

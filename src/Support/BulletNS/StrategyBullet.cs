@@ -33,7 +33,7 @@ namespace Support.BulletNS
             // Bit mask for one named layer; an unknown name gives -1 from NameToLayer.
             int Layer = 1 << LayerMask.NameToLayer(layerName);
             // Infinite depth limits on both sides mean z is ignored.
-            Collider2D[] Colliders = Physics2D.OverlapCircleAll(center, Radius, Layer, Mathf.Infinity, Mathf.Infinity);
+            Collider2D[] Colliders = Physics2D.OverlapCircleAll(center, Radius, Layer, -Mathf.Infinity, Mathf.Infinity);
 
             if (Colliders.Length > 0)
             {

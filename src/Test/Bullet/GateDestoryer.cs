@@ -60,7 +60,7 @@ namespace Test.Bullet
 			int layerMask = 1 << LayerMask.NameToLayer(layerName);
 			// Searches a radius of 10 units at any depth; if several gates overlap, only the first
 			// is hit.
-			Collider2D[] cols = Physics2D.OverlapCircleAll(center, 10f, layerMask, Mathf.Infinity, Mathf.Infinity);
+			Collider2D[] cols = Physics2D.OverlapCircleAll(center, 10f, layerMask, -Mathf.Infinity, Mathf.Infinity);
 			if (cols.Length > 0) return cols[0];
 
 			return null;

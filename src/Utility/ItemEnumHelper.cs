@@ -118,12 +118,13 @@ namespace Utility
             };
 
             // Weapon or NonWeapon per item, which decides which stat labels in ItemStatsName
-            // apply. UZI, HP and Potion have no entry, so indexing them throws.
+            // apply. HP and Potion have no entry, so indexing them throws.
             _itemKind = new Dictionary<ItemName, ItemKind>
             {
                 {ItemName.Pistol, ItemKind.Weapon},
                 {ItemName.SilencedPistol,ItemKind.Weapon},
                 {ItemName.Shotgun, ItemKind.Weapon},
+                {ItemName.UZI, ItemKind.Weapon},
                 {ItemName.MP5, ItemKind.Weapon},
                 {ItemName.AK47, ItemKind.Weapon},
                 {ItemName.M16, ItemKind.Weapon},

@@ -56,6 +56,9 @@ namespace Game.Tests
             Assert.Equal(new[] { "Damage", "Rate", "Range", "Duration", "Noisy" }, Enumerable.Range(1, 5).Select(i => Player.Label("Stat" + i + "Name")));
             Assert.False(Shown("Stat6"));
             Assert.Equal("Unlock Now", Player.Label("UpgradeButtonName"));
+            Player.Click("Weapon");
+            Player.Click("UZI");
+            Assert.Equal("Fire Rate", Player.Label("Stat2Name"));
             Player.Click("Special");
             Assert.False(Shown("ItemDetails"));
             Assert.Equal("$3.99", Player.Label("DoubleCoinPrice"));

@@ -82,6 +82,8 @@ namespace Game.Tests
             Player.WaitForScene((int)SceneState.Home);
             EngineLoop.Run(1.5f);
             Assert.Equal("6", Player.Label("EnergyText"));
+            // The next point is due two periods after the old due time: 340 s after the save, not 420 s from now.
+            Assert.InRange(Support.Energy.EnergyManager.currentTimeToRefill, 300, 340);
             Assert.Empty(Debug.errors);
         }
 

@@ -213,10 +213,14 @@ namespace Support.Energy
             if (differenceInSecond >= 0)
             {
                 int total = GetEnergyToFill(differenceInSecond, delayToFillEnergyInSecond);
+                DateTime nextRefill = timeToRefill.AddSeconds(total * delayToFillEnergyInSecond);
                 RefillEnergy(total);
 
-                // The remainder counts down inside the newly restarted period.
+                // The remainder counts down inside the newly restarted period, which ends a whole
+                // number of periods after the old due time, not a full period from now.
                 currentTimeToRefill = (differenceInSecond) - (total * delayToFillEnergyInSecond);
+                timeToRefill = nextRefill;
+                EnergyData.SetEnergy(timeToRefill.ToBinary().ToString());
             }
             else
             {

@@ -90,12 +90,15 @@ namespace Game.Tests
 		[Fact]
 		public void TheMagazineRunsOutThenReloads()
 		{
+			int started = 0;
+			GameObject.Find("Player(Clone)").GetComponent<Support.WeaponNS.AmmoNS.AmmoManager>().OnReload += done => { if (!done) started++; };
 			EngineLoop.Run(2f);
 			for (int i = 0; i < 12; i++) { PlayerInput.Tap(0f, 0f); EngineLoop.Run(0.4f); }
 			Assert.Equal("0/0", Player.Label("AmmoText"));
 			PlayerInput.Tap(0f, 0f);
 			Assert.Equal("0/0", Player.Label("AmmoText"));
 			Assert.True(Player.Play(() => Player.Label("AmmoText") == "12/0", 3));
+			Assert.Equal(1, started);
 			Assert.Empty(Debug.errors);
 		}
 

@@ -30,8 +30,8 @@ namespace Support.WeaponNS.AmmoNS
             mAmmoMngBrain = new AmmoManagerBrain(UpdateAmmoUIRequest, this);
         }
         /// <summary>
-        /// OnReload(false) is raised only when OnReloading arrives while this is already set. The
-        /// first call just sets it.
+        /// OnReload(false) is raised only when OnReloading arrives while this is not yet set, so
+        /// once per reload; later calls of the same reload find it set.
         /// </summary>
         private class SendingOnReloadManager
         {
@@ -79,7 +79,7 @@ namespace Support.WeaponNS.AmmoNS
         }
         public void OnReloading()
         {
-            if (mSendingOnReloadManager.IsReloading)
+            if (!mSendingOnReloadManager.IsReloading)
             {
                 SetOnReload(false);
             }

@@ -134,7 +134,7 @@ namespace Test
             direction = targetPosition - origin;
             // Distance limits the cast to the click point, so colliders beyond it are missed. For
             // an origin at (0,0) and a click at (3,4), the distance is 5.
-            distance = Vector3.Distance(targetPosition, origin);
+            distance = Vector2.Distance(targetPosition, origin);
         }
 
         string[] GetTags(GameObject[] objects)

@@ -15,7 +15,7 @@ namespace Zenvizo
         private void OnTriggerEnter2D(Collider2D collision)
         {
             if (collision.tag != "Enemy") { return; }
-            collision.gameObject.GetComponent<IBackwardListener>().GoBack(1f);           
+            collision.gameObject.GetComponent<IBackwardListener>().GoBack(magnitude);           
         }
     }
 }

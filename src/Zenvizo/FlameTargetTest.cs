@@ -12,13 +12,14 @@ namespace Zenvizo
         public event mDestroy OnDestroy;
 
         /// <summary>
-        /// Once HP reaches zero or less, subscribers are told first and the object is destroyed
-        /// after. OnDestroy must have a subscriber, because it is invoked without a null check.
+        /// When HP drops to zero or less, subscribers are told first and the object is destroyed
+        /// after; later flames before the deferred destroy tell no one. OnDestroy must have a
+        /// subscriber, because it is invoked without a null check.
         /// </summary>
         public void OnFlame (float Damage)
         {
             HP -= Damage;
-            if (HP <=0)
+            if (HP <=0 && HP + Damage > 0)
             {
                 OnDestroy(this);
                 Destroy(gameObject);

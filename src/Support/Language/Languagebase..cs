@@ -106,10 +106,10 @@ namespace Support.Language
 			try
 			{
 				var pattern = GetWordPattert (word);
-				// Matches any key containing "word_" case-insensitively, so text in any language
-				// column finds its row; the shortest key wins, e.g. "play_" prefers "Play_..."
-				// over "Replay_...".
-				string predictedWord = languages.Keys.Where (k => k.ToLower ().Contains (pattern.ToLower ())).OrderBy (l => l.Length).FirstOrDefault ();
+				// Matches any key holding "word_" as a whole column, case-insensitively, so text in
+				// any language column finds its row, e.g. "play_" finds "Play_..." and not
+				// "Replay_..."; the shortest such key wins.
+				string predictedWord = languages.Keys.Where (k => ("_" + k.ToLower ()).Contains ("_" + pattern.ToLower ())).OrderBy (l => l.Length).FirstOrDefault ();
 				// If nothing matched, predictedWord is null, this throws, and the catch returns
 				// the word unchanged.
 				return languages [predictedWord] [(int)CurrentLanguage];

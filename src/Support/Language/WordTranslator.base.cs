@@ -50,8 +50,9 @@ namespace Support.Language
 		void OnDisable()
 		{
 			// Pairs with the registration made on every enable, so re-enabling does not register
-			// twice.
-			LanguageManager.Instance.Remove (this);
+			// twice; without a manager there is nothing to remove.
+			if (LanguageManager.Instance != null)
+				LanguageManager.Instance.Remove (this);
 		}
 		#endregion
 	}

@@ -19,9 +19,9 @@ namespace Support.WeaponNS
 
         void OnEnable()
         {
-            // Re-enabling blocks shots until one second into the game time, not one second from
-            // now.
-            NextShotTime = 1f;
+            // Blocks shots until one second into the game time; a re-enable keeps a later
+            // fire-rate gate still pending.
+            NextShotTime = Mathf.Max(NextShotTime, 1f);
         }
 
         public virtual bool CanShot

@@ -8,12 +8,12 @@ namespace Test
     /// </summary>
     public class Select2d : MonoBehaviour
     {
-        LayerMask whatToHit;
-        Camera camera;
+        [SerializeField] LayerMask whatToHit;
+        [SerializeField] Camera camera;
 
         /// <summary>
-        /// Unity does not run constructors for components that AddComponent creates. When it is
-        /// used that way, camera stays unset and the hit methods fail.
+        /// Unity does not run constructors for components that AddComponent creates; those take
+        /// camera and whatToHit from the serialized fields, as the scene sets them.
         /// </summary>
         public Select2d(Camera camera, LayerMask whatToHit)
         {

@@ -13,6 +13,12 @@ namespace UnityEngine
 		public Transform parent { get { return parentTr; } set { SetParent(value, true); } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
+		public void SetSiblingIndex(int index)
+		{
+			if (parentTr == null) return;
+			parentTr.children.Remove(this);
+			parentTr.children.Insert(System.Math.Clamp(index, 0, parentTr.children.Count), this);
+		}
 
 		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)

@@ -1,11 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Character.EnemyNS;
 using Character.EnemyNS.Interface;
 using InPlay.GateNS;
 using Manager;
 using Support.BulletNS;
+using Support.CollectableNS;
+using Support.ExplosiveNS;
+using Support.WeaponNS.AmmoNS;
 using Support.ItemNS.Enum;
 using Support.WeaponNS;
 using UI.ShopNS;
@@ -59,6 +63,21 @@ namespace Game.Tests
 
 		static void Drag(string name, Vector3 at) { Assert.True(PlayerInput.Drag(name, at.x, at.y)); }
 
+		static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name && t.gameObject.activeInHierarchy); }
+
+		static void Field(object target, string name, object value) { target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value); }
+
+		// An electric trap's stats; it counts the zero-HP reports of its shocks.
+		class Trap : IAccu
+		{
+			public int Reports;
+			public float Damage { get { return 1f; } }
+			public float Rate { get { return 0.5f; } }
+			public float Range { get { return 1f; } }
+			public float Duration { get { return 5f; } }
+			public void OnZeroHP(int ID) { Reports++; }
+		}
+
 		[Fact]
 		public void RackSwitchesTheGunKeepsItsAmmoAndTakesAWeaponGift()
 		{
@@ -89,6 +108,112 @@ namespace Game.Tests
 			Assert.Equal("30/0", Player.Label("AmmoText"));
 
 			Assert.Empty(Debug.errors);
+		}
+
+		// A reload keeps the rounds left in the magazine; the gun still fires after its object is disabled and enabled
+		// again; an ammo manager with no weapon selected yet lets the round end.
+		[Fact]
+		public void AReloadKeepsTheRoundsLeftAndTheGunFiresAfterAReenable()
+		{
+			Shop(ItemName.Shotgun, 30);
+			Player.EnterLevel();
+			Player.Click("ShotgunSlot");
+			var gun = GameObject.Find("Player(Clone)");
+			var shotgun = gun.GetComponent<TimerShotManager>().iWeapon;
+			var ammo = new CurrentAmmoManager();
+			ammo.OnChangeWeapon(shotgun);
+			ammo.GetAmmo().ammoLeft = 5;
+			ammo.OnReload(shotgun);
+			Assert.Equal(new[] { 6, 23 }, new[] { ammo.GetAmmo().ammoLeft, ammo.GetAmmo().TotalAmmo });
+
+			gun.SetActive(false);
+			gun.SetActive(true);
+			EngineLoop.Run(1f);
+			var zombie = Walker();
+			PlayerInput.Tap(zombie.HeadPos.x, zombie.HeadPos.y);
+			Assert.Equal("5/24", Player.Label("AmmoText"));
+
+			new CurrentAmmoManager();
+			Player.Raise(typeof(InPlay.Manager.InPlayManager), "RoundOver");
+			Assert.Empty(Debug.errors);
+		}
+
+		// A tip bullet's tip flies with it, so it reaches its target.
+		[Fact]
+		public void ATipBulletReachesItsTarget()
+		{
+			var bullet = new GameObject("TipBullet");
+			var flight = new BulletReachTargetStraTip(Vector2.zero, new Vector2(2f, 0f), 10f, 0.2f);
+			bool reached = false;
+			for (int i = 0; i < 60 && !reached; i++) flight.Update(bullet.transform, at => reached = true);
+			Assert.True(reached);
+		}
+
+		// A first unlock waits at the centre; a tap sends it to the rack once, at its collect speed (20 a second: 4 frames
+		// after the tap it is 1.3 from the centre), and a second tap in flight changes nothing.
+		[Fact]
+		public void AnUnlockedItemIsCollectedOnce()
+		{
+			Player.EnterLevel();
+			int collected = 0;
+			UnlockedItem.OnCollect += () => collected++;
+			Player.Raise(typeof(InPlay.Manager.GiftManager), "OnLoadGift", (int)ItemName.Shotgun, 0, true);
+			var item = GameObject.Find("UnlockedItem(Clone)");
+			Assert.True(Player.Play(() => item.GetComponent<Collider2D>().enabled, 5));
+			PlayerInput.Tap(item.transform.position.x, item.transform.position.y);
+			PlayerInput.Tap(item.transform.position.x, item.transform.position.y);
+			Assert.InRange(item.transform.position.magnitude, 1.2f, 1.5f);
+			Assert.True(Player.Play(() => !item.activeSelf, 5));
+			EngineLoop.Run(6f);
+			Assert.Equal(1, collected);
+			Assert.Empty(Debug.errors);
+		}
+
+		// Defence gifts rebuild the allies or the support defences: each stays once, the spike too.
+		[Fact]
+		public void DefenceGiftsRebuildTheAlliesWithoutTouchingTheSpike()
+		{
+			Shop(ItemName.Spike, 0);
+			Shop(ItemName.Hitman, 0);
+			Player.EnterLevel();
+			Player.Raise(typeof(InPlay.Manager.GiftManager), "OnLoadGift", (int)ItemName.FlameThrower, 0, false);
+			Player.Raise(typeof(InPlay.Manager.GiftManager), "OnLoadGift", (int)ItemName.Hitman, 0, false);
+			EngineLoop.Run(20f);
+			Assert.Equal(new[] { 1, 1, 1 }, new[] { Count("HitMan(Clone)"), Count("Burner(Clone)"), Count("Spike(Clone)") });
+			Assert.Empty(Debug.errors);
+		}
+
+		// A shocked zombie that dies is reported to the trap once by the check and once by the teardown, not every frame.
+		[Fact]
+		public void AShockedZombieThatDiesIsReportedOnce()
+		{
+			Player.EnterLevel();
+			var zombie = Walker();
+			var trap = new Trap();
+			var shock = General.Pool.GameObjectUtil.Instance.Instantiate(Storage.ResourceCenter.Instance.AccusElectric, zombie.transform.position);
+			shock.GetComponent<IAccuElectric>().Activated(zombie.transform, trap);
+			zombie.GetComponent<IEnemyGetShotListener_External>().OnGetShot(10000f);
+			EngineLoop.Run(0.5f);
+			Assert.InRange(trap.Reports, 1, 2);
+			Assert.Empty(Debug.errors);
+		}
+
+		// The picker test tool keeps the camera and layers that its scene gives it, in a copy as well.
+		[Fact]
+		public void APickerCopyFindsTheColliderUnderAScreenPoint()
+		{
+			var camera = new GameObject("Camera").AddComponent<Camera>();
+			camera.transform.position = new Vector3(0f, 0f, -10f);
+			var picker = new GameObject("Picker").AddComponent<Test.Select2d>();
+			object mask = new LayerMask();
+			Field(mask, "m_Mask", ~0);
+			Field(picker, "camera", camera);
+			Field(picker, "whatToHit", mask);
+			var target = new GameObject("Target");
+			target.AddComponent<CircleCollider2D>().radius = 0.5f;
+			target.transform.position = new Vector3(3f, 1f, 0f);
+			var copy = Object.Instantiate(picker.gameObject).GetComponent<Test.Select2d>();
+			Assert.Same(target, copy.Get(camera.WorldToScreenPoint(target.transform.position)));
 		}
 
 		[Fact]

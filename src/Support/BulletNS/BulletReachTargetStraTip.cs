@@ -10,8 +10,8 @@ namespace Support.BulletNS
     public class BulletReachTargetStraTip : ABulletReachTargetStra
     {
         /// <summary>
-        /// Fixed at construction and never moved, so the direction and distance stay the same on
-        /// every call.
+        /// Set at construction and moved with the bullet on every call, so the distance shrinks as
+        /// the bullet flies.
         /// </summary>
         Vector2 TipPos; 
 
@@ -23,7 +23,9 @@ namespace Support.BulletNS
         public override void Update(Transform transform, Action<Vector3> OnReachTarget)
         {
             this.transform = transform;
-            this.transform.Translate(Direction.normalized * Speed * Time.fixedDeltaTime, Space.World);
+            Vector2 step = Direction.normalized * Speed * Time.fixedDeltaTime;
+            this.transform.Translate(step, Space.World);
+            TipPos += step;
             if (IsReachTarget())
                 OnReachTarget((Vector3)CurrentPos);
         }

@@ -77,9 +77,12 @@ namespace Support.CollectableNS
 
         /// <summary>
         /// The target is read at this moment, so it uses the CollectorPos set during Initialize.
+        /// The collider and the 5-second wait stop here, so the item goes to the rack only once.
         /// </summary>
         private void MoveToRackNow()
         {
+            _collider.enabled = false;
+            StopAllCoroutines();
             targetRack = GetComponent<ICollectableTarget>().CollectorPos;
 
             isMovingIntoRack = true;

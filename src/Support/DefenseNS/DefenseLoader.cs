@@ -107,11 +107,13 @@ namespace Support.DefenseNS
         private void LoadFriend(GameObject prefab)
         {
             // totalFriend counts the friends added as children after the two anchors, and
-            // ResetDefenseSupport relies on this.
+            // ResetDefenseSupport relies on this. A friend rebuilt after the support defenses is
+            // moved before them, so the child order stays anchors, friends, support defenses.
             totalFriend++;
             Transform pos = friendPos.Dequeue();
 
             GameObject friend = Instantiate(prefab, pos.position, Quaternion.identity, transform);
+            friend.transform.SetSiblingIndex(totalFriend + 1);
             SpriteRenderer friendSprite = friend.GetComponent<SpriteRenderer>();
 
             if (friend.GetComponent<SpriteRenderer>() != null)

@@ -51,8 +51,8 @@ namespace Support.ExplosiveNS
 
         #region IAccuElectric
         /// <summary>
-        /// Must be called before the first Update, because Update reads iEnemyHP, which is only set
-        /// here.
+        /// Sets iEnemyHP and IsRun; Update reads iEnemyHP only while IsRun is set, and OnZeroHP
+        /// and Deactivated clear it.
         /// </summary>
         public void Activated(Transform Target, IAccu iAccu)
         {
@@ -97,7 +97,7 @@ namespace Support.ExplosiveNS
 
         private void Update()
         {
-            if (iEnemyHP.CurrentHp <= 0)
+            if (IsRun && iEnemyHP.CurrentHp <= 0)
             {
                 
                 OnZeroHP();

@@ -9,7 +9,7 @@ namespace Support.WeaponNS
         Animator animator;
         SpriteRenderer sprite;
         FlashBehaviour flashBehaviour;
-        void Start()
+        void Awake()
         {
             this.animator = GetComponent<Animator>();
             this.sprite = GetComponent<SpriteRenderer>();

@@ -30,9 +30,10 @@ namespace Support.WeaponNS
         [SerializeField]
         private bool UseAmmoManager = true;
 
-        private void Awake()
+        private void OnEnable()
         {
-            // Listeners are gathered once in Awake, so components added later are never called.
+            // Listeners are gathered and handlers added on every enable, matching the removal in
+            // OnDisable; components added later are called only after the next enable.
             weaponListeners = GetComponents<IWeaponListener>();
             shotListeners = GetComponents<IShotListener>();
             ammoReloadedListeners = GetComponents<IAmmoReloadedListener>();
@@ -87,7 +88,7 @@ namespace Support.WeaponNS
 
         private void OnDisable()
         {
-            // Unsubscribes with the same flags as Awake so each handler is removed only where it
+            // Unsubscribes with the same flags as OnEnable so each handler is removed only where it
             // was added.
             if (UseWeaponManager)
                 GetComponent<WeaponManager>().OnWeaponReady -= OnWeaponReadyRelay;

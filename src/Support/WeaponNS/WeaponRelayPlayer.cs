@@ -15,7 +15,7 @@ namespace Support.WeaponNS
         protected override void AfterAwake()
         {
             // Needs a PlayerWeaponManager on the same GameObject; this runs at the end of the base
-            // Awake.
+            // OnEnable.
             GetComponent<PlayerWeaponManager>().OnClickChange += WeaponRelay_OnClickChange;
 
         }

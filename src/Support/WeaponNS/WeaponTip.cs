@@ -16,7 +16,7 @@ namespace Support.WeaponNS
         private FacadePlayer mFacadePlayer;
 
        
-        void Start()
+        void Awake()
         {
             trans = GetComponent<Transform>();
         }

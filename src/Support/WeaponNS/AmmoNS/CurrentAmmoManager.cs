@@ -183,20 +183,20 @@ namespace Support.WeaponNS.AmmoNS
             }
             else
             {
-                int ammoLeft = 0;
+                int ammoLeft = CurrentAmmo.ammoLeft;
                 int totalAmmo = 0;
 
-                // The magazine is set to TotalPerReload, or to the whole reserve if that is
-                // smaller. Rounds left in the magazine are not added to it. For example,
-                // TotalPerReload 30 with reserve 50 gives 30 loaded and 20 kept, and reserve 10
-                // gives 10 loaded and 0 kept.
-                if (CurrentAmmo.TotalAmmo > iWeapon.Stats.TotalPerReload)
+                // The magazine is topped up to TotalPerReload from the reserve, or takes the whole
+                // reserve if that is smaller; rounds left in it are kept. For example,
+                // TotalPerReload 30 with 5 left and reserve 50 gives 30 loaded and 25 kept, and
+                // reserve 10 gives 15 loaded and 0 kept.
+                if (CurrentAmmo.TotalAmmo > iWeapon.Stats.TotalPerReload - CurrentAmmo.ammoLeft)
                 {
                     ammoLeft = iWeapon.Stats.TotalPerReload;
-                    totalAmmo = CurrentAmmo.TotalAmmo - ammoLeft;
+                    totalAmmo = CurrentAmmo.TotalAmmo - (ammoLeft - CurrentAmmo.ammoLeft);
                 }
                 else if (CurrentAmmo.TotalAmmo > 0)
-                    ammoLeft = CurrentAmmo.TotalAmmo;
+                    ammoLeft += CurrentAmmo.TotalAmmo;
                 SetChangeOnCurrentAmmo(ammoLeft, totalAmmo);
                 return ammoLeft > 0;
             }
@@ -241,8 +241,9 @@ namespace Support.WeaponNS.AmmoNS
         }
         public void OnChangeState(StateGame current)
         {
-            // Pushes the final count out when the round ends, restarts or is lost.
-            if (current == StateGame.End || current == StateGame.Restart || current == StateGame.GameOver)
+            // Pushes the final count out when the round ends, restarts or is lost, once a weapon
+            // has been selected.
+            if (!object.ReferenceEquals(CurrentAmmo, null) && (current == StateGame.End || current == StateGame.Restart || current == StateGame.GameOver))
             {
                 _OnChangeAmmo(CurrentAmmo);
             }

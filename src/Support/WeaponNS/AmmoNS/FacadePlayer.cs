@@ -66,6 +66,12 @@ namespace Support.WeaponNS.AmmoNS
             }
         }
 
+        void OnEnable()
+        {
+            // Re-adds what OnDisable removes on every later enable; Start adds it the first time.
+            if (weaponManager != null) StartCoroutine(WaitingTillReady());
+        }
+
         void OnDisable()
         {
             weaponManager.OnPullTrigger -= OnPullTrigger;

@@ -31,11 +31,11 @@ namespace Scenes
 			var banner = Node("LevelStart", canvas, false);
 			Add<LevelStartUI>("LevelStartUI", canvas).Set("levelMessage", banner).Set("textMessage", Label("LevelStartText", banner.transform));
 			// Where collected things fly to: the gold counter, the gate bar, the potions; the rack points for weapon and explosive gifts.
-			var to = Add<UICollectorPosition>("Collectors", canvas);
-			to.Set("coinCollector", Point("CoinCollector", to.transform, -8f, 5f)).Set("gateHealth", Point("GateHealth", to.transform, -4f, 5f))
-				.Set("potion", Point("PotionCollector", to.transform, 0f, 5f)).Set("weaponCollector", Point("WeaponCollector", to.transform, -8f, -5f));
+			var collectors = Add<UICollectorPosition>("Collectors", canvas);
+			collectors.Set("coinCollector", Point("CoinCollector", collectors.transform, -8f, 5f)).Set("gateHealth", Point("GateHealth", collectors.transform, -4f, 5f))
+				.Set("potion", Point("PotionCollector", collectors.transform, 0f, 5f)).Set("weaponCollector", Point("WeaponCollector", collectors.transform, -8f, -5f));
 			foreach (var slot in new[] { "explosiveRight", "explosiveMidleRight", "explosiveMidleLeft", "explosiveLeft" })
-				to.Set(slot, Point(slot, to.transform, 8f, -5f));
+				collectors.Set(slot, Point(slot, collectors.transform, 8f, -5f));
 		}
 
 		static Image Bar(string name, Transform parent)

@@ -83,7 +83,7 @@ namespace Support
             canvas.gameObject.SetActive(false);
         }
 
-        void IZeroHpListener.OnZeroHp(object objectFu)
+        void IZeroHpListener.OnZeroHp(object sender)
         {
             
         }

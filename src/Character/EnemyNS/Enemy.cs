@@ -268,7 +268,7 @@ namespace Character.EnemyNS
             GameObjectUtil.Instance.Destroy(gameObject);
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             // Turns off hits as soon as health reaches zero, before the death animation finishes.
             boxCollider.enabled = false;

@@ -111,7 +111,7 @@ namespace Character.EnemyNS
             }
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             StopStartClip();
 

@@ -45,7 +45,7 @@ namespace Character.EnemyNS
             effect.speed = 1;
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             effect.gameObject.SetActive(false);
         }

@@ -209,7 +209,7 @@ namespace Character.EnemyNS
             isFrozen = false;
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             zeroHp = true;
         }

@@ -81,7 +81,7 @@ namespace Character.EnemyNS
         /// Zero HP from either source marks the enemy dead. It also unsubscribes from
         /// animator-driven state changes, so the die state is not overwritten.
         /// </summary>
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             zeroHp = true;
             SetState(StateCharacter.Die);

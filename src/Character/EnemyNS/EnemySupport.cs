@@ -87,7 +87,7 @@ namespace Character.EnemyNS
         /// With cooldown on, listeners are told to stop around halting the coroutine, so a buff
         /// given before death is not left active.
         /// </summary>
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             if (hasCoolDown)
             {

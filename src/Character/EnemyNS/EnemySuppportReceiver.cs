@@ -120,7 +120,7 @@ namespace Character.EnemyNS
         /// Unsubscribing here means a dead enemy stops taking support even while its object stays
         /// active.
         /// </summary>
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             zeroHP = true;
             DisableEvents();

@@ -52,7 +52,7 @@ namespace Character.EnemyNS.EnemyAttackNS
         #endregion
 
         #region IZeroHpListener
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             OnStopAttack();
         }

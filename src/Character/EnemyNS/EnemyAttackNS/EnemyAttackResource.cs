@@ -167,7 +167,7 @@ namespace Character.EnemyNS.EnemyAttackNS
         }
 
         #region IZeroHpListener
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             zeroHp = true;
             EndAttack();

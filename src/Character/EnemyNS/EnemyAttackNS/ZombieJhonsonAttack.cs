@@ -60,7 +60,7 @@ namespace Character.EnemyNS.EnemyAttackNS
         {
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             startAttack = false;
 

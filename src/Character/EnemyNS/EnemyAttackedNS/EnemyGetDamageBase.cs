@@ -36,7 +36,7 @@ namespace Character.EnemyNS.EnemyAttackedNS
             }
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             // Set once health reaches zero, and cleared on pooled restart.
             zeroHp = true;

@@ -76,7 +76,7 @@ namespace Character.EnemyNS.EnemyAttackedNS
             if (!object.ReferenceEquals(OnStopProtectEnemy, null)) OnStopProtectEnemy();
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             isHpZero = true;
             TurnOffShield();

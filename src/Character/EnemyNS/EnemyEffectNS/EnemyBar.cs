@@ -122,12 +122,12 @@ namespace Character.EnemyNS.EnemyEffectNS
             }
         }
 
-        public override void OnZeroHp(object objectFu)
+        public override void OnZeroHp(object sender)
         {
             // The coroutines are stopped before the base handler marks the enemy dead, so no fade
             // can reapply alpha after the final SetAlpha(0).
             StopCoroutineBar();
-            base.OnZeroHp(objectFu);
+            base.OnZeroHp(sender);
             SetAlpha(0);
         }
 

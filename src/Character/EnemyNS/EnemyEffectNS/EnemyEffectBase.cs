@@ -17,7 +17,7 @@ namespace Character.EnemyNS.EnemyEffectNS
             isDead = false;
         }
 
-        public virtual void OnZeroHp(object objectFu)
+        public virtual void OnZeroHp(object sender)
         {
             End();
         }

@@ -57,9 +57,9 @@ namespace Character.EnemyNS.EnemyEffectNS
             }
         }
 
-        public override void OnZeroHp(object objectFu)
+        public override void OnZeroHp(object sender)
         {
-            base.OnZeroHp(objectFu);
+            base.OnZeroHp(sender);
             // Fire is hidden after the base handler marks the effect dead.
             OnStopBurning();
         }

@@ -66,9 +66,9 @@ namespace Character.EnemyNS.EnemyEffectNS
             SetFreezeAnimState(true);
         }
 
-        public override void OnZeroHp(object objectFu)
+        public override void OnZeroHp(object sender)
         {
-            base.OnZeroHp(objectFu);
+            base.OnZeroHp(sender);
             OnStopFreezing();
         }
 

@@ -73,7 +73,7 @@ namespace Character.EnemyNS.EnemyExtendableNS
             OnExtendReport();
         }
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
             // On death, a helmeted enemy plays the lost-helmet animation.
             if (iCharacter.ExtendType != ExtendType.None)

@@ -131,7 +131,7 @@ namespace Character.EnemyNS.EnemyMovementNS
         /// The buff is cleared without subtracting it from speed; speed is reset only when
         /// OnEnemyReady runs again.
         /// </summary>
-        public virtual void OnZeroHp(object objectFu)
+        public virtual void OnZeroHp(object sender)
         {
             extraSpeed = 0;
             received = false;

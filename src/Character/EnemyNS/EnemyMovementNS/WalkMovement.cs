@@ -91,9 +91,9 @@ namespace Character.EnemyNS.EnemyMovementNS
         }
 
 
-        public override void OnZeroHp(object objectFu)
+        public override void OnZeroHp(object sender)
         {
-            base.OnZeroHp(objectFu);
+            base.OnZeroHp(sender);
             zeroHP = true;
         }
 

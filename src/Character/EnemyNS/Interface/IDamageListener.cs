@@ -3,6 +3,6 @@ namespace Character.EnemyNS.Interface {
     /// Damage callback; the float parameter carries the amount.
     /// </summary>
     public interface IDamageListener {
-        void OnDamaged(float objectFu);
+        void OnDamaged(float damage);
     }
 }

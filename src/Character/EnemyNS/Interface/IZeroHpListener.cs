@@ -3,6 +3,6 @@ namespace Character.EnemyNS.Interface {
         /// <summary>
         /// Zero HP callback whose payload is typed object, so receivers must cast it.
         /// </summary>
-        void OnZeroHp(object objectFu);
+        void OnZeroHp(object sender);
     }
 }

@@ -25,9 +25,9 @@ namespace Character.EnemyNS.TonkNS
         }
 
 
-        public void OnZeroHp(object objectFu)
+        public void OnZeroHp(object sender)
         {
-            EnemyHp = (EnemyHp)objectFu;
+            EnemyHp = (EnemyHp)sender;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace CameraController
     public class CameraShaker : MonoBehaviour
     {
 
-        IEnumerator temp;
+        IEnumerator shakeRoutine;
         Vector3 startPos;
         [SerializeField]
         float duration = 1f;
@@ -61,7 +61,7 @@ namespace CameraController
             {
                 instance = this;
             }
-            temp = Shake(duration);
+            shakeRoutine = Shake(duration);
             startPos = transform.localPosition;
         }
 

@@ -46,8 +46,8 @@ namespace Character.EnemyNS
             if (isFreezed) { return; }
 
             BackwardValue = ValueConverter.GetHorizontalValue(range);
-            Vector3 t = transform.position;
-            transform.position=new Vector3(t.x,t.y,t.z);
+            Vector3 position = transform.position;
+            transform.position=new Vector3(position.x,position.y,position.z);
             // The push lasts Period seconds (0.3 by default) from the moment of the call; a new
             // call restarts the window.
             BackwardPeriod=Time.time+Period;

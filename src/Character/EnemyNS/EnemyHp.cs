@@ -161,10 +161,10 @@ namespace Character.EnemyNS
             // Healing is ignored at full HP or after death; the single & also evaluates the second
             // operand.
             if (((CurrentHp.Equals(defaultHP)) & (extraHealth > 0)) || zeroHP) { return; }
-            float temp = CurrentHp + extraHealth;
+            float healedHp = CurrentHp + extraHealth;
 
             // Healing is capped at the maximum: at 80 of 100 HP, a heal of 30 adds 20.
-            float value = (temp > defaultHP) ? (defaultHP - CurrentHp) : extraHealth;
+            float value = (healedHp > defaultHP) ? (defaultHP - CurrentHp) : extraHealth;
             if (value > 0)
             {
                 ShowDamageText(value, true);

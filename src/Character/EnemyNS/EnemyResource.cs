@@ -27,8 +27,8 @@ namespace Character.EnemyNS
         {
             // After any win the reward drops to a quarter, rounded up: 10 gives 2.5 which rounds
             // to 3.
-            float getResource = Mathf.Ceil(resource * .25f);
-            Resource = InPlay.Manager.InPlayCenter.Instance.HasEverWin ? (int)getResource : resource;
+            float quarterResource = Mathf.Ceil(resource * .25f);
+            Resource = InPlay.Manager.InPlayCenter.Instance.HasEverWin ? (int)quarterResource : resource;
         }
 
         public void DestroyResource()

@@ -46,9 +46,9 @@ namespace Character.EnemyNS
             topGatePoint = (Vector2)EnemyTargetManager.Instance.TopPoint.position;
             bottomGatePoint = (Vector2)EnemyTargetManager.Instance.BottomPoint.position;
 
-            Vector3 Tempt = GetTarget();
+            Vector3 gatePoint = GetTarget();
 
-            GatePos = new Vector3(Tempt.x, Tempt.y, transform.position.z);
+            GatePos = new Vector3(gatePoint.x, gatePoint.y, transform.position.z);
             // The start point sits on the right edge of the camera at the enemy's own height, so
             // DistanceWithGate is the horizontal path to the gate.
             StartPos = new Vector3(global::Resolution.PixelPerfectCamera.Right, transform.position.y, transform.position.z);

@@ -30,10 +30,10 @@ namespace Character.EnemyNS.EnemyAttackNS
         public void Exploade_AnimEvent()
         {
             // Builds a mask holding only the gate layer.
-            int layer = 1 << LayerMask.NameToLayer(Utility.HelperLayer.Gate);
+            int gateMask = 1 << LayerMask.NameToLayer(Utility.HelperLayer.Gate);
             // Only gate colliders within 0.4 units of the enemy are hit, and only the first one
             // found takes damage.
-            Collider2D[] colliders = Physics2D.OverlapCircleAll(transform.position, 0.4f, layer);
+            Collider2D[] colliders = Physics2D.OverlapCircleAll(transform.position, 0.4f, gateMask);
             if (colliders.Length > 0)
             {
                 Collider2D collider = colliders[0];

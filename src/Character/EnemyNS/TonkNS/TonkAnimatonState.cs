@@ -19,7 +19,7 @@ namespace Character.EnemyNS.TonkNS
         public Animator anim { get; private set; }
 
         StateMachine<StateCharacter> fsm;
-        EnemyTarget brain;
+        EnemyTarget enemyTarget;
         DieBehaviour[] dieBehaviours;
         SetBehaviour setBehaviour;
 
@@ -179,7 +179,7 @@ namespace Character.EnemyNS.TonkNS
         public void Init()
         {
             fsm = StateMachine<StateCharacter>.Initialize(this);
-            brain = GetComponent<EnemyTarget>();
+            enemyTarget = GetComponent<EnemyTarget>();
             anim = GetComponent<Animator>();
             EnableEvents();
         }

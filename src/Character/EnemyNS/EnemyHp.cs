@@ -121,7 +121,7 @@ namespace Character.EnemyNS
         {
             if (isReceiveHealth) { PlayReceivedHealthSound(); }
             GameObject target = isReceiveHealth ? HealthText : DamageText;
-            GameObject damageText = (GameObject)Instantiate(target, EnemyHeadPos, Quaternion.identity);
+            GameObject damageText = Instantiate(target, EnemyHeadPos, Quaternion.identity);
             damageText.transform.localScale = new Vector3(scale.x, scale.y, 1);
             // The amount is shown times 100, so 0.25 damage displays as 25.
             float amount = Mathf.RoundToInt(damage * 100);

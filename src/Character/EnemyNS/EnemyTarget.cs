@@ -65,10 +65,10 @@ namespace Character.EnemyNS
             // fixed column.
             if(iCharacter.Division == EnemyDivision.Fly)
             {
-                return (Vector2)new Vector2(topGatePoint.x, transform.position.y);
+                return new Vector2(topGatePoint.x, transform.position.y);
             }
 
-            return (Vector2)new Vector2(GetXPos(), transform.position.y);
+            return new Vector2(GetXPos(), transform.position.y);
         }
 
         public float GetSlope()

@@ -25,9 +25,9 @@ namespace Character.EnemyNS.EnemyMovementNS
         float amplitude;
         private Vector3 tempPosition;
         private bool moveLeft;
-        private float maxX;
-        private float minX;
-        private Vector2 minXProbability;
+        private float stopX;
+        private float turnX;
+        private Vector2 turnXRange;
 
         private float movement;
         private bool useSin;
@@ -44,13 +44,13 @@ namespace Character.EnemyNS.EnemyMovementNS
             tempPosition = transform.position;
             moveLeft = true;
             currentRange = GetPositionToStop(iCharacter.RangesAttack[0]);
-            maxX = currentRange.x;
-            // Patrols between the attack stop (maxX) and the right screen edge (minX); the names
-            // are reversed relative to the axis.
-            minX = PixelPerfectCamera.Right;
+            stopX = currentRange.x;
+            // Patrols between the attack stop (stopX) and a turn point (turnX) that starts at the
+            // right screen edge.
+            turnX = PixelPerfectCamera.Right;
             // Holds the middle of the patrol and the screen edge. These bound the random new turn
             // point: edge 10 and stop 4 give a random value between 7 and 10.
-            minXProbability = new Vector2(maxX + Mathf.Abs(maxX - minX) / 2, minX);
+            turnXRange = new Vector2(stopX + Mathf.Abs(stopX - turnX) / 2, turnX);
         }
 
         protected override void StartMovement()
@@ -78,15 +78,15 @@ namespace Character.EnemyNS.EnemyMovementNS
         /// </summary>
         private void CheckNextMove()
         {
-            if (transform.position.x >= minX)
+            if (transform.position.x >= turnX)
             {
                 moveLeft = true;
                 return;
             }
-            if(transform.position.x <= maxX)
+            if(transform.position.x <= stopX)
             {
                 moveLeft = false;
-                minX = Random.Range(minXProbability.x, minXProbability.y);
+                turnX = Random.Range(turnXRange.x, turnXRange.y);
             }
             
         }

@@ -225,9 +225,9 @@ namespace Character.EnemyNS
         private void OnClick(ButtonEnum type)
         {
             // Any button other than pause resumes the audio source.
-            Setup(type != ButtonEnum.ToPause);
+            SetPlaying(type != ButtonEnum.ToPause);
         }
-        void Setup(bool play)
+        void SetPlaying(bool play)
         {
             // In silent mode nothing is played or stopped.
             if (volumeMode == VolumeMode.silent) return;
@@ -245,12 +245,12 @@ namespace Character.EnemyNS
         {
             // Stops the audio source while frozen and plays it again when the freeze ends, even
             // for sounds that do not loop.
-            Setup(false);
+            SetPlaying(false);
         }
 
         public void OnStopFreezing()
         {
-            Setup(true);
+            SetPlaying(true);
         }
     }
 }

@@ -13,9 +13,9 @@ namespace Character.PlayerNS
     internal class WeaponManagerFlameThrower : IWeaponManager
     {
         private IWeapon mIWeapon;
-        public void SetIWeapon(IWeapon ii)
+        public void SetIWeapon(IWeapon weapon)
         {
-            mIWeapon = ii;
+            mIWeapon = weapon;
         }
         public IWeapon currentWeapon
         {
@@ -123,10 +123,10 @@ namespace Character.PlayerNS
             Childparticle.Play();
         }
 
-        private void SetSpeed(float a)
+        private void SetSpeed(float speed)
         {
-            MainParticle.startSpeed = a;
-            Childparticle.startSpeed = a;
+            MainParticle.startSpeed = speed;
+            Childparticle.startSpeed = speed;
         }
 
         private void Update()
@@ -185,13 +185,13 @@ namespace Character.PlayerNS
             }
         }
 
-        private void InitBullet(Vector3 Target, float speed)
+        private void InitBullet(Vector3 target, float speed)
         {
             // A hidden bullet is created under this transform every frame while firing, and it
             // carries the damage.
             GameObject go = Object.Instantiate(mInvisibleBullet, transform.position, transform.rotation, transform);
             IBullet iBullet = go.GetComponent<IBullet>();
-            iBullet.Initialize(Target, 100, speed);
+            iBullet.Initialize(target, 100, speed);
         }
     }
 }

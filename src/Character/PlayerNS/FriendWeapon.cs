@@ -35,11 +35,11 @@ namespace Character.PlayerNS
 
             // Stats come from the saved profile's level for this weapon, so the profile must
             // already hold weaponName.
-            UserItemModel mUserItem = GameManager.Instance.Profile.UserItem.GetByItemName(weaponName);
-            ItemLevelModel mItemLevel = GameManager.Instance.Profile.DataItem.GetCurrentItemLevel((ItemName)mUserItem.Id,
-                mUserItem.ItemLevelId);
+            UserItemModel userItem = GameManager.Instance.Profile.UserItem.GetByItemName(weaponName);
+            ItemLevelModel itemLevel = GameManager.Instance.Profile.DataItem.GetCurrentItemLevel((ItemName)userItem.Id,
+                userItem.ItemLevelId);
 
-            weaponsDict[weaponName].InitStats(mItemLevel.Stats);
+            weaponsDict[weaponName].InitStats(itemLevel.Stats);
             SetWeapon(weaponName);
 
             // The range is assigned from itself, so it keeps whatever InitStats gave it.

@@ -23,7 +23,7 @@ namespace Character.EnemyNS.EnemyMovementNS
         float horizontalSpeed;
         float verticalSpeed;
         float amplitude;
-        private Vector3 tempPosition;
+        private Vector3 pathPosition;
         private bool moveLeft;
         private float stopX;
         private float turnX;
@@ -41,7 +41,7 @@ namespace Character.EnemyNS.EnemyMovementNS
             // The draw is half sine and half cosine, giving fliers different vertical phases.
             movement = Random.Range(0f, 2f);
             useSin = movement <= 1 ? true : false;
-            tempPosition = transform.position;
+            pathPosition = transform.position;
             moveLeft = true;
             currentRange = GetPositionToStop(iCharacter.RangesAttack[0]);
             stopX = currentRange.x;
@@ -60,8 +60,8 @@ namespace Character.EnemyNS.EnemyMovementNS
 
         protected override void Move()
         {
-            tempPosition.x += HorizontalFrame;
-            transform.position = new Vector3(tempPosition.x, GetY(), tempPosition.z);
+            pathPosition.x += HorizontalFrame;
+            transform.position = new Vector3(pathPosition.x, GetY(), pathPosition.z);
             CheckNextMove();
         }
 

@@ -31,7 +31,7 @@ namespace Manager
         /// <summary>
         /// 86400 seconds.
         /// </summary>
-        protected override int GetDelay {  get { return 60 * 60 * 24; } }//one day in second timeline
+        protected override int GetDelay {  get { return ConstantData.DelayToWatchRewardedAds; } }//one day in second timeline
 
 
         void OnEnable()

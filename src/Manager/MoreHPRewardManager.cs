@@ -23,7 +23,7 @@ namespace Manager
 
         public int GetGateHP() {
             if (moreHP > 0)
-                return 20;
+                return ConstantData.HpReward;
             else
                 return 0;
         }

@@ -55,9 +55,9 @@ namespace Profile
         {
             Model      = new ProfileModel();
             Model.Name = databaseName;
-            Model.Gold = 300;
-            Model.Potion = 3;
-            Model.Energy = 8;
+            Model.Gold = ConstantData.FirstGold;
+            Model.Potion = ConstantData.FirstPoation;
+            Model.Energy = ConstantData.MaxEnergy;
             SyncItem(userItemManager.Models);
             SyncStage(stageManager.ProfileStageModel);
         }

@@ -6,8 +6,8 @@ namespace InPlay {
     /// Enemy arrival and zero HP notifications.
     /// </summary>
     public interface IEnemyListener {
-        void OnEnemyCome(ICharacter go);
+        void OnEnemyCome(ICharacter enemy);
 
-        void OnEnemyZeroHP(ICharacter go);
+        void OnEnemyZeroHP(ICharacter enemy);
     }
 }

@@ -86,12 +86,12 @@ namespace InPlay.Manager
             return (ItemName)System.Enum.Parse(typeof(ItemName), name);
         }
 
-        public void OnEnemyCome(ICharacter go)
+        public void OnEnemyCome(ICharacter enemy)
         {
         }
 
         // Drops with chance gifts left / enemies left in the wave.
-        public void OnEnemyZeroHP(ICharacter go)
+        public void OnEnemyZeroHP(ICharacter enemy)
         {
             if (gifts.Count > 0 && Random.Range(0, Mathf.Max(enemyLeft, 1)) < gifts.Count)
             {

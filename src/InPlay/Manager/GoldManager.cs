@@ -33,13 +33,13 @@ namespace InPlay.Manager
             EnemyAttackResource.takeCoin -= OnTakeCoin;
         }
 
-        public void OnEnemyCome(ICharacter go)
+        public void OnEnemyCome(ICharacter enemy)
         {
         }
 
-        public void OnEnemyZeroHP(ICharacter go)
+        public void OnEnemyZeroHP(ICharacter enemy)
         {
-            int gold = go.EnemyResource.Resource + go.EnemyResource.Bonus;
+            int gold = enemy.EnemyResource.Resource + enemy.EnemyResource.Bonus;
             if (gold <= 0)
             {
                 return;

@@ -97,7 +97,7 @@ namespace InPlay.Manager
 
 
 
-        public void OnEnemyZeroHP(ICharacter go)
+        public void OnEnemyZeroHP(ICharacter enemy)
         {
         }
     }

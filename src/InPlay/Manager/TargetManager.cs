@@ -53,19 +53,19 @@ namespace InPlay.Manager
             
         }
 
-        public void OnEnemyCome(ICharacter go)
+        public void OnEnemyCome(ICharacter enemy)
         {
-            enemies.Add(go);
+            enemies.Add(enemy);
         }
 
-        public void OnEnemyZeroHP(ICharacter go)
+        public void OnEnemyZeroHP(ICharacter enemy)
         {
-            RemoveEnemy(go);
+            RemoveEnemy(enemy);
         }
 
-        void RemoveEnemy(ICharacter go)
+        void RemoveEnemy(ICharacter enemy)
         {
-            enemies = GetWithRemove(enemies, go);
+            enemies = GetWithRemove(enemies, enemy);
 
         }
 

@@ -5,35 +5,35 @@ namespace InPlay.Events
 {
     public class InPlayExternalEvent : MonoBehaviour
     {
-        private IReleaseEnemyListener[] IBarrelListeners;
+        private IReleaseEnemyListener[] releaseEnemyListeners;
 
-        private static InPlayExternalEvent _Pri = null;
+        private static InPlayExternalEvent _instance = null;
 
         public static InPlayExternalEvent Instance {
 
             get 
             {
-                return _Pri;
+                return _instance;
             }
         }
 
         private void Start()
         {
-            if(_Pri==null)
+            if(_instance==null)
             {
-                _Pri=this;
-                IBarrelListeners=GetComponents<IReleaseEnemyListener>();
+                _instance=this;
+                releaseEnemyListeners=GetComponents<IReleaseEnemyListener>();
             }
         }
 
         public void ReleaseEnemy(ICharacter iCharacter)
         {
-            if(IBarrelListeners==null)
+            if(releaseEnemyListeners==null)
             {
                 return;
             }
-            for (int i = 0; i < IBarrelListeners.Length; i++) {
-                IBarrelListeners[i].OnReleaseEnemy(iCharacter);
+            for (int i = 0; i < releaseEnemyListeners.Length; i++) {
+                releaseEnemyListeners[i].OnReleaseEnemy(iCharacter);
             }
         }
 

@@ -12,7 +12,7 @@ namespace InPlay
     /// </summary>
     public class LevelProgressUI : MonoBehaviour,ILevelStartListeners
 	{
-		private IProgressBar ile;
+		private IProgressBar progressBar;
 		private float totalKill;
 
         void Awake()
@@ -22,7 +22,7 @@ namespace InPlay
 
         void Start()
         {
-            ile=GetComponent<IProgressBar>();
+            progressBar=GetComponent<IProgressBar>();
 			totalKill=0;
             Enemy.OnEnemyKilled +=OnEnemyKilled;
         }
@@ -34,13 +34,13 @@ namespace InPlay
         void OnEnemyKilled()
         {
             totalKill++;
-            ile.UpdateImage(totalKill);
+            progressBar.UpdateImage(totalKill);
         }
 
         public void OnLevelStart(ILevelService service)
         {
             totalKill=0;
-            ile.ResetImage(service.TotalEnemyInLevel,0);
+            progressBar.ResetImage(service.TotalEnemyInLevel,0);
         }
 	}
 }

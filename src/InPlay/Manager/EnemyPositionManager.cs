@@ -52,10 +52,10 @@ namespace InPlay.Manager
             possitionsForFly = new Vector3[3];
             // Even step across three fly slots: from maxYForFly down to 0, so the middle slot sits
             // halfway.
-            float percentageF = (minYForFly - maxYForFly) / (possitionsForFly.Length - 1);
+            float stepY = (minYForFly - maxYForFly) / (possitionsForFly.Length - 1);
             for (int i = 0; i < possitionsForFly.Length; i++)
             {
-                possitionsForFly[i] = new Vector3(startX, maxYForFly + (i * percentageF));
+                possitionsForFly[i] = new Vector3(startX, maxYForFly + (i * stepY));
             }
         }
 
@@ -108,26 +108,26 @@ namespace InPlay.Manager
             totalRate = (incomingEnemy <= minumunRate) ? minumunRate : incomingEnemy;
             totalRatePos = (incomingEnemy <= minumunRate) ? minumunRate : 2;
             int totalEnemy = totalRate * totalRatePos;
-            float persrentageY = (minYForLand - maxYforLand) / (totalEnemy - 1);
+            float stepY = (minYForLand - maxYforLand) / (totalEnemy - 1);
             int indexRate = 0;
             int indexRatePos = 0;
 
-            Vector3[] characters = new Vector3[totalRatePos];
+            Vector3[] row = new Vector3[totalRatePos];
             positionsForLand = new Vector3[totalEnemy];
             for (int i = 0; i < totalEnemy; i++)
             {
                 // Z is set to y so lower enemies get a different depth from higher ones.
-                Vector2 pos = new Vector2(startX, maxYforLand + (i * persrentageY));
+                Vector2 pos = new Vector2(startX, maxYforLand + (i * stepY));
                 float randomX = pos.x + Random.Range(0, 1.5f);
-                characters[indexRatePos] = new Vector3(randomX, pos.y, pos.y);
-                positionsForLand[i] = characters[indexRatePos];
+                row[indexRatePos] = new Vector3(randomX, pos.y, pos.y);
+                positionsForLand[i] = row[indexRatePos];
                 indexRatePos++;
                 if (indexRatePos == totalRatePos)
                 {
-                    landPos.Add(indexRate, characters);
+                    landPos.Add(indexRate, row);
                     indexRate++;
                     indexRatePos = 0;
-                    characters = new Vector3[totalEnemy];
+                    row = new Vector3[totalEnemy];
                 }
             }
             currentRateIndex = 0;
@@ -156,8 +156,8 @@ namespace InPlay.Manager
         /// </summary>
         public Vector3 GetSquencePos()
         {
-            Vector3[] v = landPos[currentRateIndex];
-            Vector3 pos = v[currentRatePosIndex];
+            Vector3[] row = landPos[currentRateIndex];
+            Vector3 pos = row[currentRatePosIndex];
             currentRateIndex++;
             if (currentRateIndex == totalRate)
             {
@@ -168,9 +168,9 @@ namespace InPlay.Manager
 
         public Vector3 GetRandomPos()
         {
-            int t = Random.Range(0, totalRate);
-            int p = Random.Range(0, totalRatePos);
-            return landPos[t][p];
+            int row = Random.Range(0, totalRate);
+            int slot = Random.Range(0, totalRatePos);
+            return landPos[row][slot];
         }
 
         public Vector3 GetRandomPos(Character.EnemyNS.Enum.EnemyDivision division)

@@ -63,7 +63,7 @@ namespace InPlay.Manager
         /// Fly enemies are shifted right and pinned to y 1. Each spawn adds 0.1 to z so overlapping
         /// enemies get distinct depth.
         /// </summary>
-        protected GameObject CreateEnemy(GameObject go, Vector3 position, EnemyModel model)
+        protected GameObject CreateEnemy(GameObject prefab, Vector3 position, EnemyModel model)
         {
             var dataModel = Storage.EnemyData.Instance.GetEnemyModel(model);
             if (dataModel.Division == EnemyDivision.Fly)
@@ -72,7 +72,7 @@ namespace InPlay.Manager
                 position.y = 1f;
             }
             position.z += zEnemy;
-            var inst = GameObjectUtil.Instance.Instantiate(go, position);
+            var inst = GameObjectUtil.Instance.Instantiate(prefab, position);
             ICharacter character = inst.GetComponent<ICharacter>();
             character.InitModel(model, dataModel);
             inst.GetComponent<EnemyHp>().OnZeroHp += OnZeroHp;
@@ -113,14 +113,14 @@ namespace InPlay.Manager
 
         void OnReleaseEnemyFromNoisy(EnemyModel model, GameObject prefab)
         {
-            var g = CreateEnemy(prefab, enemyPosition.GetRandomPos(), model);
-            g.GetComponent<ICharacter>().EnemyResource.DestroyResource();
+            var enemy = CreateEnemy(prefab, enemyPosition.GetRandomPos(), model);
+            enemy.GetComponent<ICharacter>().EnemyResource.DestroyResource();
         }
 
         void SpecificEnemySpawner_OnSpawnEnemy(EnemyModel model, GameObject prefab)
         {
-            var g = CreateEnemy(prefab, enemyPosition.GetRandomPos(), model);
-            g.GetComponent<ICharacter>().EnemyResource.DestroyResource();
+            var enemy = CreateEnemy(prefab, enemyPosition.GetRandomPos(), model);
+            enemy.GetComponent<ICharacter>().EnemyResource.DestroyResource();
         }
 
         protected GameObject GetEnemy(int id)

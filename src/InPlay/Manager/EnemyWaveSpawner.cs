@@ -109,22 +109,22 @@ namespace InPlay.Manager
 
             while (TotalEnemyWaveLeft > 0)
             {
-                int Dec = 0;
+                int skipped = 0;
                 int rate = TotalEnemyWaveInRate;
                 // Bursts above one may drop an enemy; the reload is then shortened by one second
                 // to match.
                 if (rate > 1)
                 {
-                    Dec = Random.Range(0, 2);
-                    rate -= Dec;
+                    skipped = Random.Range(0, 2);
+                    rate -= skipped;
                 }
                 for (int i = 0; i < rate; i++)
                 {
                     SpawnEnemyWave();
                     yield return new WaitForSeconds(Random.Range(0.1f, 0.4f));
                 }
-                float AnotherWaiting = rateReload - Dec;
-                yield return new WaitForSeconds(AnotherWaiting);
+                float reload = rateReload - skipped;
+                yield return new WaitForSeconds(reload);
                 enemyPosition.UpdateRatePos();
             }
         }

@@ -83,8 +83,8 @@ namespace InPlay.Manager
                     {
                         // The prefab is loaded once per unit inside the loop, so Total of 3 loads
                         // the same path three times.
-                        string PathPrefab = HelperPath.GetFullEnemyPath(HelperEnemy.Instance.GetPrefabName(specificEnemy.Model.PrefabId));
-                        GameObject prefabEnemy = Resources.Load<GameObject>(PathPrefab);
+                        string prefabPath = HelperPath.GetFullEnemyPath(HelperEnemy.Instance.GetPrefabName(specificEnemy.Model.PrefabId));
+                        GameObject prefabEnemy = Resources.Load<GameObject>(prefabPath);
 
                         OnReleaseReport(specificEnemy.Model, prefabEnemy);
 

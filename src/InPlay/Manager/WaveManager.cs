@@ -156,14 +156,14 @@ namespace InPlay.Manager
 
             // Taken before the re-enqueue so the loop rotates only the waves that were still
             // waiting.
-            var Length = wavesQueue.Count;
+            var waitingWaves = wavesQueue.Count;
 
             // Puts the current wave at the back, then rotates the others behind it so it comes out
             // first again. With waiting waves [B, C] and current A, [B, C, A] becomes [A, B, C].
             wavesQueue.Enqueue(waveModel);
 
 
-            for (int i = 0; i < Length; i++)
+            for (int i = 0; i < waitingWaves; i++)
             {
                 var model = wavesQueue.Dequeue();
                 wavesQueue.Enqueue(model);

@@ -194,14 +194,14 @@ namespace Storage
         public void SetTime(int currentStageId, int currentLevelId, float newTime)
         {
             float currentTime = ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Time;
-            var temp = newTime;
+            var bestTime = newTime;
             if (currentTime > 0)
             {
-                temp = newTime < currentTime ? newTime : currentTime;
+                bestTime = newTime < currentTime ? newTime : currentTime;
             }
-            else temp = newTime;
+            else bestTime = newTime;
 
-            ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Time = temp;
+            ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Time = bestTime;
 
         }
 
@@ -232,9 +232,9 @@ namespace Storage
             return ProfileStages[stageId].Levels.Where(l => l.Id == levelId).FirstOrDefault();
         }
 
-        public void PlayLevel(int currenstStageId, int currentLevelId)
+        public void PlayLevel(int currentStageId, int currentLevelId)
         {
-            ProfileStages[currenstStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Play = true;
+            ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Play = true;
         }
     }
 }

@@ -25,6 +25,6 @@ namespace StageNS.Manager.Interface {
         /// </summary>
         void SetTime(int currentStageId, int currentLevelId, float time);
 
-        void PlayLevel(int currenstStageId, int currentLevelId);
+        void PlayLevel(int currentStageId, int currentLevelId);
     }
 }

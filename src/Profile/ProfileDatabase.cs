@@ -29,8 +29,7 @@ namespace Profile
                 if(canLoad(HelperPath.Profile.Path)) {
                     BinaryFormatter bFormat = new BinaryFormatter();
                     using FileStream file   = File.Open(HelperPath.Profile.Path, FileMode.Open);
-                    var             data    = bFormat.Deserialize(file);
-                    Model                   = (ProfileModel) data;
+                    Model                   = (ProfileModel) bFormat.Deserialize(file);
                     file.Close();
                 } 
                 else {

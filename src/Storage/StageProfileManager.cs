@@ -34,11 +34,11 @@ namespace Storage
         {
             get
             {
-                return ((IEnumerable<StageProfileModel>) ProfileStages.Values).ToArray();
+                return ProfileStages.Values.ToArray();
             }
         }
 
-        public IStageService StageService { get { return (IStageService)this; } }
+        public IStageService StageService { get { return this; } }
 
         IDictionary<int, StageProfileModel> ProfileStages { get; set; }
 
@@ -150,9 +150,8 @@ namespace Storage
                 return;
 
             int nextStageId = currentStageId + 1;
-            LevelProfileModel nextLevel = default(LevelProfileModel);
             ProfileStages[nextStageId].Open = true;
-            nextLevel = ProfileStages[nextStageId].Levels.Where(l => l.Id == 1).FirstOrDefault();
+            LevelProfileModel nextLevel = ProfileStages[nextStageId].Levels.Where(l => l.Id == 1).FirstOrDefault();
             nextLevel.Open = true;
         }
 

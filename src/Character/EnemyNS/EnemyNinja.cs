@@ -66,7 +66,7 @@ namespace Character.EnemyNS
             jumpDownBehaviour = animator.GetBehaviour<OnJumpDownBehaviour>();
             jumpUpBehaviour.OnJumpUpExit += OnJumpUpExit;
             jumpDownBehaviour.OnJumpDownEnter += OnJumpDownEnter;
-            jumpDownBehaviour.OnJUmpDownExit += OnJumpDownExit;
+            jumpDownBehaviour.OnJumpDownExit += OnJumpDownExit;
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Character.EnemyNS
         {
             jumpUpBehaviour.OnJumpUpExit -= OnJumpUpExit;
             jumpDownBehaviour.OnJumpDownEnter -= OnJumpDownEnter;
-            jumpDownBehaviour.OnJUmpDownExit -= OnJumpDownExit;
+            jumpDownBehaviour.OnJumpDownExit -= OnJumpDownExit;
         }
 
         public void OnEnemyReady(ICharacter iEnemy)

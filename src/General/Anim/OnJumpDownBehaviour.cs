@@ -7,7 +7,7 @@ namespace General.Anim
     {
         public delegate void JumpDelegate();
         public event JumpDelegate OnJumpDownEnter;
-        public event JumpDelegate OnJUmpDownExit;
+        public event JumpDelegate OnJumpDownExit;
 
         override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
         {
@@ -19,9 +19,9 @@ namespace General.Anim
 
         override public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
         {
-            if (OnJUmpDownExit != null)
+            if (OnJumpDownExit != null)
             {
-                OnJUmpDownExit();
+                OnJumpDownExit();
             }
         }
     }

@@ -47,7 +47,7 @@ namespace Resolution
             
             
             
-            InitWordPosition();
+            InitWorldPosition();
             // With a perspective camera pixelsToUnits stays 1, so Width is plain half the screen
             // width in pixels.
             Width = Screen.width / 2.0f / pixelsToUnits;
@@ -55,7 +55,7 @@ namespace Resolution
 
         
 
-        void InitWordPosition()
+        void InitWorldPosition()
         {
             Vector2 bottomLeft = camera.ScreenToWorldPoint(Vector2.zero);
             // Top and Right mirror the bottom-left corner, which holds only while the camera is

@@ -46,9 +46,9 @@ namespace LocalAds.Manager
             // EncodeToPNG needs a readable texture.
             byte[] textureBytes = texture.EncodeToPNG();
 
-            string conv = System.Convert.ToBase64String(textureBytes);
+            string encoded = System.Convert.ToBase64String(textureBytes);
             string saved = PlayerPrefsCenter.Instance.GetString(textureKey);
-            if (conv != saved)
+            if (encoded != saved)
             {
                 SaveTexture(texture);
             }

@@ -97,10 +97,10 @@ namespace LocalAds.Data.Manager
 
             // Only the JSON download has this limit. The image download waits with no timeout.
             double waitingTimeInSecond = 3f; //3 seconds
-            var time = new Timer(waitingTimeInSecond);
+            var timer = new Timer(waitingTimeInSecond);
             while (!www.isDone)
             {
-                if (time.IsTimeOut)
+                if (timer.IsTimeOut)
                 {
                     // The scene load is started before the request is disposed and the coroutine
                     // ends.

@@ -11,7 +11,7 @@ namespace InPlay.Manager
     public class InPlayRelay : MonoBehaviour
     {
         IEnemyListener[] enemyListeners;
-        EnemyWaveSpawner enemyWaveSpawnerNew;
+        EnemyWaveSpawner enemyWaveSpawner;
         TargetManager targetManager;
 
         public delegate void EnemyDeath(int Id);
@@ -50,20 +50,20 @@ namespace InPlay.Manager
         {
             // The spawner is looked up in OnEnable, before Start fills enemyListeners, so an enemy
             // event before Start would find the array null.
-            enemyWaveSpawnerNew = GetComponent<EnemyWaveSpawner>();
-            if (enemyWaveSpawnerNew != null)
+            enemyWaveSpawner = GetComponent<EnemyWaveSpawner>();
+            if (enemyWaveSpawner != null)
             {
-                enemyWaveSpawnerNew.OnEnemyCome += EnemySpawner_OnEnemyCome;
-                enemyWaveSpawnerNew.OnEnemyLeave += EnemySpawner_OnEnemyLeave;
+                enemyWaveSpawner.OnEnemyCome += EnemySpawner_OnEnemyCome;
+                enemyWaveSpawner.OnEnemyLeave += EnemySpawner_OnEnemyLeave;
             }
         }
 
         void OnDisable()
         {
-            if (enemyWaveSpawnerNew != null)
+            if (enemyWaveSpawner != null)
             {
-                enemyWaveSpawnerNew.OnEnemyCome -= EnemySpawner_OnEnemyCome;
-                enemyWaveSpawnerNew.OnEnemyLeave -= EnemySpawner_OnEnemyLeave;
+                enemyWaveSpawner.OnEnemyCome -= EnemySpawner_OnEnemyCome;
+                enemyWaveSpawner.OnEnemyLeave -= EnemySpawner_OnEnemyLeave;
             }
         }
 

@@ -29,8 +29,7 @@ namespace Profile
                 if(canLoad(HelperPath.Profile.Path)) {
                     BinaryFormatter bFormat = new BinaryFormatter();
                     using FileStream file   = File.Open(HelperPath.Profile.Path, FileMode.Open);
-                    var             data    = bFormat.Deserialize(file);
-                    Model                   = (ProfileModel) data;
+                    Model                   = (ProfileModel) bFormat.Deserialize(file);
                     file.Close();
                 } 
                 else {
@@ -55,9 +54,9 @@ namespace Profile
         {
             Model      = new ProfileModel();
             Model.Name = databaseName;
-            Model.Gold = 300;
-            Model.Potion = 3;
-            Model.Energy = 8;
+            Model.Gold = ConstantData.FirstGold;
+            Model.Potion = ConstantData.FirstPoation;
+            Model.Energy = ConstantData.MaxEnergy;
             SyncItem(userItemManager.Models);
             SyncStage(stageManager.ProfileStageModel);
         }

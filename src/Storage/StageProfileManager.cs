@@ -34,11 +34,11 @@ namespace Storage
         {
             get
             {
-                return ((IEnumerable<StageProfileModel>) ProfileStages.Values).ToArray();
+                return ProfileStages.Values.ToArray();
             }
         }
 
-        public IStageService StageService { get { return (IStageService)this; } }
+        public IStageService StageService { get { return this; } }
 
         IDictionary<int, StageProfileModel> ProfileStages { get; set; }
 
@@ -150,9 +150,8 @@ namespace Storage
                 return;
 
             int nextStageId = currentStageId + 1;
-            LevelProfileModel nextLevel = default(LevelProfileModel);
             ProfileStages[nextStageId].Open = true;
-            nextLevel = ProfileStages[nextStageId].Levels.Where(l => l.Id == 1).FirstOrDefault();
+            LevelProfileModel nextLevel = ProfileStages[nextStageId].Levels.Where(l => l.Id == 1).FirstOrDefault();
             nextLevel.Open = true;
         }
 
@@ -194,14 +193,14 @@ namespace Storage
         public void SetTime(int currentStageId, int currentLevelId, float newTime)
         {
             float currentTime = ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Time;
-            var temp = newTime;
+            var bestTime = newTime;
             if (currentTime > 0)
             {
-                temp = newTime < currentTime ? newTime : currentTime;
+                bestTime = newTime < currentTime ? newTime : currentTime;
             }
-            else temp = newTime;
+            else bestTime = newTime;
 
-            ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Time = temp;
+            ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Time = bestTime;
 
         }
 
@@ -232,9 +231,9 @@ namespace Storage
             return ProfileStages[stageId].Levels.Where(l => l.Id == levelId).FirstOrDefault();
         }
 
-        public void PlayLevel(int currenstStageId, int currentLevelId)
+        public void PlayLevel(int currentStageId, int currentLevelId)
         {
-            ProfileStages[currenstStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Play = true;
+            ProfileStages[currentStageId].Levels.Where(l => l.Id == currentLevelId).FirstOrDefault().Play = true;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Utility
         private const int helm1Id = 0;
         private const int helm2Id = 1;
         private const int shieldId = 2;
-        private static BinaryConverter _Secret = null;
+        private static BinaryConverter _instance = null;
         #endregion
 
         #region CONSTRUCTION
@@ -50,11 +50,11 @@ namespace Utility
         {
             get
             {
-                if (_Secret == null)
+                if (_instance == null)
                 {
-                    _Secret = new BinaryConverter();
+                    _instance = new BinaryConverter();
                 }
-                return _Secret;
+                return _instance;
             }
         }
 

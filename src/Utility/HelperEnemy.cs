@@ -62,7 +62,7 @@ namespace Utility{
         public readonly string ZombieSakeraKing = "ZombieSakeraKing";
 
         #endregion
-        private static HelperEnemy _Secret = null;
+        private static HelperEnemy _instance = null;
         #region Construction
         /// <summary>
         /// Private so that every lookup goes through the one shared Instance, which fills the maps
@@ -80,11 +80,11 @@ namespace Utility{
         {
             get
             {
-                if (_Secret == null)
+                if (_instance == null)
                 {
-                    _Secret = new HelperEnemy();
+                    _instance = new HelperEnemy();
                 }
-                return _Secret;
+                return _instance;
             }
         }
         #endregion

@@ -27,8 +27,7 @@ public class AddGoldTest: MonoBehaviour {
 		// Text that is not a whole number in int range gives 0 gold instead of an error.
 		try
 		{
-			var result = int.Parse(inputField.text);
-			return result;
+			return int.Parse(inputField.text);
 		}
 		catch (System.Exception ex)
 		{

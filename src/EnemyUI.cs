@@ -90,9 +90,9 @@ public class EnemyUI : MonoBehaviour, IPointerDownHandler
     {
         // Order matters: highlights update first, then the panel text, then this card's picture
         // goes into the detail slot.
-        OnItemSelected((int)IdEnemy, OpenEnemy);
+        OnItemSelected(IdEnemy, OpenEnemy);
         if (ShowItemDetails != null)
-            ShowItemDetails((int)IdEnemy, OpenEnemy);
+            ShowItemDetails(IdEnemy, OpenEnemy);
         SetZombieDetail();
     }
 

@@ -22,6 +22,6 @@ public class ExplosiveTest : MonoBehaviour
         GameObject Go = Resources.Load<GameObject>("Support/Explosive/Accu");
         // The bomb is parented under the first child. If this object has no children, GetChild(0)
         // throws UnityException.
-        GameObject a = (GameObject)Instantiate(Go, Pos, Quaternion.identity, transform.GetChild(0).transform);
+        Instantiate(Go, Pos, Quaternion.identity, transform.GetChild(0).transform);
     }
 }

@@ -19,7 +19,7 @@ public class MuzzleTest : MonoBehaviour
     {
         while (true)
         {
-            GameObject gp = (GameObject)Instantiate(Go);
+            GameObject gp = Instantiate(Go);
             yield return new WaitForSeconds(0.1f);
 
             Destroy(gp);

@@ -13,7 +13,7 @@ public class Pivot : MonoBehaviour
 
         // Sprite pivot is in pixels; normalizing gives direction only, for example (50, 100) logs
         // about (0.45, 0.89).
-        Vector2 pivot = new Vector2((float)spriteRenderer.sprite.pivot.x, (float)spriteRenderer.sprite.pivot.y);
+        Vector2 pivot = new Vector2(spriteRenderer.sprite.pivot.x, spriteRenderer.sprite.pivot.y);
         Debug.Log($"pivot {pivot.normalized}");
 
     }

@@ -9,7 +9,7 @@ namespace TEST
             // of this object at Start.
             GameObject Go = Resources.Load<GameObject>(@"Support/Explosive/AcidRain");
 
-            var Temp = Instantiate(Go, transform);
+            Instantiate(Go, transform);
         }
     }
 }

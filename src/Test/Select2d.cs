@@ -43,7 +43,7 @@ namespace Test
         public GameObject Get(Vector3 screenPosition)
         {
             RaycastHit2D hit = Hit(screenPosition);
-            return ((bool)hit) ? hit.transform.gameObject : null;
+            return hit ? hit.transform.gameObject : null;
         }
 
         /// <summary>

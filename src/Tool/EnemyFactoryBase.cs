@@ -173,7 +173,7 @@ namespace Tool {
         }
 
         Transform GetEffectClone(GameObject prefab, Vector3 pos, Transform parent, float widht, float heiht) {
-            GameObject tempObj = (GameObject)Instantiate(prefab, pos, Quaternion.identity, parent);
+            GameObject tempObj = Instantiate(prefab, pos, Quaternion.identity, parent);
             // z scale is fixed at 1, so only width and height change the effect's size.
             tempObj.transform.localScale = new Vector3(widht, heiht, 1.0f);
             return tempObj.transform;

@@ -10,8 +10,7 @@ namespace Utility
         public static Quaternion GetRotationToTarget(Vector3 position, Vector3 target)
         {
             var angle = GetAngleToTarget(position, target);
-            var rotation = Quaternion.AngleAxis(angle, Vector3.forward);
-            return rotation;
+            return Quaternion.AngleAxis(angle, Vector3.forward);
         }
 
         public static Quaternion GetRotationToTarget(Transform transform, Vector3 position, Vector3 target, float RotationSpeed = 10000f)

@@ -51,7 +51,7 @@ namespace Utility
                         maxRate = Mathf.Max(maxRate, n.Rate);
                         maxRange = Mathf.Max(maxRange, n.Range);
                         maxDuration = Mathf.Max(maxDuration, n.Duration);
-                        maxItemNoisy = Mathf.Max(maxItemNoisy, (float)n.Noisy);
+                        maxItemNoisy = Mathf.Max(maxItemNoisy, n.Noisy);
                         maxHealth = Mathf.Max(maxHealth, n.Health);
                     }
                 }

@@ -28,7 +28,7 @@ namespace Assets.Scripts.Test
             var go = Resources.Load<GameObject>("Support/Explosive/Accu");
             // The explosive is parented under the first child, so this object must have at least
             // one child.
-            var child = Instantiate(go, Pos, Quaternion.identity, transform.GetChild(0).transform);
+            Instantiate(go, Pos, Quaternion.identity, transform.GetChild(0).transform);
         }
     }
 }

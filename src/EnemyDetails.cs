@@ -15,10 +15,10 @@ public class EnemyDetails : MonoBehaviour
     ZombieDetail Zombies;
 
     /// <summary>
-    /// EnemyUI passes its unlocked flag as EnemyLocked, so true here means the enemy is unlocked
-    /// and its details are shown.
+    /// EnemyUI passes its unlocked flag, so true here means the enemy is unlocked and its details
+    /// are shown.
     /// </summary>
-    void ShowEnemyDetails(int EnemyId, bool EnemyLocked)
+    void ShowEnemyDetails(int EnemyId, bool EnemyUnlocked)
     {
         Language current = LanguageManager.Instance.CurrentLanguage;
         // Alignment is set before the early return so the placeholder text also follows the
@@ -26,7 +26,7 @@ public class EnemyDetails : MonoBehaviour
         SetAligment(current);
 
         // _________Lock by Detail___________
-        if (!EnemyLocked)
+        if (!EnemyUnlocked)
         {
             EnemyName.text = " ???? ";
             EnemyDetail.text = LanguageManager.Instance.GetTranslatedWord("You must kill it first");

@@ -11,7 +11,7 @@ public class EnemyUI : MonoBehaviour, IPointerDownHandler
     /// <summary>
     /// The second argument carries the unlocked flag, where true means unlocked.
     /// </summary>
-    public delegate void SelectItem(int ZombieId, bool Locked);
+    public delegate void SelectItem(int ZombieId, bool Unlocked);
     public static event SelectItem OnItemSelected;
     public static event SelectItem ShowItemDetails;
 

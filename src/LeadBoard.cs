@@ -19,7 +19,7 @@ public class LeadBoard : MonoBehaviour
 	[SerializeField]
 	private Text BestTimerText;
 
-	private float BestTimerTest;
+	private float bestTime;
 
 	private StageEnum currentStage;
 
@@ -53,11 +53,11 @@ public class LeadBoard : MonoBehaviour
 	private void ShowItem(StageEnum Stage, int Level)
 	{
 		currentStage = Stage;
-		BestTimerTest = GameManager.Instance.Profile.Stage.GetLevelProfile((int)Stage, Level).Time;
+		bestTime = GameManager.Instance.Profile.Stage.GetLevelProfile((int)Stage, Level).Time;
 		// A zero time, meaning never finished, shows placeholder text.
-		if ((int)BestTimerTest != 0)
+		if ((int)bestTime != 0)
 		{
-			OnShowTimes((int)BestTimerTest);
+			OnShowTimes((int)bestTime);
 		}
 		else
 		{

@@ -81,12 +81,12 @@ namespace Assets.Scripts.Test
 
             // Kill calls this only when damageEnemy is true, so from there the enemy branch is
             // always taken.
-            Collider2D gate = damageEnemy ? GetEnemyCollider() : GetGateCollider();
+            Collider2D target = damageEnemy ? GetEnemyCollider() : GetGateCollider();
 
-            if (gate != null)
+            if (target != null)
             {
                 // The enemy collider must carry IEnemyGetShotListener_External.
-                gate.GetComponent<IEnemyGetShotListener_External>().OnGetShot(damage);
+                target.GetComponent<IEnemyGetShotListener_External>().OnGetShot(damage);
             }
         }
 
@@ -117,8 +117,8 @@ namespace Assets.Scripts.Test
         {
             // Turns the layer index into a bit mask: layer 9 gives 1 << 9 = 512. An unknown name
             // gives -1, and 1 << -1 is int.MinValue, which is layer 31.
-            int layer = 1 << LayerMask.NameToLayer(layerName);
-            Collider2D[] colliders = Physics2D.OverlapCircleAll(center, 0.1f, layer, float.PositiveInfinity, float.PositiveInfinity);
+            int layerMask = 1 << LayerMask.NameToLayer(layerName);
+            Collider2D[] colliders = Physics2D.OverlapCircleAll(center, 0.1f, layerMask, float.PositiveInfinity, float.PositiveInfinity);
             // Returns null when no collider on that layer is found within 0.1 units of the point.
             if (colliders.Length > 0)
             {

@@ -47,11 +47,11 @@ namespace Assets.Scripts.Test.Enemy
             // selectors[count] throws IndexOutOfRangeException.
             for (int  i = 1; i <= 24; i++)
             {
-                string name = HelperEnemy.Instance.GetPrefabName(i);
+                string prefabName = HelperEnemy.Instance.GetPrefabName(i);
                 // If the path has no asset, Resources.Load returns null, and that null is stored
                 // without a check.
-                GameObject gameObject = Resources.Load<GameObject>(HelperPath.GetFullEnemyPath(name));
-                zombiesPrefab.Add(i, gameObject);
+                GameObject prefab = Resources.Load<GameObject>(HelperPath.GetFullEnemyPath(prefabName));
+                zombiesPrefab.Add(i, prefab);
                 selectors[count].Init(i, HelperEnemy.Instance.GetEnemyName(i));
                 count++;
             }
@@ -63,8 +63,8 @@ namespace Assets.Scripts.Test.Enemy
         void Spawn(int key)
         {
             // An id outside 1..24 throws KeyNotFoundException.
-            GameObject go = zombiesPrefab[key];
-            CreateEnemy(go, pos, GetManualModel(key));
+            GameObject prefab = zombiesPrefab[key];
+            CreateEnemy(prefab, pos, GetManualModel(key));
         }
         /// <summary>
         /// Every test spawn uses the same model: no extension, no shield, probability 1.

@@ -59,21 +59,21 @@ public class EnemyDetails : MonoBehaviour
     void SetEnemyDetailText(string textsDetail, Language language)
     {
         string[] detailValues = textsDetail.Split('_');
-        string temp = string.Empty;
+        string detailText = string.Empty;
 
         if (language == Language.Arabic)
         {
             // The value comes before the label, and the colon goes on the label's left, so the
             // line reads right to left.
-            temp = "<color=brown>" + detailValues[2] + "</color> "+ GetArabicLabel(ToughnessText) + " \n"
+            detailText = "<color=brown>" + detailValues[2] + "</color> "+ GetArabicLabel(ToughnessText) + " \n"
            + "<color=brown>" + detailValues[1] + "</color>" + GetArabicLabel(SpeedText) + "\n\n" + detailValues[0];
         }
         else
         {
-            temp = Getlabel(ToughnessText) + "<color=brown>" + detailValues[0] + "</color> \n"
+            detailText = Getlabel(ToughnessText) + "<color=brown>" + detailValues[0] + "</color> \n"
                 +  Getlabel(SpeedText) +"<color=brown>" + detailValues[1] + "</color>" + "\n\n" + detailValues[2];
         }
-        EnemyDetail.text = temp;
+        EnemyDetail.text = detailText;
     }
     string Getlabel(string text) {    return text + " : "; }
     string GetArabicLabel(string text) {    return " : " + text; }

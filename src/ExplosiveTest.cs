@@ -7,7 +7,7 @@ public class ExplosiveTest : MonoBehaviour
     /// <summary>
     /// Loops forever, placing one bomb at (5, -1, 0) every 30 seconds.
     /// </summary>
-    IEnumerator TEStE()
+    IEnumerator DropBombs()
     {
         while (true)
         {

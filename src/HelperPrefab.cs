@@ -15,28 +15,28 @@ public class HelperPrefab : ScriptableObject {
 	/// Position is set before parenting, so pos is a world position, not a local offset.
 	/// </summary>
 	public static Transform GetTipTransform(GameObject tempEnemy,Vector3 pos) {
-		GameObject temp = new GameObject("Tip");
-		temp.GetComponent<Transform>().position = pos;
-		temp.GetComponent<Transform>().parent = tempEnemy.transform;
-		return temp.transform;
+		GameObject tip = new GameObject("Tip");
+		tip.GetComponent<Transform>().position = pos;
+		tip.GetComponent<Transform>().parent = tempEnemy.transform;
+		return tip.transform;
 	}
 
 	/// <summary>
 	/// Sets position then parent, keeping the given world position.
 	/// </summary>
 	public static void TargetForSniperPrefab(GameObject tempEnemy,float x = -15.0f,float y = 162.0f,float z = 0.0f) {
-		GameObject temp = new GameObject("Target");
-		temp.GetComponent<Transform>().position = new Vector3(x,y,z);
-		temp.GetComponent<Transform>().SetParent(tempEnemy.GetComponent<Transform>());
+		GameObject target = new GameObject("Target");
+		target.GetComponent<Transform>().position = new Vector3(x,y,z);
+		target.GetComponent<Transform>().SetParent(tempEnemy.GetComponent<Transform>());
 	}
 
 	/// <summary>
 	/// Parents first, then sets the world position; the result is the same as the overload above.
 	/// </summary>
 	public static void TargetForSniperPrefab(GameObject tempEnemy, Vector3 targetPos) {
-		GameObject temp = new GameObject("Target");
-		temp.transform.parent = tempEnemy.transform;
-		temp.transform.position = targetPos;
+		GameObject target = new GameObject("Target");
+		target.transform.parent = tempEnemy.transform;
+		target.transform.position = targetPos;
 	}
 
 	public static void HealthPrefab(GameObject tempEnemy) {

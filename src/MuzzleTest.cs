@@ -8,21 +8,21 @@ public class MuzzleTest : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(Jeelo());
+        StartCoroutine(Flicker());
     }
 
     /// <summary>
     /// A copy of Go is created, destroyed 0.1 seconds later and replaced at once, so one copy
     /// exists at a time.
     /// </summary>
-    IEnumerator Jeelo()
+    IEnumerator Flicker()
     {
         while (true)
         {
-            GameObject gp = Instantiate(Go);
+            GameObject muzzle = Instantiate(Go);
             yield return new WaitForSeconds(0.1f);
 
-            Destroy(gp);
+            Destroy(muzzle);
         }
     }
     void Update()

@@ -11,18 +11,18 @@ public class TimeTest : MonoBehaviour
         DateTime prev = new DateTime(2018, 2, 11, 10, 10, 0);
         DateTime current = new DateTime(2018, 2, 11, 10, 13, 0);
 
-        var tempPlay = current - prev;
+        var elapsed = current - prev;
         // Seconds plus minutes only; hours and days of the span are dropped, here giving 180.
-        var num = tempPlay.Seconds + (tempPlay.Minutes * 60);
+        var seconds = elapsed.Seconds + (elapsed.Minutes * 60);
 
-        if (num >= 0)
+        if (seconds >= 0)
         {
-            // Whole periods of time seconds: 180 gives min 1 and leaves num 60.
-            min = (num - (num % time)) / time;
-            num -= (time * min);
+            // Whole periods of time seconds: 180 gives min 1 and leaves seconds 60.
+            min = (seconds - (seconds % time)) / time;
+            seconds -= (time * min);
         }
 
-        if (num < 0)
+        if (seconds < 0)
         {
 
         }

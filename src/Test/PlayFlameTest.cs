@@ -24,7 +24,7 @@ namespace Test
 
         void Start()
         {
-            StartCoroutine(TEST());
+            StartCoroutine(BurnTargets());
         }
 
         void Stop()
@@ -46,16 +46,16 @@ namespace Test
         /// toward it, sets particle speed to the distance and plays. A target 4 units away gives
         /// speed 4.
         /// </summary>
-        IEnumerator TEST()
+        IEnumerator BurnTargets()
         {
             while (true)
             {
-              Transform aa  = FlameThrowerSpawnerTest.Instance.GetTarget();
-                if (aa != null)
+              Transform target  = FlameThrowerSpawnerTest.Instance.GetTarget();
+                if (target != null)
                 {
-                    aa.GetComponent<FlameTargetTest>().OnFlame(10);
-                    float speed = Vector2.Distance(this.transform.position, aa.position);
-                    this.transform .RotateFu(aa.position,10000);
+                    target.GetComponent<FlameTargetTest>().OnFlame(10);
+                    float speed = Vector2.Distance(this.transform.position, target.position);
+                    this.transform .RotateFu(target.position,10000);
                     SetSpeed(speed);
                     Play();
                 }
@@ -70,10 +70,10 @@ namespace Test
             }
         }
 
-        void SetSpeed(float a)
+        void SetSpeed(float speed)
         {
-            MainParticle.startSpeed = a;
-            Childparticle.startSpeed = a;
+            MainParticle.startSpeed = speed;
+            Childparticle.startSpeed = speed;
         }
     }
 }

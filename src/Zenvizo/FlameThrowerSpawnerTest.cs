@@ -31,14 +31,14 @@ namespace Zenvizo
 
         void Start()
         {
-            StartCoroutine(HellBoy());
+            StartCoroutine(SpawnTargets());
         }
 
         /// <summary>
         /// Every 2 seconds this tries to spawn a target, so a full set of 10 builds up over about
         /// 20 seconds.
         /// </summary>
-        IEnumerator HellBoy()
+        IEnumerator SpawnTargets()
         {
             while (true)
             {
@@ -57,11 +57,11 @@ namespace Zenvizo
             {
                 Vector3 SpawnPos = new Vector3(Random.Range(-3f, 10f), Random.Range(-3f, 3f) , 0);
                 var go = Instantiate(TargetPrefabs, SpawnPos, Quaternion.identity);
-                FlameTargetTest Comp = go.GetComponent<FlameTargetTest>();
+                FlameTargetTest target = go.GetComponent<FlameTargetTest>();
                 // The handler is subscribed here so a dead target removes itself from Enemies and
                 // frees its slot for a new spawn.
-                Comp.OnDestroy += FlameThrowerSpawnerTest_OnDestroy;
-                Enemies.Add(Comp);
+                target.OnDestroy += FlameThrowerSpawnerTest_OnDestroy;
+                Enemies.Add(target);
             }
 
         }
@@ -70,12 +70,12 @@ namespace Zenvizo
         /// Unsubscribes from the event, then finds the target by instance ID and removes only the
         /// first match.
         /// </summary>
-        private void FlameThrowerSpawnerTest_OnDestroy(FlameTargetTest go)
+        private void FlameThrowerSpawnerTest_OnDestroy(FlameTargetTest target)
         {
-            go.OnDestroy -= FlameThrowerSpawnerTest_OnDestroy;
+            target.OnDestroy -= FlameThrowerSpawnerTest_OnDestroy;
             for(int i = 0; i< Enemies.Lenght; i++)
             {
-                if(go.GetInstanceID() == Enemies.GetElement(i).GetInstanceID())
+                if(target.GetInstanceID() == Enemies.GetElement(i).GetInstanceID())
                 {
                     Enemies.Remove(i);
                     break;

@@ -12,7 +12,7 @@ namespace Assets.Scripts.Test
         /// Places an Accu explosive at (5, -1) every 30 seconds. Nothing in this class starts the
         /// loop.
         /// </summary>
-        IEnumerator TEStE()
+        IEnumerator DropBombs()
         {
             while (true)
             {

@@ -86,10 +86,10 @@ public class EnemyDetails : MonoBehaviour
     private void OnEnable()
     {
         // Keep this paired with the removal in OnDisable so a disabled panel gets no card events.
-        EnemyUI.ShowItemDetails += ShowEnemyDetails; ;
+        EnemyUI.ShowItemDetails += ShowEnemyDetails;
     }
     private void OnDisable()
     {
-        EnemyUI.ShowItemDetails -= ShowEnemyDetails; ;
+        EnemyUI.ShowItemDetails -= ShowEnemyDetails;
     }
 }

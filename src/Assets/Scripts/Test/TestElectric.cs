@@ -12,7 +12,7 @@ namespace Assets.Scripts.Test
         /// Places an Accu explosive at (5, -1) every 30 seconds. Nothing in this class starts the
         /// loop.
         /// </summary>
-        IEnumerator TEStE()
+        IEnumerator DropBombs()
         {
             while (true)
             {
@@ -28,7 +28,7 @@ namespace Assets.Scripts.Test
             var go = Resources.Load<GameObject>("Support/Explosive/Accu");
             // The explosive is parented under the first child, so this object must have at least
             // one child.
-            var child = Instantiate(go, Pos, Quaternion.identity, transform.GetChild(0).transform);
+            Instantiate(go, Pos, Quaternion.identity, transform.GetChild(0).transform);
         }
     }
 }

@@ -15,10 +15,10 @@ public class EnemyDetails : MonoBehaviour
     ZombieDetail Zombies;
 
     /// <summary>
-    /// EnemyUI passes its unlocked flag as EnemyLocked, so true here means the enemy is unlocked
-    /// and its details are shown.
+    /// EnemyUI passes its unlocked flag, so true here means the enemy is unlocked and its details
+    /// are shown.
     /// </summary>
-    void ShowEnemyDetails(int EnemyId, bool EnemyLocked)
+    void ShowEnemyDetails(int EnemyId, bool EnemyUnlocked)
     {
         Language current = LanguageManager.Instance.CurrentLanguage;
         // Alignment is set before the early return so the placeholder text also follows the
@@ -26,7 +26,7 @@ public class EnemyDetails : MonoBehaviour
         SetAligment(current);
 
         // _________Lock by Detail___________
-        if (!EnemyLocked)
+        if (!EnemyUnlocked)
         {
             EnemyName.text = " ???? ";
             EnemyDetail.text = LanguageManager.Instance.GetTranslatedWord("You must kill it first");
@@ -59,21 +59,21 @@ public class EnemyDetails : MonoBehaviour
     void SetEnemyDetailText(string textsDetail, Language language)
     {
         string[] detailValues = textsDetail.Split('_');
-        string temp = string.Empty;
+        string detailText = string.Empty;
 
         if (language == Language.Arabic)
         {
             // The value comes before the label, and the colon goes on the label's left, so the
             // line reads right to left.
-            temp = "<color=brown>" + detailValues[2] + "</color> "+ GetArabicLabel(ToughnessText) + " \n"
+            detailText = "<color=brown>" + detailValues[2] + "</color> "+ GetArabicLabel(ToughnessText) + " \n"
            + "<color=brown>" + detailValues[1] + "</color>" + GetArabicLabel(SpeedText) + "\n\n" + detailValues[0];
         }
         else
         {
-            temp = Getlabel(ToughnessText) + "<color=brown>" + detailValues[0] + "</color> \n"
+            detailText = Getlabel(ToughnessText) + "<color=brown>" + detailValues[0] + "</color> \n"
                 +  Getlabel(SpeedText) +"<color=brown>" + detailValues[1] + "</color>" + "\n\n" + detailValues[2];
         }
-        EnemyDetail.text = temp;
+        EnemyDetail.text = detailText;
     }
     string Getlabel(string text) {    return text + " : "; }
     string GetArabicLabel(string text) {    return " : " + text; }
@@ -86,10 +86,10 @@ public class EnemyDetails : MonoBehaviour
     private void OnEnable()
     {
         // Keep this paired with the removal in OnDisable so a disabled panel gets no card events.
-        EnemyUI.ShowItemDetails += ShowEnemyDetails; ;
+        EnemyUI.ShowItemDetails += ShowEnemyDetails;
     }
     private void OnDisable()
     {
-        EnemyUI.ShowItemDetails -= ShowEnemyDetails; ;
+        EnemyUI.ShowItemDetails -= ShowEnemyDetails;
     }
 }

@@ -11,7 +11,7 @@ public class EnemyUI : MonoBehaviour, IPointerDownHandler
     /// <summary>
     /// The second argument carries the unlocked flag, where true means unlocked.
     /// </summary>
-    public delegate void SelectItem(int ZombieId, bool Locked);
+    public delegate void SelectItem(int ZombieId, bool Unlocked);
     public static event SelectItem OnItemSelected;
     public static event SelectItem ShowItemDetails;
 
@@ -90,9 +90,9 @@ public class EnemyUI : MonoBehaviour, IPointerDownHandler
     {
         // Order matters: highlights update first, then the panel text, then this card's picture
         // goes into the detail slot.
-        OnItemSelected((int)IdEnemy, OpenEnemy);
+        OnItemSelected(IdEnemy, OpenEnemy);
         if (ShowItemDetails != null)
-            ShowItemDetails((int)IdEnemy, OpenEnemy);
+            ShowItemDetails(IdEnemy, OpenEnemy);
         SetZombieDetail();
     }
 

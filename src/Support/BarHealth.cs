@@ -15,7 +15,7 @@ namespace Support
     {
         Image image;
         Transform canvas;
-        GameObject go;
+        GameObject barUI;
 
         void Start()
         {
@@ -24,10 +24,10 @@ namespace Support
             canvas.gameObject.SetActive(false);
 
             GameObject prefab = Resources.Load<GameObject>(HelperPath.Support.BarUI);
-            go = Instantiate(prefab, GetCanvasTrans().position, GetCanvasTrans().rotation, GetCanvasTrans());
-            var childInGo = go.transform.GetChild(0);
+            barUI = Instantiate(prefab, GetCanvasTrans().position, GetCanvasTrans().rotation, GetCanvasTrans());
+            var childInBar = barUI.transform.GetChild(0);
 
-            image = childInGo.GetComponent<Image>();
+            image = childInBar.GetComponent<Image>();
             image.fillAmount = 1;
         }
 
@@ -51,7 +51,7 @@ namespace Support
         public void Shutdown()
         {
             StopAllCoroutines();
-            Destroy(go);
+            Destroy(barUI);
         }
 
         public void OnChangeHP(float defaultHP, float currentHP)

@@ -50,15 +50,15 @@ namespace Support.CollectableNS
 
         Vector3 lastEnemyPos;
 
-        public void OnEnemyCome(ICharacter go)
+        public void OnEnemyCome(ICharacter enemy)
         {
         }
 
-        public void OnEnemyZeroHP(ICharacter go)
+        public void OnEnemyZeroHP(ICharacter enemy)
         {
             // Only the most recent zero-HP enemy is kept, so every later drop uses its head
             // position.
-            lastEnemyPos = go.HeadPos;
+            lastEnemyPos = enemy.HeadPos;
         }
 
         private void LoadGift(int userItemId, int total, bool unlock)

@@ -77,11 +77,11 @@ namespace Support.ExplosiveNS
                 // head.
                 float rand = UnityEngine.Random.Range(0.5f, -1);
                 Vector3 Last = new Vector3(iCharacter.HeadPos.x, iCharacter.HeadPos.y + rand);
-                Vector3[] xx = new Vector3[] { transform.position, Last };
+                Vector3[] positions = new Vector3[] { transform.position, Last };
 
                 for (int i = 0; i < lr.Length; i++)
                 {
-                    lr[i].SetPositions(xx);
+                    lr[i].SetPositions(positions);
                 }
                 // Cycles through the child line renderers one at a time, 0.04 s each, to give a
                 // flicker.

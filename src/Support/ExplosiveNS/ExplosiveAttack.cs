@@ -86,11 +86,10 @@ namespace Support.ExplosiveNS
 
         private float GetDamageArea(Vector3 targetPos, Vector3 centerPos)
         {
-            Vector3 xx = targetPos - centerPos;
-            float xxx = Vector2.Distance(targetPos, centerPos);
+            float distance = Vector2.Distance(targetPos, centerPos);
             // Linear falloff; for example with Range 4, distance 1 and Damage 100, the rate is
             // 0.75 and the damage 75.
-            float rate = (stats.Range - xxx) / stats.Range;
+            float rate = (stats.Range - distance) / stats.Range;
             float damage = rate * stats.Damage;
             return damage;
         }

@@ -83,8 +83,8 @@ namespace Support.ExplosveNS
             // Places the emitter along the top edge, moved by the object's z rotation; for example
             // z = 180 gives sin(0) = 0, so it sits exactly at Top.
             float angle = transform.eulerAngles.z - 180;
-            float xx = Resolution.PixelPerfectCamera.Width * Mathf.Sin(angle * Mathf.Deg2Rad);
-            transform.position = new Vector2(0, Resolution.PixelPerfectCamera.Top - xx);
+            float offset = Resolution.PixelPerfectCamera.Width * Mathf.Sin(angle * Mathf.Deg2Rad);
+            transform.position = new Vector2(0, Resolution.PixelPerfectCamera.Top - offset);
         }
         private void StopLigting()
         {

@@ -37,13 +37,13 @@ public class Bounce : MonoBehaviour, ICollectableListener, IRecycle
     IEnumerator BouncingEnumerator(){
 
             // Starting phase of 0.45 rad puts the item partway up the first arc.
-            float corner = 45f/ 100;
+            float angle = 45f/ 100;
             while (Amplitudo > 0)
             {
             Vector3 coinPos = transform.position;
             // Only y is driven; x and z stay where they are.
-            transform.position = new Vector3(coinPos.x, GetYPos(corner) + originalPos.y,coinPos.z);
-            corner += Utility.ValueConverter.GetVerticalValue(15f/100);
+            transform.position = new Vector3(coinPos.x, GetYPos(angle) + originalPos.y,coinPos.z);
+            angle += Utility.ValueConverter.GetVerticalValue(15f/100);
             yield return null;
             }
 
@@ -52,9 +52,9 @@ public class Bounce : MonoBehaviour, ICollectableListener, IRecycle
     /// <summary>
     /// A negative sine is folded upward, making a bounce, and each fold lowers Amplitudo.
     /// </summary>
-    float GetYPos(float corner){
+    float GetYPos(float angle){
 
-            float output = Amplitudo * Mathf.Sin(corner);
+            float output = Amplitudo * Mathf.Sin(angle);
 
             if(output < 0){
                     output = Mathf.Abs(output);

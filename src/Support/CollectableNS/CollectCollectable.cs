@@ -50,8 +50,7 @@ public class CollectCollectable : MonoBehaviour, IAutomaticCollect, IRecycle
     }
 
     IEnumerator StateControl(){
-            // The name reads backward: true while the item is still farther than maxDistance.
-            while (IsReachTarget)
+            while (IsFarFromTarget)
             {
             MoveToTarget();
 
@@ -68,7 +67,7 @@ public class CollectCollectable : MonoBehaviour, IAutomaticCollect, IRecycle
         transform.position = Vector2.MoveTowards((Vector2) transform.position,(Vector2)targetPos, speed * Time.deltaTime);
     }
 
-    bool IsReachTarget{
+    bool IsFarFromTarget{
 
             get{
                     return Distance > maxDistance;

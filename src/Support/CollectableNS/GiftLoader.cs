@@ -88,11 +88,11 @@ namespace Support.CollectableNS
             OnLoadGiftReport();
         }
 
-        private void OnCollect(GiftItem unlockedItem)
+        private void OnCollect(GiftItem giftItem)
         {
             // Unsubscribing here keeps a pooled GiftItem from calling back twice if it is reused.
             canLoadGift = true;
-            unlockedItem.OnCollectedIntoRack -= OnCollect;
+            giftItem.OnCollectedIntoRack -= OnCollect;
         }
 
         private GameObject GetPrefab(bool unlock)

@@ -24,7 +24,7 @@ namespace Support.ExplosiveNS
         IAccu iAccu;
         ICharacter iCharacter;
         IEnemyHP iEnemyHP;
-        IShockListener iShotListener;
+        IShockListener iShockListener;
         private bool IsRun;
         private IEnumerator EnumeratorRender;
         private IEnumerator EnumeratorAttack;
@@ -58,7 +58,7 @@ namespace Support.ExplosiveNS
         {
             ID = Target.gameObject.GetInstanceID();
             this.iAccu = iAccu;
-            iShotListener = Target.GetComponent<IShockListener>();
+            iShockListener = Target.GetComponent<IShockListener>();
             iCharacter = Target.GetComponent<ICharacter>();
             iEnemyHP = Target.GetComponent<IEnemyHP>();
             EnumeratorRender = RunningRendering();
@@ -113,9 +113,9 @@ namespace Support.ExplosiveNS
             while (IsRun)
             {
                 SFXAudioFactory.PlayWithAutoDestroy(Clip, transform);
-                iShotListener.OnShocked(iAccu.Damage);
+                iShockListener.OnShocked(iAccu.Damage);
                 yield return new WaitForSeconds(iAccu.Rate);
-                iShotListener.OnShockedStop();
+                iShockListener.OnShockedStop();
             }
         }
 
@@ -128,7 +128,7 @@ namespace Support.ExplosiveNS
 
         private void StopAttackCoroution()
         {
-            iShotListener.OnShockedStop();
+            iShockListener.OnShockedStop();
             StopCoroutine(EnumeratorAttack);
         }
 

@@ -41,7 +41,7 @@ namespace Support.Language
         void SaveJsonToModel()
         {
             languages = new Dictionary<string, string[]>();
-            var words = new string[languageIndex]; 
+            var words = new string[languageCount]; 
             for (int i = 0; i < RootLanguage.languages.Length; i++)
             {
                 words = RootLanguage.languages[i].words;
@@ -86,7 +86,7 @@ namespace Support.Language
         #region Translate
         const string languageKey = "Language";
         private List<ITranslator> Translators = new List<ITranslator>();
-		const int languageIndex = 5;
+		const int languageCount = 5;
         public void Register(ITranslator translator)
         {
             Translators.Add(translator);

@@ -16,7 +16,7 @@ namespace Support.Language
         Language defaultType;
         Language currentLanguage;
         const string languageKey = "Language";
-        int languageIndex;
+        int languageCount;
         int currentIndex;
         #endregion
         public delegate void ChangeLanguage(Language language);
@@ -32,7 +32,7 @@ namespace Support.Language
             languageImage = GetComponent<Image>();
             defaultType = Language.English;
             // Count of enum values; the cycling wrap-around bound.
-            languageIndex = Enum.GetValues(typeof(Language)).Length;
+            languageCount = Enum.GetValues(typeof(Language)).Length;
         }
         private void SetUp()
         {
@@ -81,7 +81,7 @@ namespace Support.Language
         public void NextLanguage()
         {
             currentIndex++;
-            if (currentIndex > languageIndex - 1)
+            if (currentIndex > languageCount - 1)
             {
                 currentIndex = 0;
             }
@@ -96,7 +96,7 @@ namespace Support.Language
             currentIndex--;
             if (currentIndex < 0)
             {
-                currentIndex = languageIndex - 1;
+                currentIndex = languageCount - 1;
             }
             SetCurrentLanguage();
         }

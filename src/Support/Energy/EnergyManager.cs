@@ -3,6 +3,7 @@ using Manager;
 using Support.PotionNS;
 using System;
 using UnityEngine;
+using Utility;
 
 namespace Support.Energy
 {
@@ -56,10 +57,10 @@ namespace Support.Energy
 
         private void Start()
         {
-            maxEnergy = 8;
+            maxEnergy = ConstantData.MaxEnergy;
 
             //7 minutes
-            delayToFillEnergyInSecond = 420;
+            delayToFillEnergyInSecond = ConstantData.DelayToFillEnergyInSecond;
 
             currentEnergy = GameManager.Instance.Profile.Model.Energy;
             // Also runs on a profile reset: the running refill stops and the views get the new value.

@@ -68,7 +68,7 @@ namespace Support.Language
 			string key = string.Empty;
 			for (int i = 0; i < words.Length; i++)
 			{
-				if(i == 3)
+				if(i == (int)Language.Arabic)
 				{
 					// Column 3 is reshaped for Arabic in place, so the stored row holds the shaped
 					// text as well.

@@ -31,7 +31,7 @@ namespace Support
         /// </summary>
         private void SetAcidRain()
         {
-            var acidRain = Instantiate(ResourceCenter.Instance.AcidRain, transform);
+            Instantiate(ResourceCenter.Instance.AcidRain, transform);
         }
     }
 }

@@ -64,7 +64,7 @@ public class CollectCollectable : MonoBehaviour, IAutomaticCollect, IRecycle
     void MoveToTarget()
     {
         // MoveTowards never overshoots, so the loop ends once within maxDistance.
-        transform.position = Vector2.MoveTowards((Vector2) transform.position,(Vector2)targetPos, speed * Time.deltaTime);
+        transform.position = Vector2.MoveTowards(transform.position,targetPos, speed * Time.deltaTime);
     }
 
     bool IsFarFromTarget{

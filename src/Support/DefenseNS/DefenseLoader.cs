@@ -97,7 +97,7 @@ namespace Support.DefenseNS
         /// <param name="prefab">objek yang dimuat</param>
         private void LoadDefense(GameObject prefab)
         {
-            GameObject defense = Instantiate(prefab, transform);
+            Instantiate(prefab, transform);
         }
 
         /// <summary>
@@ -114,7 +114,6 @@ namespace Support.DefenseNS
 
             GameObject friend = Instantiate(prefab, pos.position, Quaternion.identity, transform);
             friend.transform.SetSiblingIndex(totalFriend + 1);
-            SpriteRenderer friendSprite = friend.GetComponent<SpriteRenderer>();
 
             if (friend.GetComponent<SpriteRenderer>() != null)
             {

@@ -104,7 +104,7 @@ namespace Support.MotionNS
 			if (valid0 && valid1)
 			{
 				// Takes the earliest positive hit time.
-				T = (float)Mathf.Min((float)T0, (float)T1);
+				T = Mathf.Min((float)T0, (float)T1);
 			}
 			else
 			{

@@ -75,7 +75,7 @@ namespace Support.DefenseNS.SpikeNS
         private IEnumerator AttackEnemyIEnumerator()
         {
             //Mencari musuh di sekitar spike
-            enemyColliders = Finder.GetObjectInCircleArea((Vector2)transform.position, rangeAttack, HelperLayer.Enemy);
+            enemyColliders = Finder.GetObjectInCircleArea(transform.position, rangeAttack, HelperLayer.Enemy);
             DamageEnemies(enemyColliders);
 
             yield return new WaitForSeconds(itemLevel.StatsNonWeapon.Rate);

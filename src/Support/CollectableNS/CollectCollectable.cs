@@ -50,8 +50,7 @@ public class CollectCollectable : MonoBehaviour, IAutomaticCollect, IRecycle
     }
 
     IEnumerator StateControl(){
-            // The name reads backward: true while the item is still farther than maxDistance.
-            while (IsReachTarget)
+            while (IsFarFromTarget)
             {
             MoveToTarget();
 
@@ -65,10 +64,10 @@ public class CollectCollectable : MonoBehaviour, IAutomaticCollect, IRecycle
     void MoveToTarget()
     {
         // MoveTowards never overshoots, so the loop ends once within maxDistance.
-        transform.position = Vector2.MoveTowards((Vector2) transform.position,(Vector2)targetPos, speed * Time.deltaTime);
+        transform.position = Vector2.MoveTowards(transform.position,targetPos, speed * Time.deltaTime);
     }
 
-    bool IsReachTarget{
+    bool IsFarFromTarget{
 
             get{
                     return Distance > maxDistance;

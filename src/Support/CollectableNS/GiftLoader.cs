@@ -50,15 +50,15 @@ namespace Support.CollectableNS
 
         Vector3 lastEnemyPos;
 
-        public void OnEnemyCome(ICharacter go)
+        public void OnEnemyCome(ICharacter enemy)
         {
         }
 
-        public void OnEnemyZeroHP(ICharacter go)
+        public void OnEnemyZeroHP(ICharacter enemy)
         {
             // Only the most recent zero-HP enemy is kept, so every later drop uses its head
             // position.
-            lastEnemyPos = go.HeadPos;
+            lastEnemyPos = enemy.HeadPos;
         }
 
         private void LoadGift(int userItemId, int total, bool unlock)
@@ -88,11 +88,11 @@ namespace Support.CollectableNS
             OnLoadGiftReport();
         }
 
-        private void OnCollect(GiftItem unlockedItem)
+        private void OnCollect(GiftItem giftItem)
         {
             // Unsubscribing here keeps a pooled GiftItem from calling back twice if it is reused.
             canLoadGift = true;
-            unlockedItem.OnCollectedIntoRack -= OnCollect;
+            giftItem.OnCollectedIntoRack -= OnCollect;
         }
 
         private GameObject GetPrefab(bool unlock)

@@ -24,7 +24,7 @@ namespace Support.ExplosiveNS
         IAccu iAccu;
         ICharacter iCharacter;
         IEnemyHP iEnemyHP;
-        IShockListener iShotListener;
+        IShockListener iShockListener;
         private bool IsRun;
         private IEnumerator EnumeratorRender;
         private IEnumerator EnumeratorAttack;
@@ -58,7 +58,7 @@ namespace Support.ExplosiveNS
         {
             ID = Target.gameObject.GetInstanceID();
             this.iAccu = iAccu;
-            iShotListener = Target.GetComponent<IShockListener>();
+            iShockListener = Target.GetComponent<IShockListener>();
             iCharacter = Target.GetComponent<ICharacter>();
             iEnemyHP = Target.GetComponent<IEnemyHP>();
             EnumeratorRender = RunningRendering();
@@ -77,11 +77,11 @@ namespace Support.ExplosiveNS
                 // head.
                 float rand = UnityEngine.Random.Range(0.5f, -1);
                 Vector3 Last = new Vector3(iCharacter.HeadPos.x, iCharacter.HeadPos.y + rand);
-                Vector3[] xx = new Vector3[] { transform.position, Last };
+                Vector3[] positions = new Vector3[] { transform.position, Last };
 
                 for (int i = 0; i < lr.Length; i++)
                 {
-                    lr[i].SetPositions(xx);
+                    lr[i].SetPositions(positions);
                 }
                 // Cycles through the child line renderers one at a time, 0.04 s each, to give a
                 // flicker.
@@ -113,9 +113,9 @@ namespace Support.ExplosiveNS
             while (IsRun)
             {
                 SFXAudioFactory.PlayWithAutoDestroy(Clip, transform);
-                iShotListener.OnShocked(iAccu.Damage);
+                iShockListener.OnShocked(iAccu.Damage);
                 yield return new WaitForSeconds(iAccu.Rate);
-                iShotListener.OnShockedStop();
+                iShockListener.OnShockedStop();
             }
         }
 
@@ -128,7 +128,7 @@ namespace Support.ExplosiveNS
 
         private void StopAttackCoroution()
         {
-            iShotListener.OnShockedStop();
+            iShockListener.OnShockedStop();
             StopCoroutine(EnumeratorAttack);
         }
 

@@ -10,13 +10,13 @@ namespace Ads
     public class RewardedVideo : PlacementManager
     {
 
-        const string REMOVEADS_ID = "rewardedVideo";
+        const string REWARDEDVIDEO_ID = "rewardedVideo";
 
         public delegate void GiveReward(int gold);
         public static event Reporter OnFinished;
         public static event GiveReward OnGiveReward;
 
-        protected override string PlacementID { get { return REMOVEADS_ID; } }
+        protected override string PlacementID { get { return REWARDEDVIDEO_ID; } }
 
         public RewardedVideo(IAdsManager manager) : base(manager) { }
 

@@ -10,10 +10,10 @@ namespace Sound
             // The timer starts only after SetClip; until then the object is never destroyed.
             if (!ReferenceEquals(audioClip, null))
             {
-                var th = Time.time - currentTime;
+                var elapsed = Time.time - currentTime;
                 // Destroys the object once the clip length has passed since SetClip, e.g. a 0.8 s
                 // clip set at 10 s goes at 10.8 s.
-                if (TotalTimeBeforeDestroy <= th)
+                if (TotalTimeBeforeDestroy <= elapsed)
                 {
                     Destroy(gameObject);
                 }

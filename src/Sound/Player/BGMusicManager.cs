@@ -133,8 +133,8 @@ namespace Sound.Player
 
         private FakeState GetFirstState()
         {
-            int currentLevel = SceneManagerFU.Instance.CurrentSceneIndex;
-            if(currentLevel<=4)
+            int sceneIndex = SceneManagerFU.Instance.CurrentSceneIndex;
+            if(sceneIndex<=4)
             {
                 return FakeState.scene;
             }

@@ -38,20 +38,20 @@ namespace UI.HUD
 
 		public void UpdateImage(float current)
 		{
-			float num = current / totalValue;
+			float target = current / totalValue;
 			// Step is one tenth of the gap from the shown fill; example: from 0.8 to 0.3 moves 0.05 per frame.
-			float num2 = Math.Abs(currentValue - num) / 10f;
+			float step = Math.Abs(currentValue - target) / 10f;
 			// A fill still moving toward an earlier value stops and heads from where it is to the new one.
 			StopAllCoroutines();
-			if (currentValue > num)
+			if (currentValue > target)
 			{
-				newValue = num;
-				StartCoroutine(DecreaseFillAmout(newValue, num2));
+				newValue = target;
+				StartCoroutine(DecreaseFillAmout(newValue, step));
 			}
 			else
 			{
-				newValue = num;
-				StartCoroutine(IncreaseFillAmount(newValue, num2));
+				newValue = target;
+				StartCoroutine(IncreaseFillAmount(newValue, step));
 			}
 		}
 

@@ -140,14 +140,14 @@ namespace UI.HUD
 		{
 			// Pips lit are volume times five, truncated; example: 0.2 lights 1, 0.59 lights 2, 1.0
 			// lights 5.
-			int num = (int)(volume * 5f);
-			if (num == 0)
+			int litCount = (int)(volume * 5f);
+			if (litCount == 0)
 			{
 				SetVolumeImages(disableVolumeSprite, volumeImages.Length);
 			}
 			else
 			{
-				SetVolumeImages(enableVolumeSprite, num);
+				SetVolumeImages(enableVolumeSprite, litCount);
 			}
 		}
 

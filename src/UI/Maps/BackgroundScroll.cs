@@ -44,10 +44,10 @@ namespace UI.Maps
 		{
 			// Listeners get to reposition the content before its position is read.
 			UpdateContentPos();
-			Vector2 vector = scrollTrans.position;
-			vector = GetViewPortPoint(vector);
+			Vector2 position = scrollTrans.position;
+			position = GetViewPortPoint(position);
 			// Negated so that dragging content left moves the texture right.
-			return -vector;
+			return -position;
 		}
 
 		private void UpdateContentPos()

@@ -113,15 +113,15 @@ namespace UI.Maps
             // the current position, the loop is skipped and canMove is restored at once.
             canMove = false;
 
-            decimal getEpisodeContentPos = GetEpisodeContentPos(direction);
+            decimal targetPos = GetEpisodeContentPos(direction);
 
             if (direction == "Next")
             {
-                StartCoroutine(MoveToRight(this.currentPos, getEpisodeContentPos));
+                StartCoroutine(MoveToRight(this.currentPos, targetPos));
             }
             else if (direction == "Prev")
             {
-                StartCoroutine(MoveToLeft(this.currentPos, getEpisodeContentPos));
+                StartCoroutine(MoveToLeft(this.currentPos, targetPos));
             }
         }
 

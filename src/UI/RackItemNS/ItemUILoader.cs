@@ -76,9 +76,9 @@ namespace UI.RackItemNS
             int firstIndx = maxItem - 1;
             for(int i = 0; i < maxItem; i++)
             {
-                Transform v = this.transform.GetChild(firstIndx); 
+                Transform slot = this.transform.GetChild(firstIndx); 
                 firstIndx--;
-                itemUI[i] = v;
+                itemUI[i] = slot;
                 itemUI[i].gameObject.SetActive(false);
             }
         }

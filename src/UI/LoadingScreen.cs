@@ -22,7 +22,7 @@ namespace UI
 		[SerializeField]
 		private Text progressText;
 
-		private IEnumerator temp;
+		private IEnumerator loadingRoutine;
 
 		private void Start()
 		{
@@ -32,8 +32,8 @@ namespace UI
 		private void LoadScene(int sceneIndex)
 		{
 			loadingScreen.SetActive(true);
-			temp = LoadAsynchronously(sceneIndex);
-			StartCoroutine(temp);
+			loadingRoutine = LoadAsynchronously(sceneIndex);
+			StartCoroutine(loadingRoutine);
 		}
 
 		private IEnumerator LoadAsynchronously(int sceneIndex)

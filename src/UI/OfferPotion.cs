@@ -26,7 +26,7 @@ namespace UI
         private const int maxTime = 5;
         private int totalPotion;
         private bool isOfferPotion;
-        private IEnumerator temp;
+        private IEnumerator countdownRoutine;
 
 		public static event ChangeStateGame changeState;
 
@@ -35,8 +35,8 @@ namespace UI
         private void Init()
         {
             time = 0;
-            temp = StartOfferPotion();
-            StartCoroutine(temp);
+            countdownRoutine = StartOfferPotion();
+            StartCoroutine(countdownRoutine);
 
             SetUpPotionLeft(PotionManager.Instance.TotalPotion);
 
@@ -113,7 +113,7 @@ namespace UI
             {
                 isOfferPotion = false;
                 // Closing the buy window restarts the countdown from 5 in place of the earlier one.
-                StopCoroutine(temp);
+                StopCoroutine(countdownRoutine);
                 Init();
             }
         }

@@ -16,7 +16,7 @@ namespace UI.Credits
         const float maxPos = 1.5f;
         const float minPos = -0.5f;
         const float waitingTime = 2f;
-        IEnumerator temp;
+        IEnumerator moveRoutine;
 
         private void OnEnable()
         {
@@ -31,7 +31,7 @@ namespace UI.Credits
             scrollRect = GetComponent<ScrollRect>();
             // One enumerator is kept for the whole cycle so that touch can stop it and restart the
             // same one. Restarting it continues the scroll from its current position.
-            temp = Move();
+            moveRoutine = Move();
             scrollRect.verticalNormalizedPosition = 1;
             StartCoroutine(StartMoving());
         }
@@ -68,7 +68,7 @@ namespace UI.Credits
         IEnumerator StartMoving()
         {
             yield return new WaitForSeconds(waitingTime);
-            StartCoroutine(temp);
+            StartCoroutine(moveRoutine);
         }
 
         private void OnDisable()

@@ -10,7 +10,7 @@ namespace Sound
             // The timer starts only after SetClip; until then the object is never destroyed.
             if (!ReferenceEquals(audioClip, null))
             {
-                var elapsed = Time.time - currentTime;
+                var elapsed = Time.time - startTime;
                 // Destroys the object once the clip length has passed since SetClip, e.g. a 0.8 s
                 // clip set at 10 s goes at 10.8 s.
                 if (TotalTimeBeforeDestroy <= elapsed)
@@ -23,12 +23,12 @@ namespace Sound
 
         private float TotalTimeBeforeDestroy = 0f;
 
-        private float currentTime = 0f;
+        private float startTime = 0f;
 
         public override void SetClip(AudioClip clip)
         {
             base.SetClip(clip);
-            currentTime = Time.time;
+            startTime = Time.time;
             TotalTimeBeforeDestroy = audioClip.length;
         }
     

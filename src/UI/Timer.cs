@@ -7,7 +7,7 @@ namespace UI
 	/// </summary>
 	public class Timer
 	{
-		private DateTime currentTime;
+		private DateTime startTime;
 
 		private double waitingTime;
 
@@ -16,14 +16,14 @@ namespace UI
 			get
 			{
 				DateTime now = DateTime.Now;
-				double totalSeconds = (now - currentTime).TotalSeconds;
+				double totalSeconds = (now - startTime).TotalSeconds;
 				return totalSeconds >= waitingTime;
 			}
 		}
 
 		public Timer(double waitingTime)
 		{
-			currentTime = DateTime.Now;
+			startTime = DateTime.Now;
 			this.waitingTime = waitingTime;
 		}
 	}

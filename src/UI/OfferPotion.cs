@@ -45,7 +45,7 @@ namespace UI
 
         private IEnumerator StartOfferPotion()
         {
-            timeLeft = 5;
+            timeLeft = maxTime;
             // The countdown runs from 5 down to 0 inclusive, so GameOver fires after about six
             // seconds. Setting isOfferPotion stops the loop without ending the game.
             while (timeLeft >= 0 && !isOfferPotion)

@@ -99,7 +99,7 @@ namespace UI.HUD
 			}
 			else if (mode == VolumeMode.voice)
 			{
-				SetVolume(0.2f);
+				SetVolume(defaultVolume);
 			}
 		}
 

@@ -117,7 +117,7 @@ namespace Support.WeaponNS
         }
 
 
-        public ICharacter mTransform => null;
+        public ICharacter mTarget => null;
 
         private void Update()
         {
@@ -156,7 +156,7 @@ namespace Support.WeaponNS
         {
         }
 
-        public  void OnShotContinue(ICharacter mTransform, bool IsStart)
+        public  void OnShotContinue(ICharacter mTarget, bool IsStart)
         {
             // IsStart true means firing has begun and false means it has stopped; Update reads
             // this each frame.

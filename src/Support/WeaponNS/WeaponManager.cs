@@ -30,7 +30,7 @@ namespace Support.WeaponNS
 
 
         public delegate bool dOnPullTrigger(IWeaponManager iWeaponManager);
-        public delegate void dOnPullTriggerAlways(ICharacter mTransform,bool IsReleased);
+        public delegate void dOnPullTriggerAlways(ICharacter mTarget,bool IsStart);
         public event dOnPullTrigger OnPullTrigger;
         public event dOnPullTriggerAlways OnPullTriggerAlways;
         protected AutoShotBase mAutoShot { get; set; }
@@ -69,11 +69,11 @@ namespace Support.WeaponNS
             return false;
         }
 
-        protected void _OnPullTriggerAlways(ICharacter transform,bool IsStart)
+        protected void _OnPullTriggerAlways(ICharacter mTarget,bool IsStart)
         {
             if (!ReferenceEquals(OnPullTriggerAlways, null))
             {
-                OnPullTriggerAlways(transform, IsStart);
+                OnPullTriggerAlways(mTarget, IsStart);
             }
         }
 

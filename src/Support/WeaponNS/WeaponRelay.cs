@@ -67,7 +67,7 @@ namespace Support.WeaponNS
             AfterAwake();
         }
 
-        private void WeaponRelay_OnPullTriggerAlways(ICharacter mTransform,bool IsStart)
+        private void WeaponRelay_OnPullTriggerAlways(ICharacter mTarget,bool IsStart)
         {
             if (ReferenceEquals(iShotContinueListeners,null))
             {
@@ -76,7 +76,7 @@ namespace Support.WeaponNS
 
             foreach (var item in iShotContinueListeners)
             {
-                item.OnShotContinue(mTransform,IsStart);
+                item.OnShotContinue(mTarget,IsStart);
             }
            
             

@@ -12,17 +12,17 @@ namespace Support.WeaponNS
         /// <summary>
         /// Set together with IsStart; Update reads HeadPos from it only while firing.
         /// </summary>
-        public ICharacter mTransform { get; private set; }
+        public ICharacter mTarget { get; private set; }
       
 
         [SerializeField]
         private Transform WeaponTip;
 
         private bool IsStart;
-        public void OnShotContinue(ICharacter mTransform,bool IsStart)
+        public void OnShotContinue(ICharacter mTarget,bool IsStart)
         {
             this.IsStart = IsStart;
-            this.mTransform = mTransform;
+            this.mTarget = mTarget;
         }
 
         void Update()
@@ -33,7 +33,7 @@ namespace Support.WeaponNS
             }
             // Tracks the target's head every frame during continuous fire, so the flame follows a
             // moving enemy.
-            WeaponTip.LookAt(mTransform.HeadPos);
+            WeaponTip.LookAt(mTarget.HeadPos);
         }
 
         protected override void FaceWeaponTipToTarget(Vector3 target)

@@ -43,7 +43,7 @@ namespace Support.WeaponNS.AmmoNS
         [SerializeField]
         ParticleSystem Childparticle;
 
-        public ICharacter mTransform { get; private set; }
+        public ICharacter mTarget { get; private set; }
         IWeaponManager iWeaponManager;
         AmmoState mAmmoState;
         public bool IsBulletReady { get { return mAmmoState == AmmoState.Ready; } }
@@ -89,9 +89,9 @@ namespace Support.WeaponNS.AmmoNS
                 {
                     MaybeIncrement();
                     NextShotTime = Time.time + ReloadTime;
-                    // mTransform from OnShotContinue and iWeaponManager from OnShot must both be
+                    // mTarget from OnShotContinue and iWeaponManager from OnShot must both be
                     // set before firing starts.
-                    var dist = Vector2.Distance(transform.position, mTransform.HeadPos);
+                    var dist = Vector2.Distance(transform.position, mTarget.HeadPos);
 
                     // Particle speed equals the distance to the target's head, so it grows with
                     // range.
@@ -114,18 +114,18 @@ namespace Support.WeaponNS.AmmoNS
         {
             if (!mBulletManager.ShouldRelease()) return;
 
-            Vector3 vr = iWeaponManager.currentWeapon.GetTarget(mTransform.HeadPos, 0);
+            Vector3 vr = iWeaponManager.currentWeapon.GetTarget(mTarget.HeadPos, 0);
             GameObject bullet = Instantiate(bulletPrefab, iWeaponManager.weaponTip.position, iWeaponManager.weaponTip.rotation, transform);
             bullet.GetComponent<BulletNS.IBullet>().Initialize(vr, iWeaponManager.currentWeapon.Stats.Damage);
             GiveNoisy(iWeaponManager.currentWeapon.Stats.Noisy);
         }
 
-        public void OnShotContinue(ICharacter mTransform, bool IsStart)
+        public void OnShotContinue(ICharacter mTarget, bool IsStart)
         {
             IsShotingContinue = IsStart;
-            this.mTransform = mTransform;
+            this.mTarget = mTarget;
             // Each start or stop call restarts the one-second release delay.
-            mBulletManager.RestartTimer(transform, mTransform);
+            mBulletManager.RestartTimer(transform, mTarget);
         }
         private void Play()
         {

@@ -16,7 +16,7 @@ namespace Support.WeaponNS.AmmoNS
         public delegate void GiveNoisyDelegate(int noisy);
         public delegate void FaceWeaponTipDelegate(Vector3 target);
         public delegate void OnShotDelegate(IWeaponManager target);
-        public delegate void OnShotDelegateCont(ICharacter mTransform, bool IsReleased);
+        public delegate void OnShotDelegateCont(ICharacter mTarget, bool IsStart);
         public event FaceWeaponTipDelegate OnFaceWeaponTip;
         public event OnShotDelegate OnShot;
         public event OnShotDelegate OnShotFailure;
@@ -78,14 +78,14 @@ namespace Support.WeaponNS.AmmoNS
             weaponManager.OnPullTriggerAlways -= WeaponManager_OnPullTriggerAlways;
         }
         bool ContinueShoting;
-        void WeaponManager_OnPullTriggerAlways(ICharacter mTransform, bool IsReleased)
+        void WeaponManager_OnPullTriggerAlways(ICharacter mTarget, bool IsStart)
         {
             // The weapon tip aims only while firing continues; OnFaceWeaponTip must have a
             // handler.
-            if (IsReleased)
-                OnFaceWeaponTip(mTransform.HeadPos);
-            ContinueShoting = IsReleased;
-            this.mTransform = mTransform;
+            if (IsStart)
+                OnFaceWeaponTip(mTarget.HeadPos);
+            ContinueShoting = IsStart;
+            this.mTarget = mTarget;
             AmmoListener();
         }
         /// <summary>
@@ -93,8 +93,8 @@ namespace Support.WeaponNS.AmmoNS
         /// </summary>
         void AmmoListener()
         {
-            OnShotCont(mTransform, ContinueShoting && mAmmoManagerBase.CanShot());
+            OnShotCont(mTarget, ContinueShoting && mAmmoManagerBase.CanShot());
         }
-        ICharacter mTransform;
+        ICharacter mTarget;
     }
 }

@@ -5,10 +5,10 @@ namespace Support.WeaponNS.Listener {
         /// <summary>
         /// Exposes the current target and toggles continuous shooting at it.
         /// </summary>
-        ICharacter mTransform { get; }
+        ICharacter mTarget { get; }
         /// <summary>
-        /// Mtransform merupakan target tembakan
+        /// mTarget merupakan target tembakan
         /// </summary>
-        void OnShotContinue(ICharacter mTransform, bool IsStart);
+        void OnShotContinue(ICharacter mTarget, bool IsStart);
     }
 }

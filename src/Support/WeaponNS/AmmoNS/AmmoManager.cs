@@ -54,9 +54,9 @@ namespace Support.WeaponNS.AmmoNS
         }
         public void OnShot(IWeaponManager iWeaponManager)
         {
-            MayebInstBul(iWeaponManager);
+            MaybeInstantiateBullet(iWeaponManager);
         }
-        protected override void MayebInstBul(IWeaponManager iWeaponManager)
+        protected override void MaybeInstantiateBullet(IWeaponManager iWeaponManager)
         {
             // Spawns one projectile per Stats.Bullet, each aimed by GetTarget with its own index,
             // and reports noise once per projectile.

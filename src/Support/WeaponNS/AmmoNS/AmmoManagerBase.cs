@@ -36,7 +36,7 @@ namespace Support.WeaponNS.AmmoNS
         public delegate void AmmoManagerDelegate();
         public delegate void AmmoManagerReload(bool IsCompleted);
         public abstract bool CanShot();
-        protected abstract void MayebInstBul(IWeaponManager iWeaponManager);
+        protected abstract void MaybeInstantiateBullet(IWeaponManager iWeaponManager);
         private static Action fo;
 
         protected void SetAmmoReady(IAmmo iAmmo)

@@ -14,9 +14,9 @@ namespace Support.WeaponNS.AmmoNS
         }
         public void OnShot(IWeaponManager iWeaponManager)
         {
-            MayebInstBul(iWeaponManager);
+            MaybeInstantiateBullet(iWeaponManager);
         }
-        protected override void MayebInstBul(IWeaponManager iWeaponManager)
+        protected override void MaybeInstantiateBullet(IWeaponManager iWeaponManager)
         {
             // Fires a single projectile regardless of Stats.Bullet, aimed straight at the target
             // without GetTarget.

@@ -97,7 +97,7 @@ namespace Support.WeaponNS.AmmoNS
                     // range.
                     SetSpeed(dist);
                     Play();
-                    MayebInstBul(iWeaponManager);
+                    MaybeInstantiateBullet(iWeaponManager);
                 }
                 else Stop();
             }
@@ -110,7 +110,7 @@ namespace Support.WeaponNS.AmmoNS
             Childparticle.startSpeed = a;
         }
 
-        protected override void MayebInstBul(IWeaponManager iWeaponManager)
+        protected override void MaybeInstantiateBullet(IWeaponManager iWeaponManager)
         {
             if (!mBulletManager.ShouldRelease()) return;
 

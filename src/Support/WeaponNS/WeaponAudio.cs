@@ -18,14 +18,14 @@ namespace Support.WeaponNS
         private IMuzzleFlash iMuzzleFlash;
         private AudioClip reloadClip;
         protected AudioClip fireClip;
-        private Sound.AudioSourceSvc ReloadGO;
+        private Sound.AudioSourceSvc reloadAudio;
 
         private void Awake()
         {
           
             // The reload audio source is made once here and re-used, so only its clip changes when
             // the weapon changes.
-            ReloadGO = Sound.SoundFactory.SFXAudioFactory.GetAudio(transform);
+            reloadAudio = Sound.SoundFactory.SFXAudioFactory.GetAudio(transform);
             // SetMuzzle runs before OnAfterAwake, so subclasses that build helpers there can
             // already pass ShowMuzzle and ShowMuzzleAlways.
             SetMuzzle();
@@ -49,7 +49,7 @@ namespace Support.WeaponNS
             // both clips.
             reloadClip = Resources.Load<AudioClip>(iWeapon.ReloadAudio);
             fireClip = Resources.Load<AudioClip>(iWeapon.FireAudio);
-            ReloadGO.SetClip(Resources.Load<AudioClip>(iWeapon.ReloadAudio));
+            reloadAudio.SetClip(Resources.Load<AudioClip>(iWeapon.ReloadAudio));
         }
 
         public virtual void OnShot(IWeaponManager iWeaponManager)
@@ -59,9 +59,9 @@ namespace Support.WeaponNS
             Sound.SoundFactory.SFXAudioFactory.PlayWithAutoDestroy(fireClip, transform);
         }
 
-        protected virtual void ShowMuzzle(float x)
+        protected virtual void ShowMuzzle(float TotalTime)
         {
-            iMuzzleFlash.Show(x);
+            iMuzzleFlash.Show(TotalTime);
         }
 
         protected virtual void ShowMuzzleAlways(bool IsShow)
@@ -78,7 +78,7 @@ namespace Support.WeaponNS
         {
             // Only a completed reload plays the sound; a reload that is cut short stays silent.
             if (IsCompleted)
-                ReloadGO.Play();
+                reloadAudio.Play();
         }
     }
 
@@ -141,7 +141,7 @@ namespace Support.WeaponNS
             mAs.Play();
         }
 
-        protected override void ShowMuzzle(float x)
+        protected override void ShowMuzzle(float TotalTime)
         {
         }
 

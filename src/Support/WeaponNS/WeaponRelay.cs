@@ -161,7 +161,7 @@ namespace Support.WeaponNS
                 OnShotSta(iWeaponManager.target);
         }
 
-        void OnShotFailure(IWeaponManager target)
+        void OnShotFailure(IWeaponManager iWeaponManager)
         {
             if (shotListeners == null)
                 return;
@@ -169,7 +169,7 @@ namespace Support.WeaponNS
 
             foreach (var item in shotListeners)
             {
-                item.OnShotFailure(target);
+                item.OnShotFailure(iWeaponManager);
             }
         }
 

@@ -62,9 +62,9 @@ namespace Support.WeaponNS.AmmoNS
             // and reports noise once per projectile.
             for (int i = 0; i < iWeaponManager.currentWeapon.Stats.Bullet; i++)
             {
-                Vector3 vr = iWeaponManager.currentWeapon.GetTarget(iWeaponManager.target, i);
+                Vector3 bulletTarget = iWeaponManager.currentWeapon.GetTarget(iWeaponManager.target, i);
                 GameObject bullet = Instantiate(bulletPrefab, iWeaponManager.weaponTip.position, iWeaponManager.weaponTip.rotation, transform);
-                bullet.GetComponent<BulletNS.IBullet>().Initialize(vr, iWeapon.Stats.Damage);
+                bullet.GetComponent<BulletNS.IBullet>().Initialize(bulletTarget, iWeapon.Stats.Damage);
                 GiveNoisy(iWeapon.Stats.Noisy);
             }
             // Ammo is taken once per OnShot, after all projectiles are spawned, and only if the
@@ -89,9 +89,9 @@ namespace Support.WeaponNS.AmmoNS
         {
             SetOnReload(true);
         }
-        void UpdateAmmoUIRequest(AmmoModel AM)
+        void UpdateAmmoUIRequest(AmmoModel ammoModel)
         {
-            if (OnUpdateAmmoUIRequest != null) OnUpdateAmmoUIRequest(AM.ammoLeft, AM.TotalAmmo);
+            if (OnUpdateAmmoUIRequest != null) OnUpdateAmmoUIRequest(ammoModel.ammoLeft, ammoModel.TotalAmmo);
         }
         public void DoNothing()
         {

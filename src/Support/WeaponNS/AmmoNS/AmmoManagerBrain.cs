@@ -32,9 +32,9 @@ namespace Support.WeaponNS.AmmoNS
             mReloadState = new StateReload(OnFinishReload, iAmmo).AddListener(mStateReady);
             mStateEmpty = new StateEmpty(iAmmo);
         }
-        internal void Click(float IsClick)
+        internal void Click(float LastClick)
         {
-            mStateReady.SetWantNotShot(IsClick);
+            mStateReady.SetWantNotShot(LastClick);
         }
         internal void WantShot(IWeapon iWeapon)
         {
@@ -43,30 +43,30 @@ namespace Support.WeaponNS.AmmoNS
             mCurrentAmmoManager.OnShot(iWeapon, mStateReady);
             UpdateAmmoCallBack(mCurrentAmmoManager.GetAmmo());
         }
-        void SetAll(StateBase sb, IWeapon iWeapon = null)
+        void RunState(StateBase state, IWeapon iWeapon = null)
         {
             // The state picks the next state before it executes, so Execute runs with
             // mCurrentState already updated.
-            mCurrentState = sb.GetAmmoState(mCurrentState, iWeapon);
-            sb.Execute();
+            mCurrentState = state.GetAmmoState(mCurrentState, iWeapon);
+            state.Execute();
         }
         internal void Think(IWeapon iWeapon)
         {
             switch (mAmmoState)
             {
                 case AmmoState.Reloading:
-                    SetAll(mReloadState, iWeapon);
+                    RunState(mReloadState, iWeapon);
                     break;
                 case AmmoState.Idle:
-                    SetAll(mIdleState, iWeapon);
+                    RunState(mIdleState, iWeapon);
                     break;
                 default:
                     // Ready and EmptyAmmo act only on an empty magazine. They reload if the weapon
                     // is bullet-free or the reserve allows, otherwise they go to EmptyAmmo.
                     if (mCurrentAmmoManager.IsAmmoEmpty())
                     {
-                        if (iWeapon.IsBulletFree || mCurrentAmmoManager.CanReload()) SetAll(mReloadState, iWeapon);
-                        else if (!mCurrentAmmoManager.CanReload()) SetAll(mStateEmpty, iWeapon);
+                        if (iWeapon.IsBulletFree || mCurrentAmmoManager.CanReload()) RunState(mReloadState, iWeapon);
+                        else if (!mCurrentAmmoManager.CanReload()) RunState(mStateEmpty, iWeapon);
                     }
                     break;
             }

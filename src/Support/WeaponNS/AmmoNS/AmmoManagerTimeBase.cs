@@ -104,19 +104,19 @@ namespace Support.WeaponNS.AmmoNS
             else Stop();
         }
 
-        private void SetSpeed(float a)
+        private void SetSpeed(float speed)
         {
-            MainParticle.startSpeed = a;
-            Childparticle.startSpeed = a;
+            MainParticle.startSpeed = speed;
+            Childparticle.startSpeed = speed;
         }
 
         protected override void MaybeInstantiateBullet(IWeaponManager iWeaponManager)
         {
             if (!mBulletManager.ShouldRelease()) return;
 
-            Vector3 vr = iWeaponManager.currentWeapon.GetTarget(mTarget.HeadPos, 0);
+            Vector3 bulletTarget = iWeaponManager.currentWeapon.GetTarget(mTarget.HeadPos, 0);
             GameObject bullet = Instantiate(bulletPrefab, iWeaponManager.weaponTip.position, iWeaponManager.weaponTip.rotation, transform);
-            bullet.GetComponent<BulletNS.IBullet>().Initialize(vr, iWeaponManager.currentWeapon.Stats.Damage);
+            bullet.GetComponent<BulletNS.IBullet>().Initialize(bulletTarget, iWeaponManager.currentWeapon.Stats.Damage);
             GiveNoisy(iWeaponManager.currentWeapon.Stats.Noisy);
         }
 

@@ -64,9 +64,9 @@ namespace Support.WeaponNS.AmmoNS
             this.OnFinishReload = OnFinishReload;
             Waiting = -1;
         }
-        public StateReload AddListener(StateListener sb)
+        public StateReload AddListener(StateListener listener)
         {
-            Listeners.Add(sb);
+            Listeners.Add(listener);
             return this;
         }
         public override AmmoState GetAmmoState(AmmoState CurrentState, IWeapon iWeapon = null)

@@ -84,8 +84,7 @@ namespace Support.WeaponNS.AmmoNS
             if (NextShotTime < Time.time) TimeRemainingFuel = 0;
             if (IsShotingContinue)
             {
-                // Same limit as FullTank.
-                if (TimeRemainingFuel < 40)
+                if (TimeRemainingFuel < FullTank)
                 {
                     MaybeIncrement();
                     NextShotTime = Time.time + ReloadTime;

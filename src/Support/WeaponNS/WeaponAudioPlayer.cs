@@ -73,8 +73,7 @@ namespace Support.WeaponNS
         private void Update()
         {
             // The loop runs only while the button is held and the last shot worked.
-            var ss = this.IsClick && this.IsShot;
-            mGunAudioBase.Update(ss);
+            mGunAudioBase.Update(this.IsClick && this.IsShot);
         }
         
         private void PlaySound(int ClipNumber, bool Loop = false)

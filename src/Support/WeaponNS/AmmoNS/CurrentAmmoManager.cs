@@ -158,8 +158,7 @@ namespace Support.WeaponNS.AmmoNS
                 }
                 // With no saved entry for this weapon, a fresh model is stored and the total
                 // argument is not added.
-                AmmoModel z = InitAmmoModel(weapon);
-                ammos.Add(z);
+                ammos.Add(InitAmmoModel(weapon));
             }
         }
         AmmoModel GetAndAddAmmo(AmmoModel model, int total)

@@ -41,7 +41,7 @@ namespace Support.BulletNS
                 // Destroy.
                 GetComponent<SpriteRenderer>().enabled = false;
 
-                GameObject Explode = (GameObject) Instantiate(this.Explode, TargetPos, transform.rotation, this.transform);
+                Instantiate(this.Explode, TargetPos, transform.rotation, this.transform);
 
                 // Destroying the bullet also removes the explosion, because it is parented to this
                 // transform.

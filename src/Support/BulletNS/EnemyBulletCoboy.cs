@@ -49,7 +49,7 @@ namespace Support.BulletNS
 
                 // The explosion is parented to the bullet, so it disappears with it after
                 // LenghtExplode seconds.
-                GameObject Explode = (GameObject) Instantiate(this.Explode, transform.position, transform.rotation, this.transform);
+                Instantiate(this.Explode, transform.position, transform.rotation, this.transform);
 
                 Destroy(this.gameObject, LenghtExplode);
         }

@@ -39,7 +39,7 @@ namespace Support.BulletNS
                 // Destroy removes both.
                 GetComponent<SpriteRenderer>().enabled = false;
 
-                GameObject Explode = (GameObject) Instantiate(this.Explode, TargetPos, transform.rotation, this.transform);
+                Instantiate(this.Explode, TargetPos, transform.rotation, this.transform);
                 
                 Destroy(this.gameObject, LenghtExplode);
         }

@@ -22,8 +22,6 @@ namespace Support.BulletNS
         {
                 AllowMove = true;
 
-                Vector2 CurrentPos = transform.position;
-
                 iReachTarget= new BulletReachTargetStra(TargetPos,Speed,ff);
         }
 

@@ -21,7 +21,7 @@ namespace Support.BulletNS {
 
         protected override void AfterDamageEnemy() {
             // The effect is parented to the bullet, so it is destroyed along with it.
-            GameObject hitEff = Instantiate(Resources.Load<GameObject>(HelperPath.Support.Explosive.Explode),
+            Instantiate(Resources.Load<GameObject>(HelperPath.Support.Explosive.Explode),
                 TargetPos, transform.rotation, transform);
 
             Destroy(gameObject, ExplodeMotionLenght);

@@ -21,7 +21,7 @@ public class MiniGunBullet : BulletBase{
                 AllowMove = false;
 
 
-                GameObject Explode = (GameObject) Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), GetTipPos(), TipBullet.rotation, this.transform);
+                Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), GetTipPos(), TipBullet.rotation, this.transform);
                 
                 Destroy(this.gameObject, ExplodeMotionLenght);
         }

@@ -212,7 +212,7 @@ namespace Support.BulletNS{
                         SFXAudioFactory.PlayWithAutoDestroy(bulletExplosionClip);
                 }
                 // The explosion is parented to the rocket and is removed with it 0.8 s later.
-                GameObject explosion = (GameObject)Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.GrenadeVFX), transform.position, transform.rotation, this.transform);
+                GameObject explosion = Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.GrenadeVFX), transform.position, transform.rotation, this.transform);
                 explosion.transform.localScale *= ExplodeScale;
         }
 

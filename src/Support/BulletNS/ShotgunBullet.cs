@@ -17,7 +17,7 @@ namespace Support.BulletNS
         {
             AllowMove = false;
             // Explosion is a child of the bullet, so it lasts only ExplodeMotionLenght seconds.
-            GameObject Explode = (GameObject)Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), TargetPos, transform.rotation, this.transform);
+            Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), TargetPos, transform.rotation, this.transform);
 
             Destroy(this.gameObject, ExplodeMotionLenght);
         }
@@ -26,7 +26,6 @@ namespace Support.BulletNS
         protected override void OnInit()
         {
                 AllowMove = true;
-                Vector2 CurrentPos = transform.position;
                 iReachTarget = new BulletReachTargetStra(TargetPos, Speed, ff);
         }
 

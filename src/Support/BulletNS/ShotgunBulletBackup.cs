@@ -20,7 +20,7 @@ namespace Support.BulletNS{
 
                 for (int i = 0; i < Bullets.Length; i++)
                 {
-                GameObject Explode = (GameObject) Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), 
+                Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), 
                                                                 Bullets[i].position, Bullets[i].rotation, this.transform);
                 
                 // Repeated each loop; the destroy timer is the same for every pellet.

@@ -24,7 +24,7 @@ namespace Support.BulletNS
 
                 protected override void AfterDamageEnemy(){
 
-                GameObject Explode = (GameObject)Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), TargetPos, transform.rotation, this.transform);
+                Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.Explode), TargetPos, transform.rotation, this.transform);
 
                 Destroy(this.gameObject, ExplodeMotionLenght);
 

@@ -46,7 +46,7 @@ namespace Support.BulletNS {
             if (!AllowMove)
                 return;
             // Each physics tick adds one Scale unit, matching the 10000 factor in MaxDistance.
-            Step += 10000;
+            Step += Scale;
             transform.Translate(PerForward, 0, 0);
             // Clearing AllowMove before OnReachTarget makes the arrival fire only once.
             if (Step >= MaxDistance) {

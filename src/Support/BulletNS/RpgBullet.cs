@@ -85,16 +85,16 @@ namespace Support.BulletNS{
         }
 
         private void RotateRocket(){
-                Vector3 temp = mRotateManager.GetRotate();
+                Vector3 nextPoint = mRotateManager.GetRotate();
                 // Faces the next loop point before moving there, so the rocket points along its
                 // path.
-                Extension.RotateFu(transform, temp);
+                Extension.RotateFu(transform, nextPoint);
                 if (!rotateToLeft)
                 {
                         transform.eulerAngles = new Vector3(0, 0, transform.eulerAngles.z - 180);
                 }
 
-                transform.position = temp;
+                transform.position = nextPoint;
         }
 
         private Vector3 Direction(Vector3 Destination){

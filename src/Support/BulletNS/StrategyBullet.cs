@@ -31,9 +31,9 @@ namespace Support.BulletNS
         public virtual Collider2D GetTargetCollider(Vector3 center, string layerName)
         {
             // Bit mask for one named layer; an unknown name gives -1 from NameToLayer.
-            int Layer = 1 << LayerMask.NameToLayer(layerName);
+            int layerMask = 1 << LayerMask.NameToLayer(layerName);
             // Infinite depth limits on both sides mean z is ignored.
-            Collider2D[] Colliders = Physics2D.OverlapCircleAll(center, Radius, Layer, -Mathf.Infinity, Mathf.Infinity);
+            Collider2D[] Colliders = Physics2D.OverlapCircleAll(center, Radius, layerMask, -Mathf.Infinity, Mathf.Infinity);
 
             if (Colliders.Length > 0)
             {

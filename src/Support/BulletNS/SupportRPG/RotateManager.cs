@@ -62,10 +62,10 @@ public class RotateManager
         TimeCounter += Time.deltaTime * Speed;
         var angle = Width * TimeCounter;
 
-        int isLeft = rotateToLeft? 1: -1;
+        int sign = rotateToLeft? 1: -1;
 
         // Sign flips the horizontal drift, so rotateToLeft loops and drifts to +x.
-        float dSin = isLeft*(Mathf.Sin(angle) + TimeCounter) * Radius;
+        float dSin = sign*(Mathf.Sin(angle) + TimeCounter) * Radius;
         float X = Origin.x + dSin;
         // (cos+1) keeps the offset in 0..2*Radius below the origin.
         float dCos = -(Mathf.Cos(angle) + 1) * Radius;

@@ -2,8 +2,8 @@ namespace Support.WeaponNS.AmmoNS {
 
     public interface IAddWeaponAmmo {
         /// <summary>
-        /// The first parameter is an IWeapon even though it is named name.
+        /// Adds total rounds to the reserve of the given weapon.
         /// </summary>
-        void OnAddWeaponAmmo(IWeapon name, int total);
+        void OnAddWeaponAmmo(IWeapon weapon, int total);
     }
 }

@@ -21,7 +21,7 @@ namespace Support.BulletNS {
 
         protected override void AfterDamageEnemy() {
             // The effect is parented to the bullet, so it is destroyed along with it.
-            GameObject hitEff = Instantiate(Resources.Load<GameObject>(HelperPath.Support.Explosive.Explode),
+            Instantiate(Resources.Load<GameObject>(HelperPath.Support.Explosive.Explode),
                 TargetPos, transform.rotation, transform);
 
             Destroy(gameObject, ExplodeMotionLenght);
@@ -46,7 +46,7 @@ namespace Support.BulletNS {
             if (!AllowMove)
                 return;
             // Each physics tick adds one Scale unit, matching the 10000 factor in MaxDistance.
-            Step += 10000;
+            Step += Scale;
             transform.Translate(PerForward, 0, 0);
             // Clearing AllowMove before OnReachTarget makes the arrival fire only once.
             if (Step >= MaxDistance) {

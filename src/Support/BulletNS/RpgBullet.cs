@@ -85,16 +85,16 @@ namespace Support.BulletNS{
         }
 
         private void RotateRocket(){
-                Vector3 temp = mRotateManager.GetRotate();
+                Vector3 nextPoint = mRotateManager.GetRotate();
                 // Faces the next loop point before moving there, so the rocket points along its
                 // path.
-                Extension.RotateFu(transform, temp);
+                Extension.RotateFu(transform, nextPoint);
                 if (!rotateToLeft)
                 {
                         transform.eulerAngles = new Vector3(0, 0, transform.eulerAngles.z - 180);
                 }
 
-                transform.position = temp;
+                transform.position = nextPoint;
         }
 
         private Vector3 Direction(Vector3 Destination){
@@ -212,7 +212,7 @@ namespace Support.BulletNS{
                         SFXAudioFactory.PlayWithAutoDestroy(bulletExplosionClip);
                 }
                 // The explosion is parented to the rocket and is removed with it 0.8 s later.
-                GameObject explosion = (GameObject)Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.GrenadeVFX), transform.position, transform.rotation, this.transform);
+                GameObject explosion = Instantiate(Resources.Load<GameObject>(Utility.HelperPath.Support.Explosive.GrenadeVFX), transform.position, transform.rotation, this.transform);
                 explosion.transform.localScale *= ExplodeScale;
         }
 

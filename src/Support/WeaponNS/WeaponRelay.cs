@@ -67,7 +67,7 @@ namespace Support.WeaponNS
             AfterAwake();
         }
 
-        private void WeaponRelay_OnPullTriggerAlways(ICharacter mTransform,bool IsStart)
+        private void WeaponRelay_OnPullTriggerAlways(ICharacter mTarget,bool IsStart)
         {
             if (ReferenceEquals(iShotContinueListeners,null))
             {
@@ -76,7 +76,7 @@ namespace Support.WeaponNS
 
             foreach (var item in iShotContinueListeners)
             {
-                item.OnShotContinue(mTransform,IsStart);
+                item.OnShotContinue(mTarget,IsStart);
             }
            
             
@@ -161,7 +161,7 @@ namespace Support.WeaponNS
                 OnShotSta(iWeaponManager.target);
         }
 
-        void OnShotFailure(IWeaponManager target)
+        void OnShotFailure(IWeaponManager iWeaponManager)
         {
             if (shotListeners == null)
                 return;
@@ -169,7 +169,7 @@ namespace Support.WeaponNS
 
             foreach (var item in shotListeners)
             {
-                item.OnShotFailure(target);
+                item.OnShotFailure(iWeaponManager);
             }
         }
 
